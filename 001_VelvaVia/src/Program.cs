@@ -13,6 +13,10 @@ namespace VelvaVia
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
+            cntMain main = new cntMain { Dock = DockStyle.Fill };
+            Form form = new Form { Text = "Stick Builder", ClientSize = main.Size };
+            form.Controls.Add(main);
+            Application.Run(form);
         }
     }
 }

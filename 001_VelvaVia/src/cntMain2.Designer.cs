@@ -210,7 +210,7 @@ namespace VelvaVia
             // 
             // imageList1
             // 
-            this.imageList1.ImageStream = ( ( System.Windows.Forms.ImageListStreamer )( resources.GetObject( "imageList1.ImageStream" ) ) );
+            for ( int i = 0; i < 10; i++ ) this.imageList1.Images.Add( new System.Drawing.Bitmap( 16, 16 ) );
             this.imageList1.TransparentColor = System.Drawing.Color.Transparent;
             this.imageList1.Images.SetKeyName( 0, "image001.jpg" );
             this.imageList1.Images.SetKeyName( 1, "image002.jpg" );
@@ -279,7 +279,7 @@ namespace VelvaVia
             // 
             // imageListAGY
             // 
-            this.imageListAGY.ImageStream = ( ( System.Windows.Forms.ImageListStreamer )( resources.GetObject( "imageListAGY.ImageStream" ) ) );
+            for ( int i = 0; i < 5; i++ ) this.imageListAGY.Images.Add( new System.Drawing.Bitmap( 16, 16 ) );
             this.imageListAGY.TransparentColor = System.Drawing.Color.Transparent;
             this.imageListAGY.Images.SetKeyName( 0, "image021.jpg" );
             this.imageListAGY.Images.SetKeyName( 1, "image022.jpg" );

@@ -214,13 +214,13 @@ namespace VelvaVia
 
                         File.Delete(batchFileName);
                 }
-                string ZIPfile = Directory.GetCurrentDirectory() + "\\ReleaseZIPs\\" + Helper.RegedSelectedZip;
+                string ZIPfile = Directory.GetCurrentDirectory() + "\\ReleaseZips\\" + Helper.RegedSelectedZip;
                 string OtherZIPfile;
 
                 if (!File.Exists(ZIPfile))
                 {
                     OtherZIPfile = Helper.RegedSelectedZip.Replace("USB-", "SDC-");
-                    string otherPath = Directory.GetCurrentDirectory() + "\\ReleaseZIPs\\" + OtherZIPfile;
+                    string otherPath = Directory.GetCurrentDirectory() + "\\ReleaseZips\\" + OtherZIPfile;
 
                     // Check for the existance of a file in the project directory
 

@@ -1,0 +1,214 @@
+using System;
+using System.IO;
+using System.IO.Compression;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using VelvaVia;
+using Xunit;
+
+namespace Tests
+{
+    public class StickBuilderTests
+    {
+        const string SgyZip = "SWI-SGY-USB-V0213.ZIP";
+        const string AgyZip = "SWI-AGY-USB-V0105.ZIP";
+
+        static string MakeZip(string folder, string name)
+        {
+            string src = Path.Combine(folder, "src-" + name);
+            Directory.CreateDirectory(src);
+            File.WriteAllText(Path.Combine(src, "FIRMWARE.BIN"), name);
+            string zip = Path.Combine(folder, name);
+            ZipFile.CreateFromDirectory(src, zip);
+            Directory.Delete(src, true);
+            return zip;
+        }
+
+        static string NewWorkFolder()
+        {
+            string dir = Ui.TempDir();
+            Directory.SetCurrentDirectory(dir);
+            Directory.CreateDirectory(Path.Combine(dir, "ReleaseZips"));
+            return dir;
+        }
+
+        static cntMain Show(CompanyType company)
+        {
+            cntMain main = new cntMain { Company = company };
+            Form form = new Form { ClientSize = main.Size };
+            form.Controls.Add(main);
+            form.Show();
+            Ui.Pump();
+            return main;
+        }
+
+        [Fact]
+        public void StartShowsSelectedVersionAndDriveList()
+        {
+            Ui.Run(() =>
+            {
+                NewWorkFolder();
+                Helper.RegedSelectedZip = SgyZip;
+                cntMain seen = null;
+                Timer t = new Timer { Interval = 500 };
+                t.Tick += (s, e) =>
+                {
+                    Form f = Application.OpenForms.Cast<Form>().FirstOrDefault();
+                    if (f == null) return;
+                    t.Stop();
+                    seen = f.Controls.OfType<cntMain>().Single();
+                    Assert.Equal("V0213", Ui.Get<Label>(seen, "lblCurrentVersion").Text);
+                    Assert.Equal("No Available Drives", Ui.Get<DomainUpDown>(seen, "dudStick").Text);
+                    f.Close();
+                };
+                t.Start();
+                typeof(cntMain).Assembly.EntryPoint.Invoke(null, null);
+                Assert.NotNull(seen);
+            });
+        }
+
+        [Fact]
+        public void ZipManagerImportsSelectsAndRemoves()
+        {
+            Ui.Run(() =>
+            {
+                string work = NewWorkFolder();
+                string downloads = Ui.TempDir();
+                MakeZip(downloads, SgyZip);
+                MakeZip(downloads, AgyZip);
+                File.WriteAllText(Path.Combine(downloads, "OTHER.ZIP"), "");
+                Helper.RegedImportPath = downloads + "/";
+                Helper.RegedSelectedZip = "none";
+                cntMain main = Show(CompanyType.CompanyTypeSoltenex);
+                Assert.Equal(cntMain.NOTHING_SO_PICK, Ui.Get<Label>(main, "lblCurrentVersion").Text);
+
+                Ui.WithDialogs(() => Ui.Get<Button>(main, "btnSelect").PerformClick(), f =>
+                {
+                    if (!(f is frmZipSelector zs)) { Ui.Click(f, "OK"); return; }
+                    ListBox import = Ui.Get<ListBox>(zs, "lstImport");
+                    CheckedListBox releases = Ui.Get<CheckedListBox>(zs, "clstZipSelected");
+                    Ui.Get<RadioButton>(zs, "radioButton1").Checked = true;
+                    Assert.Equal(new[] { AgyZip, SgyZip }, import.Items.Cast<string>().OrderBy(x => x));
+
+                    Ui.Get<RadioButton>(zs, "radDeviceSGY").Checked = true;
+                    Assert.Equal(new[] { SgyZip }, import.Items.Cast<string>());
+                    Ui.Get<RadioButton>(zs, "radDeviceAll").Checked = true;
+
+                    foreach (string name in new[] { SgyZip, AgyZip })
+                    {
+                        import.SelectedItem = name;
+                        Ui.Get<Button>(zs, "btnSelect").PerformClick();
+                    }
+                    Assert.True(File.Exists(Path.Combine(work, "ReleaseZips", SgyZip)));
+                    Assert.Equal(2, releases.Items.Count);
+
+                    // a second import of the same file is refused
+                    import.SelectedItem = SgyZip;
+                    Ui.WithDialogs(() => Ui.Get<Button>(zs, "btnSelect").PerformClick(), box => Ui.Click(box, "OK"));
+                    Assert.Equal(2, releases.Items.Count);
+
+                    int sgy = releases.Items.IndexOf(SgyZip);
+                    releases.SelectedIndex = sgy;
+                    releases.SetItemChecked(sgy, true);
+                    Assert.Equal(SgyZip, Helper.RegedSelectedZip);
+                    string refusal = null;
+                    Ui.WithDialogs(() => Ui.Call(zs, "btnRemoveSelected_Click", null, EventArgs.Empty), box => { refusal = box.Text; Ui.Click(box, "OK"); });
+                    Assert.Equal("Error", refusal);
+                    Assert.True(File.Exists(Path.Combine(work, "ReleaseZips", SgyZip)));
+
+                    releases.SelectedIndex = releases.Items.IndexOf(AgyZip);
+                    Assert.True(Ui.Get<Button>(zs, "btnRemoveSelected").Enabled);
+                    Ui.WithDialogs(() => Ui.Get<Button>(zs, "btnRemoveSelected").PerformClick(), box => Ui.Click(box, "OK"));
+                    Assert.False(File.Exists(Path.Combine(work, "ReleaseZips", AgyZip)));
+                    Assert.Equal(new[] { SgyZip }, releases.Items.Cast<string>());
+                    zs.Close();
+                });
+                Assert.Equal("V0213", Ui.Get<Label>(main, "lblCurrentVersion").Text);
+            });
+        }
+
+        [Fact]
+        public void CreateStickExtractsReleaseAndOffersGuide()
+        {
+            Ui.Run(() =>
+            {
+                string work = NewWorkFolder();
+                MakeZip(Path.Combine(work, "ReleaseZips"), SgyZip);
+                Helper.RegedSelectedZip = SgyZip;
+                string stick = Ui.TempDir();
+                File.WriteAllText(Path.Combine(stick, "OLD.TXT"), "old");
+                File.WriteAllText(Path.Combine(stick, "TOOL.EXE"), "keep");
+                cntMain main = Show(CompanyType.CompanyTypeStellar);
+                DomainUpDown drives = Ui.Get<DomainUpDown>(main, "dudStick");
+                drives.Items.Add(stick);
+                drives.SelectedIndex = drives.Items.Count - 1;
+
+                string question = null, guide = null;
+                Ui.WithDialogs(() => Ui.Get<Button>(main, "btnCreate").PerformClick(), f =>
+                {
+                    if (f is frmCopyFormat copy)
+                    {
+                        question = copy.Text;
+                        Assert.Equal(stick, copy.Drive);
+                        Ui.Click(f, "Yes");
+                    }
+                    else
+                    {
+                        guide = f.Text;
+                        Ui.Click(f, "Yes");
+                    }
+                });
+                Assert.Equal("Are you sure you want copy files to " + stick, question);
+                Assert.Equal("Copy Complete", guide);
+                Assert.Equal(SgyZip, File.ReadAllText(Path.Combine(stick, "FIRMWARE.BIN")));
+                Assert.False(File.Exists(Path.Combine(stick, "OLD.TXT")));
+                Assert.True(File.Exists(Path.Combine(stick, "TOOL.EXE")));
+                Assert.Equal("Open the front of the SR55 Unit.", Ui.Get<TextBox>(main, "txtHelp").Text);
+            });
+        }
+
+        [Fact]
+        public void CreateStickStopsWhenNotConfirmed()
+        {
+            Ui.Run(() =>
+            {
+                string work = NewWorkFolder();
+                MakeZip(Path.Combine(work, "ReleaseZips"), SgyZip);
+                Helper.RegedSelectedZip = SgyZip;
+                string stick = Ui.TempDir();
+                File.WriteAllText(Path.Combine(stick, "OLD.TXT"), "old");
+                cntMain main = Show(CompanyType.CompanyTypeSoltenex);
+                DomainUpDown drives = Ui.Get<DomainUpDown>(main, "dudStick");
+                drives.Items.Add(stick);
+                drives.SelectedIndex = 0;
+                Ui.WithDialogs(() => Ui.Get<Button>(main, "btnCreate").PerformClick(), f => Ui.Click(f, "No"));
+                Assert.True(File.Exists(Path.Combine(stick, "OLD.TXT")));
+                Assert.False(File.Exists(Path.Combine(stick, "FIRMWARE.BIN")));
+            });
+        }
+
+        [Fact]
+        public void GuideStepsThroughAgilityInstructionsWithCompanyNames()
+        {
+            Ui.Run(() =>
+            {
+                NewWorkFolder();
+                Helper.RegedSelectedZip = AgyZip;
+                cntMain main = Show(CompanyType.CompanyTypeGaldadex);
+                Ui.Call(main, "HelpWizard", true, true);
+                TextBox help = Ui.Get<TextBox>(main, "txtHelp");
+                Button next = Ui.Get<Button>(main, "btnHelpNext"), back = Ui.Get<Button>(main, "btnHelpLast");
+                Assert.Contains("VMX-agility front panel", help.Text);
+                Assert.False(back.Enabled);
+                next.PerformClick();
+                next.PerformClick();
+                Assert.Equal("The device will boot normally.", help.Text);
+                Assert.Same(Ui.Get<ImageList>(main, "imageListAGY").Images[2].GetType(), Ui.Get<PictureBox>(main, "pictureBox2").Image.GetType());
+                back.PerformClick();
+                Assert.StartsWith("Power cycle the device", help.Text);
+                Assert.True(back.Enabled);
+            });
+        }
+    }
+}
