@@ -14,9 +14,6 @@ using System.Security.Principal;
 using System.Runtime.InteropServices;
 using System.Windows.Forms.DataVisualization.Charting;
 using ZedGraph;
-using gfoidl;
-using BrameLia;
-using UI_Tools;
 
 namespace StarterView
 {

@@ -51,7 +51,7 @@ namespace StarterView
         // Open file(s) selected in the OpenfileDialouge
         private void OpenSelectedFile(string[] names)
         {
-            Cursor.Current = Cursors.WaitCursor;
+            System.Windows.Forms.Cursor.Current = Cursors.WaitCursor;
 
             try
             {
@@ -173,7 +173,7 @@ namespace StarterView
                 Application.DoEvents();
             }
 
-            Cursor.Current = Cursors.Default;
+            System.Windows.Forms.Cursor.Current = Cursors.Default;
 
             rtbRaw.Clear(); // Reset the RTB or the next file append is selected
         }
@@ -721,7 +721,7 @@ namespace StarterView
 
         private void ApplyLogRowFilters()
         {
-            Cursor.Current = Cursors.WaitCursor;
+            System.Windows.Forms.Cursor.Current = Cursors.WaitCursor;
             CurrencyManager currencyManager1 = (CurrencyManager)dgvLog.BindingContext[dgvLog.DataSource];
             currencyManager1.SuspendBinding();
             // Device column
@@ -773,7 +773,7 @@ namespace StarterView
             dgvLog.Visible = true;
             currencyManager1.ResumeBinding();
 
-            Cursor.Current = Cursors.Default;
+            System.Windows.Forms.Cursor.Current = Cursors.Default;
         }
 
         // A select event has had its state changed
@@ -902,7 +902,7 @@ namespace StarterView
             if (loading) return;
 
             Application.DoEvents();
-            Cursor.Current = Cursors.WaitCursor;
+            System.Windows.Forms.Cursor.Current = Cursors.WaitCursor;
 
             LogColumns logColumns = new LogColumns(LogDevice, LogDevice == DeviceType.DeviceAgility ? AGYInfoCentre : SGYInfoCentre);
             LogList = logColumns.ColumnList;
@@ -996,7 +996,7 @@ namespace StarterView
 
             dgvLog.Refresh();
 
-            Cursor.Current = Cursors.Default; // cursor was going to busy after data loaded
+            System.Windows.Forms.Cursor.Current = Cursors.Default; // cursor was going to busy after data loaded
 
             Application.DoEvents();
         }

@@ -10,7 +10,6 @@ using PdfSharp.Drawing;
 using System.Diagnostics.Eventing.Reader;
 using System.Drawing.Printing;
 using System.Windows.Forms.DataVisualization.Charting;
-using cntStickBuilder;
 namespace StarterView
 {
     public partial class frmMain : System.Windows.Forms.Form
@@ -473,7 +472,7 @@ namespace StarterView
             HighLightLogRow(selectIndex);
             dgvLog.FirstDisplayedScrollingRowIndex = selectIndex;
             Point p = new Point(mouseBeforeContextShownX, mouseBeforeContextShownY);
-            Cursor.Position = p;
+            System.Windows.Forms.Cursor.Position = p;
         }
 
         private void toolStripMenuItem4_Click(object sender, EventArgs e)
@@ -615,7 +614,7 @@ namespace StarterView
 
        void AllEventsVisable(bool v)
        {
-            Cursor.Current = Cursors.WaitCursor;
+            System.Windows.Forms.Cursor.Current = Cursors.WaitCursor;
             
             stopEventSelector = true;
 

@@ -7,7 +7,6 @@ using System.Drawing.Printing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using cntStickBuilder;
 
 namespace StarterView
 {

@@ -22,13 +22,12 @@ namespace StarterView
 
         private static void PrepareDocumentProgress(object sender, MigraDoc.Rendering.DocumentRenderer.PrepareDocumentProgressEventArgs e)
         {
-            if (e.Hide) CurrentProgressBar.Visible = false;
+            if (e.Maximum <= 0) CurrentProgressBar.Visible = false;
             else
             {
                 if (!CurrentProgressBar.Visible)  CurrentProgressBar.Visible = true;
                 if (e.Value > e.Maximum) e.Value = e.Maximum;
                 CurrentProgressBar.Maximum = 100;
-                CurrentProgressBar.Heading = e.Description;
                 CurrentProgressBar.Value = (e.Value * 100) / e.Maximum;            
                 CurrentProgressBar.Refresh();
             }
@@ -61,12 +60,10 @@ namespace StarterView
                             MigraDoc.Rendering.PageInfo pageInfo = pdfRender.DocumentRenderer.FormattedDocument.GetPageInfo(i);
                             page.Width = pageInfo.Width;
                             page.Height = pageInfo.Height;
-                            page.Orientation = ConstructedDocument.Sections[0].PageSetup.Orientation;
+                            page.Orientation = (PdfSharp.PageOrientation)ConstructedDocument.Sections[0].PageSetup.Orientation;
                             using (PdfSharp.Drawing.XGraphics gfx =
                               PdfSharp.Drawing.XGraphics.FromPdfPage(page))
                             {
-                                gfx.MUH = pdfRender.Unicode ? PdfSharp.Pdf.PdfFontEncoding.Unicode : PdfSharp.Pdf.PdfFontEncoding.WinAnsi;
-                                gfx.MFEH = pdfRender.FontEmbedding;
                                 pdfRender.DocumentRenderer.RenderPage(gfx, i);
                             }
                         }

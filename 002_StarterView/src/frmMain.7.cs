@@ -11,11 +11,6 @@ using System.Drawing;
 using Microsoft.Win32;
 using System.Drawing.Printing;
 using System.Diagnostics;
-using CaesarsWordSliceMachine;
-using StarterDynNS;
-using XSDLibrary;
-using XMLTextHelperNS;
-using ProgBarDialogNS;
 using System.DirectoryServices.AccountManagement;
 
 namespace StarterView
@@ -354,7 +349,7 @@ namespace StarterView
             if (!curve_data.ContainsKey(TraceName))
             {
                 curve_data.Add(TraceName, new RollingPointPairList(500));
-                LineItem myCurve = myPane.AddCurve(TraceName, curve_data[TraceName], Color.Blue, SymbolType.None);
+                ZedGraph.LineItem myCurve = myPane.AddCurve(TraceName, curve_data[TraceName], Color.Blue, SymbolType.None);
                 if (curve_data.Count == 1)
                 {
                     myCurve.Color = Color.Red;

@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using GALLALIXImportServiceDLL;
 using System.Collections.Generic;
 using System.Linq;
 using System.IO;
@@ -254,74 +253,6 @@ namespace StarterView
         async void MSDelay(int ms)
         { 
         }
-
-        enum FatFSCommands : short
-        {
-            IPC_FATFS_COMMAND_NONE,
-            IPC_FATFS_COMMAND_MOUNT,		/**< Mount command */
-            IPC_FATFS_COMMAND_READ,			/**< Read file command */
-            IPC_FATFS_COMMAND_OPEN,			/**< Open a file on the micro SD card command */
-            IPC_FATFS_COMMAND_CLOSE,		/**< Closes a file on the micro SD card command */
-            IPC_FATFS_COMMAND_LSEEK,		/**< Open a file on the micro SD card command */
-            IPC_FATFS_COMMAND_FSIZE,		/**< Gets the size in bytes of a file on the micro SD card command */
-
-            IPC_FATFS_COMMAND_CHDIR,		/**< Sets the current directory path for a drive */
-            IPC_FATFS_COMMAND_CHDRIVE,		/**< Sets the default drive */
-            IPC_FATFS_COMMAND_OPENDIR,		/**< Open a directory */
-            IPC_FATFS_COMMAND_READDIR,		/**< Read a directory entry */
-        };
-
-        enum FatFSStatus : short
-        {
-            IPC_FATFS_STATUS_OK = 0,            /**< Command completed successfully */
-            IPC_FATFS_STATUS_CHUNKING = 1,      /**< So far so good, we are sending a lot of data(read) keep pull its status */
-            IPC_FATFS_STATUS_ERROR = 4,
-            IPC_FATFS_STATUS_BUSY = 5,
-        }
-
-        enum FatFSSErrors
-        {
-            FR_OK = 0,				/* (0) Succeeded */
-            FR_DISK_ERR,			/* (1) A hard error occurred in the low level disk I/O layer */
-            FR_INT_ERR,				/* (2) Assertion failed */
-            FR_NOT_READY,			/* (3) The physical drive cannot work */
-            FR_NO_FILE,				/* (4) Could not find the file */
-            FR_NO_PATH,				/* (5) Could not find the path */
-            FR_INVALID_NAME,		/* (6) The path name format is invalid */
-            FR_DENIED,				/* (7) Access denied due to prohibited access or directory full */
-            FR_EXIST,				/* (8) Access denied due to prohibited access */
-            FR_INVALID_OBJECT,		/* (9) The file/directory object is invalid */
-            FR_WRITE_PROTECTED,		/* (10) The physical drive is write protected */
-            FR_INVALID_DRIVE,		/* (11) The logical drive number is invalid */
-            FR_NOT_ENABLED,			/* (12) The volume has no work area */
-            FR_NO_FILESYSTEM,		/* (13) There is no valid FAT volume */
-            FR_MKFS_ABORTED,		/* (14) The f_mkfs() aborted due to any parameter error */
-            FR_TIMEOUT,				/* (15) Could not get a grant to access the volume within defined period */
-            FR_LOCKED,				/* (16) The operation is rejected according to the file sharing policy */
-            FR_NOT_ENOUGH_CORE,		/* (17) LFN working buffer could not be allocated */
-            FR_TOO_MANY_OPEN_FILES,	/* (18) Number of open files > FF_FS_LOCK */
-            FR_INVALID_PARAMETER,	/* (19) Given parameter is invalid */
-        };
-
-
-        enum SGYDrive
-        {
-            internalFlash = 0,
-            SD = 1,
-            FastFlash = 2,
-            SenseUSB0 = 3,
-            SenseUSB1 = 4,
-
-        }
-
-        struct FATState
-        {
-            public FatFSStatus status;
-            public FatFSSErrors errorCode;
-            public short val;
-            public uint lval;
-        }
-
 
         private FATState FatCommand(FatFSCommands com, object data)
         {

@@ -15,9 +15,7 @@ namespace StarterView
 
     using VelvaVia;
 
-    using FTChipIDNet;
 
-    using gfoidl;
 
     using IPAddressControlLib;
 
@@ -260,8 +258,6 @@ namespace StarterView
         private int mouseX;
 
         private int mouseY;
-
-        private int last_pnu;
 
         private string connected_serial = "";
 
@@ -807,7 +803,7 @@ namespace StarterView
         {
             InitializeComponent();
             string strWorking = "Stellar";
-            cntMain1.Company = CompanyType.Stellar;
+            cntMain1.Company = CompanyType.CompanyTypeStellar;
             ToAmerican();
 
             tabControl1.TabPages.Remove(tabModbus);

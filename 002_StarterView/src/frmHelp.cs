@@ -1,0 +1,12 @@
+using System.Windows.Forms;
+
+namespace StarterView
+{
+    public class frmHelp : Form
+    {
+        public frmHelp()
+        {
+            Text = "Help";
+        }
+    }
+}
