@@ -150,8 +150,6 @@ namespace StarterView
                     }
 
                     mLogColumns.Add(new LogColumn("Log_Version", false, "", viewerGroup.DisplayGroupAdvanced, 10, ref InfoCentre));
-                    mLogColumns.Add(new LogColumn("RawTicks", true, "???", viewerGroup.DisplayGroupHidden, 7, ref InfoCentre));
-                    LogHelper.GroupSortedHeadings.Add("RawTicks", null);
 
                     Helper.TicksCellIdx = LogHelper.GroupSortedHeadings.Count - 1;
                     break;

@@ -847,7 +847,7 @@ namespace StarterView
             }
             else
             {
-                dgvLog.DataSource = typeof(List<>); //Reset name right column order (list order does not guarantee this) as per heading structure
+                dgvLog.DataSource = null; //Reset name right column order (list order does not guarantee this) as per heading structure
                 List<LogItem> zombieDataTable = GridLogItems.ToList();
 
                 dgvLog.AutoGenerateColumns = true;

@@ -177,7 +177,7 @@ namespace StarterView
                 }
             }
 
-            dgvParams.DataSource = typeof(List<>);
+            dgvParams.DataSource = null;
             blockCellEnter = true;
             dgvParams.DataSource = ParameterItems.ToList();
             DoFilters();
@@ -186,7 +186,7 @@ namespace StarterView
             dgvParams.Columns[COL_HIDE_2].Visible = false;  //hide this column
             dgvParams.Columns[COL_HIDE_3].Visible = false;  //hide this column
             dgvParams.Columns[COL_BYTES].Visible = false;  //hide this column
-            dgvParams.Columns[COL_PDETAILS].Visible = false;  //hide this column
+            if (dgvParams.Columns.Contains(COL_PDETAILS)) dgvParams.Columns[COL_PDETAILS].Visible = false;  //hide this column (Mono generates no column for it)
             dgvParams.Columns[COL_VAL2].Visible = CompareMode;
             dgvParams.Columns[COL_VAL2].ToolTipText = Path.GetFileName(fileName);
             dgvParams.Columns[COL_VAL2].HeaderText = dgvParams.Columns[COL_VAL2].HeaderText.Replace("_", " ");
@@ -542,7 +542,7 @@ namespace StarterView
                 }
                 catch { CurrentParameterReadWrite = false; }
                 dgvParamDetail.Visible = false;
-                dgvParamDetail.DataSource = typeof(List<ParamDetailRow>);
+                dgvParamDetail.DataSource = null;
                 dgvParamDetail.DataSource = ParamDetails.Values.ToList();
                 dgvParamDetail.Columns[PARAM_DET_COL_ITEM].AutoSizeMode = DataGridViewAutoSizeColumnMode.DisplayedCells;
                 dgvParamDetail.Columns[PARAM_DET_COL_DESCRIPTION].AutoSizeMode = DataGridViewAutoSizeColumnMode.DisplayedCells;
