@@ -74,7 +74,7 @@ namespace StarterView
                         biasStart += ",";
                     biasStart += lList[ii];
                 }
-                int idx=listIndex;
+                int idx = listIndex + (PNU - origPNU) / PNUincrement;
                     string lastPartName = "";
                 string fullName = "";
                 do

@@ -478,7 +478,7 @@ namespace StarterView
                     break;
             }
             // The unit follows a space, e.g. "7.0" with unit "kW" gives "7.0 kW".
-            if (lblUnit.Text!="None")                
+            if (lblUnit.Text != "")
                 NewValue += " " + lblUnit.Text;
             // Commit stays disabled until the next widget change.
             btnSave.Enabled = false;

@@ -310,6 +310,7 @@ namespace StarterView
             this.tabControl1.Size = new System.Drawing.Size(849, 629);
             this.tabControl1.TabIndex = 0;
             this.tabControl1.Selecting += new System.Windows.Forms.TabControlCancelEventHandler(this.tabControl1_Selecting);
+            this.tabControl1.SelectedIndexChanged += new System.EventHandler(this.tabControl1_SelectedIndexChanged);
             // 
             // tabParams
             // 

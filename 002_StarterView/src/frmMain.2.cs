@@ -72,7 +72,7 @@ namespace StarterView
 
                     // remember file, cannot use dgvParams.Tag becouse dgvParams already
                     // uses the row height to autosize
-                    paramFilePath = names[0];
+                    paramFilePath = FirstParameterFile;
                     toolStripMenuItem5.Visible = true;
                     parameterToolStripMenuItem.Visible = true;
                     smiRecentParameters.Enabled = true;
@@ -485,7 +485,6 @@ namespace StarterView
                     {
                         le.Event_Entry = EventNumber.ToString();
                         le.child.Event_Entry = le.Event_Entry;
-                        le.child.Trip_Code_Raw = le.Trip_Code_Raw;
                     }
 
                     GridLogItems.Add(le.child);
@@ -724,8 +723,8 @@ namespace StarterView
             System.Windows.Forms.Cursor.Current = Cursors.WaitCursor;
             CurrencyManager currencyManager1 = (CurrencyManager)dgvLog.BindingContext[dgvLog.DataSource];
             currencyManager1.SuspendBinding();
-            // Device column
-            int indexOfDevicesClm = LogDevice == DeviceType.DeviceAgility ? 1 : 2; // 2 for synergy eg. .. not supported at the moment
+            // Event, date and time columns: Agility headings are spaced, Synergy properties underscored
+            string sp = LogDevice == DeviceType.DeviceAgility ? " " : "_";
 
             dgvLog.Visible = false;
             dgvLog.SuspendDrawing();
@@ -747,11 +746,11 @@ namespace StarterView
                 long dRowTicks;
                 pgbLogPDFCreate.Value++;
 
-                if (drow.Cells[indexOfDevicesClm].Value != null)
+                if (drow.Cells["Event" + sp + "Type"].Value != null)
                 {
                     // Check Date and Time
-                    string dTime = drow.Cells[indexOfDevicesClm + 1].Value.ToString() + " " +
-                                   drow.Cells[indexOfDevicesClm + 2].Value.ToString();
+                    string dTime = drow.Cells["Date" + sp + "Stamp"].Value.ToString() + " " +
+                                   drow.Cells["Time" + sp + "Stamp"].Value.ToString();
                     d = DateTime.Parse(dTime);
 
                     dRowTicks = MSTicks(d); // Ticks in ms
@@ -759,7 +758,7 @@ namespace StarterView
                     if (dRowTicks < sTicks || dRowTicks > eTicks)
                         drow.Visible = false;
                     else
-                        drow.Visible = logEventsShowing.ContainsKey(drow.Cells[indexOfDevicesClm].Value.ToString());
+                        drow.Visible = logEventsShowing.ContainsKey(drow.Cells["Event" + sp + "Type"].Value.ToString());
                 }
 
                 if (drow.Visible) LogRowsVisible++;

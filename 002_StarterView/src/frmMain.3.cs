@@ -532,7 +532,7 @@ namespace StarterView
         private int MSTicks(DateTime mark)
         {
             int TotalMSTicks = mark.Year - 2012;
-            TotalMSTicks = TotalMSTicks * SGY_PNU_DEVICE_SUBID1 + mark.DayOfYear;
+            TotalMSTicks = TotalMSTicks * 366 + mark.DayOfYear;
             TotalMSTicks = TotalMSTicks * 24 + mark.Hour;
             TotalMSTicks = TotalMSTicks * 60 + mark.Minute;
             TotalMSTicks = TotalMSTicks * 60 + mark.Second;

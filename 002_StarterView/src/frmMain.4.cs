@@ -634,13 +634,20 @@ namespace StarterView
                 return;
             CurrencyManager currencyManager1 = (CurrencyManager)this.BindingContext[dgvParams.DataSource];
             currencyManager1.SuspendBinding();
+            // Mono refuses to hide the row at the binding position, so the position first moves to another row
+            void SetRowVisible(DataGridViewRow r, bool visible)
+            {
+                if (!visible && currencyManager1.Position == r.Index && currencyManager1.Count > 1)
+                    currencyManager1.Position = r.Index == 0 ? 1 : 0;
+                r.Visible = visible;
+            }
             foreach(DataGridViewRow row in dgvParams.Rows)
             {
                 try
                 {
                     if ((bool)row.Cells[COL_HIDE_3].Value)
                     {
-                        row.Visible = false;
+                        SetRowVisible(row, false);
                         continue;
                     }
 
@@ -702,7 +709,7 @@ namespace StarterView
 
                     if (ParamDesc == null)
                     {
-                        row.Visible = chkSeeObscure.Checked;
+                        SetRowVisible(row, chkSeeObscure.Checked);
                     }
                     else
                     {
@@ -719,7 +726,7 @@ namespace StarterView
                                 break;
                         }
 
-                        row.Visible = groupSelected && permissionOK && isdifferentFromDefault && unmatchedValuesOnly;
+                        SetRowVisible(row, groupSelected && permissionOK && isdifferentFromDefault && unmatchedValuesOnly);
                     }
                 }
                 catch(Exception er)

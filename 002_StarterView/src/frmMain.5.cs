@@ -551,7 +551,7 @@ namespace StarterView
                 {
                     try
                     {
-                        DataGridViewCell beSize = dgvParams.Rows[e.RowIndex].Cells[COL_BYTES];
+                        DataGridViewCell beSize = dgvParams.CurrentRow.Cells[COL_BYTES];
                         c.ToolTipText = ModToProfibus((string)c.Value, beSize.Value.ToString());
                     }
                     catch

@@ -294,6 +294,19 @@ namespace StarterView
                 // MailWriter is internal to the assembly that holds SmtpClient, so it is found by
                 // name and built through its non-public constructor that takes the target stream.
                 var mailWriterType = assembly.GetType("System.Net.Mail.MailWriter");
+                if (mailWriterType == null)
+                {
+                    // Without those internals (Mono), SmtpClient writes the message into a pickup
+                    // folder and the draft is copied after the header.
+                    string pickup = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+                    Directory.CreateDirectory(pickup);
+                    using (var client = new SmtpClient { DeliveryMethod = SmtpDeliveryMethod.SpecifiedPickupDirectory, PickupDirectoryLocation = pickup })
+                        client.Send(message);
+                    using (var draft = File.OpenRead(Directory.GetFiles(pickup)[0]))
+                        draft.CopyTo(stream);
+                    Directory.Delete(pickup, true);
+                    return;
+                }
                 var mailWriterContructor = mailWriterType.GetConstructor(BindingFlags.Instance | BindingFlags.NonPublic, null, new Type[] { typeof(System.IO.Stream) }, null);
                 var mailWriter = mailWriterContructor.Invoke(new object[] { stream });
                 // The non-public MailMessage.Send writes the whole message through that writer;

@@ -799,6 +799,12 @@ namespace StarterView
         #endregion
 
         #region Constructor
+        static frmMain()
+        {
+            // PDFsharp needs a font resolver off Windows
+            PdfSharp.Fonts.GlobalFontSettings.FontResolver = new PdfSharp.Snippets.Font.FailsafeFontResolver();
+        }
+
         public frmMain()
         {
             InitializeComponent();

@@ -1,0 +1,53 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using StarterView;
+
+namespace Tests
+{
+    /// <summary>frmMain as the program starts it, and the ways a user hands it files.</summary>
+    static class Main
+    {
+        public static string Example(string name)
+        {
+            return Path.Combine(StarterViewTests.ProgramFolder, "examples", name);
+        }
+
+        /// <summary>A copy of an example in a fresh folder, with text replaced.</summary>
+        public static string Copy(string example, string from = null, string to = null)
+        {
+            string path = Path.Combine(Ui.TempDir(), Path.GetFileName(example));
+            string text = File.ReadAllText(Example(example));
+            File.WriteAllText(path, from == null ? text : text.Replace(from, to));
+            return path;
+        }
+
+        public static frmMain Start()
+        {
+            Directory.SetCurrentDirectory(StarterViewTests.ProgramFolder);
+            frmMain f = new frmMain();
+            f.Show();
+            Ui.Pump();
+            return f;
+        }
+
+        /// <summary>Drops files on the window; answer handles the boxes that opening shows.</summary>
+        public static void Drop(frmMain f, Action<Form> answer, params string[] files)
+        {
+            DragEventArgs e = new DragEventArgs(new DataObject(DataFormats.FileDrop, files), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy);
+            Ui.WithDialogs(() => Ui.Call(f, "frmMain_DragDrop", f, e), answer ?? (box => throw new InvalidOperationException("Unexpected box " + box.Text)));
+        }
+
+        public static DataGridView Grid(frmMain f, string name)
+        {
+            return Ui.Get<DataGridView>(f, name);
+        }
+
+        /// <summary>The formatted text of a column in the visible rows.</summary>
+        public static string[] Column(DataGridView g, string column)
+        {
+            return g.Rows.Cast<DataGridViewRow>().Where(r => r.Visible && !r.IsNewRow).Select(r => r.Cells[column].FormattedValue.ToString()).ToArray();
+        }
+    }
+}

@@ -1,0 +1,147 @@
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using StarterView;
+using Xunit;
+
+namespace Tests
+{
+    public class ParameterTests
+    {
+        [Fact]
+        public void OpensAgilityAndSynergyParameterFiles()
+        {
+            Ui.Run(() =>
+            {
+                frmMain f = Main.Start();
+                DataGridView grid = Main.Grid(f, "dgvParams");
+                Main.Drop(f, null, Main.Example("SR35/AGILITY.csv"));
+                // read/write parameters are shown at start
+                Assert.Equal(new[] { "Motor Current", "Rated Amps", "Start Mode", "Trip Class" }, Main.Column(grid, "Name"));
+                Assert.Equal(new[] { "50 A", "25 A", "Direct", "10" }, Main.Column(grid, "Value").Select(v => v.Trim()));
+                Assert.Equal("20 A", Main.Column(grid, "Default")[1]);
+                Assert.Contains("AGILITY.csv", f.Text);
+                Assert.EndsWith("SR35", f.Text);
+                Assert.Equal("Software Version : V0105", Ui.Get<Label>(f, "lblParameterSoftwareVersion").Text);
+
+                Main.Drop(f, box => Ui.Click(box, "Replace"), Main.Example("SR55/SYNERGY.csv"));
+                Ui.Get<RadioButton>(f, "radioButton2").Checked = true;
+                Assert.Equal(new[] { "Motor Current", "Rated Amps", "Start Mode", "Run Hours", "Trip Class", "Firmware Version", "Application" }, Main.Column(grid, "Name"));
+                // 193 is the second register of its block: its value stands in the block's second slot
+                Assert.Equal(new[] { "50 A", "20 A", "Direct", "300 h", "10", "2091200 V5912", "Fan" }, Main.Column(grid, "Value").Select(v => v.Trim()));
+                Assert.EndsWith("SR55", f.Text);
+                Assert.StartsWith("Software Version (PCB2) : 2091200 V5912", Ui.Get<Label>(f, "lblParameterSoftwareVersion").Text);
+                Assert.Equal("[SYNERGY.csv] SR55", Ui.Get<TabPage>(f, "tabParams").Tag);
+            });
+        }
+
+        [Fact]
+        public void ComparesReplacesOrCancelsASecondFile()
+        {
+            Ui.Run(() =>
+            {
+                string first = Main.Copy("SR35/AGILITY.csv");
+                string second = Main.Copy("SR35/AGILITY.csv", "Motor Current,100,6,1,1,0,00 32", "Motor Current,100,6,1,1,0,00 3c");
+                frmMain f = Main.Start();
+                DataGridView grid = Main.Grid(f, "dgvParams");
+                Main.Drop(f, null, first);
+                Main.Drop(f, box => Ui.Click(box, "Compare"), second);
+                Assert.Equal("60 A", Main.Column(grid, "Value_in_compare_file")[0]);
+                Assert.True(grid.Columns["Value_in_compare_file"].Visible);
+                Ui.Get<TabControl>(f, "tbcParams").SelectedTab = Ui.Get<TabPage>(f, "btnParamSearch");
+                Ui.Get<CheckBox>(f, "chkShowUnmatchedValues").Checked = true;
+                Assert.Equal(new[] { "Motor Current" }, Main.Column(grid, "Name"));
+                Ui.Get<CheckBox>(f, "chkShowUnmatchedValues").Checked = false;
+                Assert.Equal(4, Main.Column(grid, "Name").Length);
+
+                // Cancel changes nothing, and the opened file stays the first one
+                Main.Drop(f, box => Ui.Click(box, "Cancel"), first);
+                Assert.Equal("60 A", Main.Column(grid, "Value_in_compare_file")[0]);
+                Assert.Equal(first, Ui.Get<string>(f, "paramFilePath"));
+
+                // the other device cannot be compared
+                string mismatch = null;
+                Main.Drop(f, box => { mismatch = box.Text; Ui.Click(box, box is frmParameterLoadOptions ? "Compare" : "OK"); }, Main.Example("SR55/SYNERGY.csv"));
+                Assert.Equal("Parameter Overload Not Allowed", mismatch);
+
+                // two files at once are compared
+                frmMain g = Main.Start();
+                Main.Drop(g, null, first, second);
+                Assert.Equal("60 A", Main.Column(Main.Grid(g, "dgvParams"), "Value_in_compare_file")[0]);
+                Assert.Equal(first, Ui.Get<string>(g, "paramFilePath"));
+            });
+        }
+
+        [Fact]
+        public void FiltersSearchDetailsAndLanguage()
+        {
+            Ui.Run(() =>
+            {
+                frmMain f = Main.Start();
+                DataGridView grid = Main.Grid(f, "dgvParams");
+                Main.Drop(f, null, Main.Example("SR35/AGILITY.csv"));
+                Ui.Get<RadioButton>(f, "radioButton2").Checked = true;
+                Ui.Get<RadioButton>(f, "rdoMonitor").Checked = true;
+                Assert.Equal(new[] { "Run Hours" }, Main.Column(grid, "Name"));
+                Ui.Get<RadioButton>(f, "rdoGroupAll").Checked = true;
+                Ui.Get<RadioButton>(f, "radioButton1").Checked = true;
+                Assert.Equal(new[] { "Run Hours" }, Main.Column(grid, "Name"));
+                Ui.Get<RadioButton>(f, "radioButton2").Checked = true;
+                Ui.Get<CheckBox>(f, "chkDifferentToDefault").Checked = true;
+                Assert.Equal(new[] { "Rated Amps", "Start Mode", "Run Hours" }, Main.Column(grid, "Name"));
+                Ui.Get<CheckBox>(f, "chkDifferentToDefault").Checked = false;
+
+                Ui.Get<TextBox>(f, "txtParamSearch").Text = "Start";
+                Assert.Equal("Start Mode", grid.CurrentRow.Cells["Name"].Value);
+                DataGridView details = Main.Grid(f, "dgvParamDetail");
+                Assert.Contains("How the motor starts", Main.Column(details, "Description"));
+
+                ListBox languages = Ui.Get<ListBox>(f, "lstLanguagePicker");
+                Assert.Equal(new[] { "English", "German" }, languages.Items.Cast<string>());
+                languages.SelectedIndex = 1;
+                Assert.Equal("Motorstrom", Main.Column(grid, "Name")[0]);
+                languages.SelectedIndex = 0;
+            });
+        }
+
+        [Fact]
+        public void EditedValueIsSavedAndOpensAgain()
+        {
+            Ui.Run(() =>
+            {
+                string file = Main.Copy("SR35/AGILITY.csv");
+                string other = Main.Copy("SR35/AGILITY.csv");
+                frmMain f = Main.Start();
+                DataGridView grid = Main.Grid(f, "dgvParams");
+                Main.Drop(f, null, file);
+                Main.Drop(f, box => Ui.Click(box, "Compare"), other);
+                cntValueEditor editor = Ui.Get<cntValueEditor>(f, "ValueEditor");
+                foreach (var (row, value) in new[] { (1, "20"), (4, "12") })
+                {
+                    grid.CurrentCell = grid.Rows[row].Cells["Value"];
+                    ParameterItem item = (ParameterItem)grid.Rows[row].DataBoundItem;
+                    editor.Prime(item.Value.Trim(), item.ParamDetails);
+                    Ui.Get<TextBox>(editor, "txtEditBox").Text = value;
+                    Ui.Get<Button>(editor, "btnSave").PerformClick();
+                }
+                Assert.Equal("20 A", grid.Rows[1].Cells["Value"].Value);
+                Assert.Equal("12", grid.Rows[4].Cells["Value"].Value);
+
+                // save to the opened file: the first one, not the compared one
+                Ui.WithDialogs(() => Ui.Get<ToolStripMenuItem>(f, "parameterToolStripMenuItem").PerformClick(), box =>
+                {
+                    Ui.All(box).OfType<RadioButton>().First(r => r.Name == "rdoToFolder").Checked = true;
+                    Ui.Click(box, "Save");
+                });
+                Assert.Equal(File.ReadAllText(Main.Example("SR35/AGILITY.csv")), File.ReadAllText(other));
+                Assert.Contains("Rated Amps,102,6,1,1,0,00 14", File.ReadAllText(file));
+                Assert.Contains("Trip Class,108,6,1,1,0,00 0c", File.ReadAllText(file));
+
+                frmMain g = Main.Start();
+                Main.Drop(g, null, file);
+                Assert.Equal("20 A", Main.Column(Main.Grid(g, "dgvParams"), "Value")[1]);
+                Assert.Equal(Main.Column(Main.Grid(g, "dgvParams"), "Default")[1], Main.Column(Main.Grid(g, "dgvParams"), "Value")[1]);
+            });
+        }
+    }
+}
