@@ -1,4 +1,5 @@
 using System.Drawing;
+using System.Reflection;
 using System.Windows.Forms;
 
 namespace StarterView
@@ -10,8 +11,9 @@ namespace StarterView
     {
         public frmAbout()
         {
+            AssemblyName program = typeof(frmAbout).Assembly.GetName();
             Text = "About";
-            Controls.Add(new Label { Text = Application.ProductName + "\r\nVersion " + Application.ProductVersion, Location = new Point(12, 12), AutoSize = true });
+            Controls.Add(new Label { Text = program.Name + "\r\nVersion " + program.Version, Location = new Point(12, 12), AutoSize = true });
             Button btnOK = new Button { Text = "OK", Location = new Point(150, 60), DialogResult = DialogResult.OK };
             Controls.Add(btnOK);
             AcceptButton = btnOK;
