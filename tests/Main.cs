@@ -36,7 +36,7 @@ namespace Tests
         public static void Drop(frmMain f, Action<Form> answer, params string[] files)
         {
             DragEventArgs e = new DragEventArgs(new DataObject(DataFormats.FileDrop, files), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy);
-            Ui.WithDialogs(() => Ui.Call(f, "frmMain_DragDrop", f, e), answer ?? (box => throw new InvalidOperationException("Unexpected box " + box.Text)));
+            Ui.WithDialogs(() => Ui.Call(f, "frmMain_DragDrop", f, e), answer ?? (box => throw new InvalidOperationException("Unexpected box " + box.Text + ": " + Ui.Message(box))));
         }
 
         public static DataGridView Grid(frmMain f, string name)

@@ -21,8 +21,12 @@ namespace Tests
             {
                 try { action(); }
                 catch (Exception ex) { error = ex; }
-                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                // close what the test left open, answering the programs' "are you sure" boxes
+                foreach (Form f in Application.OpenForms.Cast<Form>().Reverse().ToList())
+                {
+                    WithDialogs(f.Close, box => Click(box, "Yes"));
                     f.Dispose();
+                }
             });
             t.SetApartmentState(ApartmentState.STA);
             t.Start();
@@ -66,6 +70,12 @@ namespace Tests
             if (b == null)
                 throw new InvalidOperationException($"No {text} button on \"{form.Text}\"");
             b.PerformClick();
+        }
+
+        /// <summary>The text of a message box (Mono draws it from a private field).</summary>
+        public static string Message(Form box)
+        {
+            return box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(box) as string;
         }
 
         public static IEnumerable<Control> All(Control c)

@@ -26,7 +26,11 @@ namespace StarterView
             {
                 table.Rows.Add(t.Item1,t.Item2);
             }
+            // Mono sizes the columns while binding adds them, before their cells exist, so sizing waits for the binding
+            DataGridViewAutoSizeColumnsMode sizeMode = dgvLines.AutoSizeColumnsMode;
+            dgvLines.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.None;
             dgvLines.DataSource = table;
+            dgvLines.AutoSizeColumnsMode = sizeMode;
         }
 
         public string Description

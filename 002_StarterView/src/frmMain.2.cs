@@ -756,9 +756,9 @@ namespace StarterView
                     dRowTicks = MSTicks(d); // Ticks in ms
 
                     if (dRowTicks < sTicks || dRowTicks > eTicks)
-                        drow.Visible = false;
+                        SetRowVisible(currencyManager1, drow, false);
                     else
-                        drow.Visible = logEventsShowing.ContainsKey(drow.Cells["Event" + sp + "Type"].Value.ToString());
+                        SetRowVisible(currencyManager1, drow, logEventsShowing.ContainsKey(drow.Cells["Event" + sp + "Type"].Value.ToString()));
                 }
 
                 if (drow.Visible) LogRowsVisible++;

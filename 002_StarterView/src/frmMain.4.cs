@@ -634,20 +634,13 @@ namespace StarterView
                 return;
             CurrencyManager currencyManager1 = (CurrencyManager)this.BindingContext[dgvParams.DataSource];
             currencyManager1.SuspendBinding();
-            // Mono refuses to hide the row at the binding position, so the position first moves to another row
-            void SetRowVisible(DataGridViewRow r, bool visible)
-            {
-                if (!visible && currencyManager1.Position == r.Index && currencyManager1.Count > 1)
-                    currencyManager1.Position = r.Index == 0 ? 1 : 0;
-                r.Visible = visible;
-            }
             foreach(DataGridViewRow row in dgvParams.Rows)
             {
                 try
                 {
                     if ((bool)row.Cells[COL_HIDE_3].Value)
                     {
-                        SetRowVisible(row, false);
+                        SetRowVisible(currencyManager1, row, false);
                         continue;
                     }
 
@@ -709,7 +702,7 @@ namespace StarterView
 
                     if (ParamDesc == null)
                     {
-                        SetRowVisible(row, chkSeeObscure.Checked);
+                        SetRowVisible(currencyManager1, row, chkSeeObscure.Checked);
                     }
                     else
                     {
@@ -726,7 +719,7 @@ namespace StarterView
                                 break;
                         }
 
-                        SetRowVisible(row, groupSelected && permissionOK && isdifferentFromDefault && unmatchedValuesOnly);
+                        SetRowVisible(currencyManager1, row, groupSelected && permissionOK && isdifferentFromDefault && unmatchedValuesOnly);
                     }
                 }
                 catch(Exception er)
@@ -736,6 +729,23 @@ namespace StarterView
             }
             currencyManager1.ResumeBinding();
 
+        }
+
+        /// <summary>
+        /// Mono refuses to hide the row at the binding position, so the position first moves to the
+        /// next visible row; with none left, that row stays visible.
+        /// </summary>
+        private static void SetRowVisible(CurrencyManager manager, DataGridViewRow row, bool visible)
+        {
+            if (!visible && manager.Position == row.Index)
+            {
+                List<DataGridViewRow> rows = row.DataGridView.Rows.Cast<DataGridViewRow>().ToList();
+                DataGridViewRow other = rows.Skip(row.Index + 1).Concat(rows.Take(row.Index)).FirstOrDefault(r => r.Visible && !r.IsNewRow);
+                if (other == null)
+                    return;
+                manager.Position = other.Index;
+            }
+            row.Visible = visible;
         }
 
         private void rdoGroup_CheckedChanged(object sender, EventArgs e)
