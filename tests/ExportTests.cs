@@ -1,0 +1,105 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using StarterView;
+using UglyToad.PdfPig;
+using Xunit;
+
+namespace Tests
+{
+    public class ExportTests
+    {
+        /// <summary>Types a file name into Mono's save dialog and saves.</summary>
+        static void SaveAs(Form dialog, string path)
+        {
+            Ui.All(dialog).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+            Ui.Click(dialog, "Save");
+        }
+
+        static string PdfText(string path)
+        {
+            using (PdfDocument pdf = PdfDocument.Open(path))
+                return string.Concat(pdf.GetPages().Select(p => p.Text)).Replace(" ", "");
+        }
+
+        [Fact]
+        public void ParameterGridToPdfAndEmail()
+        {
+            Ui.Run(() =>
+            {
+                frmMain f = Main.Start();
+                Main.Drop(f, null, Main.Example("SR35/AGILITY.csv"));
+                string pdf = Path.Combine(Ui.TempDir(), "params.pdf");
+                Ui.WithDialogs(() => Ui.Get<Button>(f, "btnParamPDF").PerformClick(), box => SaveAs(box, pdf));
+                string text = PdfText(pdf);
+                Assert.Contains("MotorCurrent50A", text);
+                Assert.Contains("TripClass10", text);
+
+                string mailBox = null;
+                Ui.WithDialogs(() => Ui.Get<Button>(f, "btnParamEmail").PerformClick(), box => { mailBox = box.Text; Ui.Click(box, "OK"); });
+                string eml = File.ReadAllText(Path.Combine(Ui.Get<string>(f, "TempFolder"), "mymessage.eml"));
+                Assert.StartsWith("X-Unsent: 1", eml);
+                Assert.Contains("AGILITY.csv", eml);
+                Assert.Contains("params.pdf", eml);
+                Assert.True(mailBox == null || mailBox == "Mailing Error");
+            });
+        }
+
+        [Fact]
+        public void LogTableAndChartChosenForSaveAndEmail()
+        {
+            Ui.Run(() =>
+            {
+                frmMain f = Main.Start();
+                DataGridView grid = Main.Grid(f, "dgvLog");
+                Main.Drop(f, null, Main.Example("SR35/AGILITY.LOG"));
+                string dir = Ui.TempDir();
+                Ui.WithDialogs(() => Ui.Get<Button>(f, "btnLogSavePDF").PerformClick(), box => SaveAs(box, Path.Combine(dir, "log.pdf")));
+                string logText = PdfText(Path.Combine(dir, "log.pdf"));
+                Assert.Contains("3Run31/12/2000:00:01", logText);
+
+                grid.Rows[2].Cells["Motor Current(A)<18>"].Selected = true;
+                ContextMenuStrip menu = Ui.Get<ContextMenuStrip>(f, "cmnuForDatagrid");
+                Ui.Call(f, "cmnuForDatagrid_ItemClicked", menu, new ToolStripItemClickedEventArgs(menu.Items.Cast<ToolStripItem>().First(i => (string)i.Tag == "graph")));
+
+                // with the chart open the picker chooses: the chart alone, as a PNG, which the system then opens
+                Action save = () =>
+                {
+                    try { Ui.Get<Button>(f, "btnLogSavePDF").PerformClick(); }
+                    catch (System.ComponentModel.Win32Exception) { } // no image viewer on this machine
+                };
+                Ui.WithDialogs(save, box =>
+                {
+                    if (box is frmLogViewPicker picker)
+                    {
+                        Ui.All(picker).OfType<CheckBox>().First(c => c.Text == "Table").Checked = false;
+                        Ui.All(picker).OfType<ComboBox>().Single().SelectedItem = System.Windows.Forms.DataVisualization.Charting.ChartImageFormat.Png;
+                        Ui.Click(picker, "OK");
+                    }
+                    else if (box.Text.Length > 0 && Ui.All(box).OfType<ComboBox>().Any())
+                        SaveAs(box, Path.Combine(dir, "chart.png"));
+                    else
+                        Ui.Click(box, "OK");
+                });
+                Assert.False(File.Exists(Path.Combine(dir, "chart.pdf")));
+                using (System.Drawing.Image png = System.Drawing.Image.FromFile(Path.Combine(dir, "chart.png")))
+                    Assert.Equal(System.Drawing.Imaging.ImageFormat.Png.Guid, png.RawFormat.Guid);
+
+                // closing the picker chooses nothing
+                Ui.WithDialogs(() => Ui.Get<Button>(f, "btnLogEmail").PerformClick(), box => box.Close());
+                string eml = Path.Combine(Ui.Get<string>(f, "TempFolder"), "mymessage.eml");
+                File.Delete(eml);
+                Ui.WithDialogs(() => Ui.Get<Button>(f, "btnLogEmail").PerformClick(), box =>
+                {
+                    if (box is frmLogViewPicker picker) Ui.Click(picker, "OK");
+                    else Ui.Click(box, "OK");
+                });
+                string mail = File.ReadAllText(eml);
+                Assert.Contains("AGILITY.LOG", mail);
+                Assert.Contains("log.pdf", mail);
+                Assert.Contains("graph.Jpeg", mail);
+            });
+        }
+    }
+}
