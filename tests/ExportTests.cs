@@ -47,6 +47,40 @@ namespace Tests
         }
 
         [Fact]
+        public void ParameterGridPreviewAndPrint()
+        {
+            Ui.Run(() =>
+            {
+                frmMain f = Main.Start();
+                Main.Drop(f, null, Main.Example("SR35/AGILITY.csv"));
+                int pages = 0;
+                Ui.WithDialogs(() => Ui.Get<Button>(f, "btnPrintPreview").PerformClick(), box =>
+                {
+                    PrintPreviewControl preview = Ui.All(box).OfType<PrintPreviewControl>().Single();
+                    Ui.Pump(1000);
+                    pages = ((Array)typeof(PrintPreviewControl).GetField("page_infos", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(preview)).Length;
+                    box.Close();
+                });
+                Assert.Equal(1, pages);
+
+                // printed on the machine's PDF printer (set up by .ci/run), which writes to ~/PDF
+                string printed = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF");
+                Directory.CreateDirectory(printed);
+                string[] before = Directory.GetFiles(printed);
+                Ui.WithDialogs(() => Ui.Get<Button>(f, "btnParamsPrint").PerformClick(), box => Ui.Click(box, "OK"));
+                string job = null;
+                for (int i = 0; i < 100 && job == null; i++)
+                {
+                    Ui.Pump(100);
+                    job = Directory.GetFiles(printed).Except(before).FirstOrDefault();
+                }
+                Assert.NotNull(job);
+                Ui.Pump(1000);
+                Assert.Contains("Page1of1", PdfText(job));
+            });
+        }
+
+        [Fact]
         public void LogTableAndChartChosenForSaveAndEmail()
         {
             Ui.Run(() =>
