@@ -17,6 +17,24 @@ namespace Tests
             Ui.Click(dialog, "Save");
         }
 
+        /// <summary>Runs print and returns the file the PDF printer (set up by .ci/run) writes to ~/PDF.</summary>
+        static string Printed(Action print)
+        {
+            string folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF");
+            Directory.CreateDirectory(folder);
+            string[] before = Directory.GetFiles(folder);
+            print();
+            string job = null;
+            for (int i = 0; i < 100 && job == null; i++)
+            {
+                Ui.Pump(100);
+                job = Directory.GetFiles(folder).Except(before).FirstOrDefault();
+            }
+            Assert.NotNull(job);
+            Ui.Pump(1000);
+            return job;
+        }
+
         static string PdfText(string path)
         {
             using (PdfDocument pdf = PdfDocument.Open(path))
@@ -63,19 +81,7 @@ namespace Tests
                 });
                 Assert.Equal(1, pages);
 
-                // printed on the machine's PDF printer (set up by .ci/run), which writes to ~/PDF
-                string printed = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF");
-                Directory.CreateDirectory(printed);
-                string[] before = Directory.GetFiles(printed);
-                Ui.WithDialogs(() => Ui.Get<Button>(f, "btnParamsPrint").PerformClick(), box => Ui.Click(box, "OK"));
-                string job = null;
-                for (int i = 0; i < 100 && job == null; i++)
-                {
-                    Ui.Pump(100);
-                    job = Directory.GetFiles(printed).Except(before).FirstOrDefault();
-                }
-                Assert.NotNull(job);
-                Ui.Pump(1000);
+                string job = Printed(() => Ui.WithDialogs(() => Ui.Get<Button>(f, "btnParamsPrint").PerformClick(), box => Ui.Click(box, "OK")));
                 Assert.Contains("Page1of1", PdfText(job));
             });
         }
@@ -119,6 +125,30 @@ namespace Tests
                 Assert.False(File.Exists(Path.Combine(dir, "chart.pdf")));
                 using (System.Drawing.Image png = System.Drawing.Image.FromFile(Path.Combine(dir, "chart.png")))
                     Assert.Equal(System.Drawing.Imaging.ImageFormat.Png.Guid, png.RawFormat.Guid);
+
+                // preview of the table alone, print of the chart alone
+                int pages = 0;
+                Ui.WithDialogs(() => Ui.Get<Button>(f, "btnLogPreview").PerformClick(), box =>
+                {
+                    if (box is frmLogViewPicker picker)
+                    {
+                        Ui.All(picker).OfType<CheckBox>().First(c => c.Text == "Graph").Checked = false;
+                        Ui.Click(picker, "OK");
+                        return;
+                    }
+                    PrintPreviewControl preview = Ui.All(box).OfType<PrintPreviewControl>().Single();
+                    Ui.Pump(1000);
+                    pages = ((Array)typeof(PrintPreviewControl).GetField("page_infos", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(preview)).Length;
+                    box.Close();
+                });
+                Assert.Equal(1, pages);
+                string chartJob = Printed(() => Ui.WithDialogs(() => Ui.Get<Button>(f, "btnLogPrint").PerformClick(), box =>
+                {
+                    if (box is frmLogViewPicker picker)
+                        Ui.All(picker).OfType<CheckBox>().First(c => c.Text == "Table").Checked = false;
+                    Ui.Click(box, "OK");
+                }));
+                Assert.Contains("MotorCurrent(A)", PdfText(chartJob));
 
                 // closing the picker chooses nothing
                 Ui.WithDialogs(() => Ui.Get<Button>(f, "btnLogEmail").PerformClick(), box => box.Close());
