@@ -36,6 +36,25 @@ namespace Tests
         }
 
         [Fact]
+        public void FileOpenCopiesTheExamplesAndOpensTheChosenFile()
+        {
+            Ui.Run(() =>
+            {
+                frmMain f = Main.Start();
+                Microsoft.Win32.Registry.SetValue(Ui.Get<string>(f, "regKey"), "newInstall1", "0.0.0.0");
+                string docs = Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal), "stellarLink", "Docs");
+                Ui.WithDialogs(() => Ui.Get<ToolStripMenuItem>(f, "smiParameters").PerformClick(), box =>
+                {
+                    Ui.All(box).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = Path.Combine(docs, "SR55", "SYNERGY.csv");
+                    Ui.Click(box, "Open");
+                });
+                Assert.True(File.Exists(Path.Combine(docs, "SR35", "AGILITY.LOG")));
+                Assert.EndsWith("SR55", f.Text);
+                Assert.Equal("Motor Current", Main.Column(Main.Grid(f, "dgvParams"), "Name")[0]);
+            });
+        }
+
+        [Fact]
         public void ComparesReplacesOrCancelsASecondFile()
         {
             Ui.Run(() =>
