@@ -35,6 +35,14 @@ namespace Tests
             return job;
         }
 
+        /// <summary>The pages Mono's preview dialog made.</summary>
+        static int PreviewPages(Form dialog)
+        {
+            PrintPreviewControl preview = Ui.All(dialog).OfType<PrintPreviewControl>().Single();
+            Ui.Pump(1000);
+            return ((Array)typeof(PrintPreviewControl).GetField("page_infos", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(preview)).Length;
+        }
+
         static string PdfText(string path)
         {
             using (PdfDocument pdf = PdfDocument.Open(path))
@@ -74,9 +82,7 @@ namespace Tests
                 int pages = 0;
                 Ui.WithDialogs(() => Ui.Get<Button>(f, "btnPrintPreview").PerformClick(), box =>
                 {
-                    PrintPreviewControl preview = Ui.All(box).OfType<PrintPreviewControl>().Single();
-                    Ui.Pump(1000);
-                    pages = ((Array)typeof(PrintPreviewControl).GetField("page_infos", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(preview)).Length;
+                    pages = PreviewPages(box);
                     box.Close();
                 });
                 Assert.Equal(1, pages);
@@ -136,9 +142,7 @@ namespace Tests
                         Ui.Click(picker, "OK");
                         return;
                     }
-                    PrintPreviewControl preview = Ui.All(box).OfType<PrintPreviewControl>().Single();
-                    Ui.Pump(1000);
-                    pages = ((Array)typeof(PrintPreviewControl).GetField("page_infos", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(preview)).Length;
+                    pages = PreviewPages(box);
                     box.Close();
                 });
                 Assert.Equal(1, pages);

@@ -43,6 +43,21 @@ namespace Tests
             return main;
         }
 
+        /// <summary>The builder with the Synergy release selected and a folder (holding OLD.TXT) standing for the stick.</summary>
+        static cntMain WithStick(CompanyType company, out string stick)
+        {
+            string work = NewWorkFolder();
+            MakeZip(Path.Combine(work, "ReleaseZips"), SgyZip);
+            Helper.RegedSelectedZip = SgyZip;
+            stick = Ui.TempDir();
+            File.WriteAllText(Path.Combine(stick, "OLD.TXT"), "old");
+            cntMain main = Show(company);
+            DomainUpDown drives = Ui.Get<DomainUpDown>(main, "dudStick");
+            drives.Items.Add(stick);
+            drives.SelectedIndex = drives.Items.Count - 1;
+            return main;
+        }
+
         [Fact]
         public void StartShowsSelectedVersionAndDriveList()
         {
@@ -133,16 +148,8 @@ namespace Tests
         {
             Ui.Run(() =>
             {
-                string work = NewWorkFolder();
-                MakeZip(Path.Combine(work, "ReleaseZips"), SgyZip);
-                Helper.RegedSelectedZip = SgyZip;
-                string stick = Ui.TempDir();
-                File.WriteAllText(Path.Combine(stick, "OLD.TXT"), "old");
+                cntMain main = WithStick(CompanyType.CompanyTypeStellar, out string stick);
                 File.WriteAllText(Path.Combine(stick, "TOOL.EXE"), "keep");
-                cntMain main = Show(CompanyType.CompanyTypeStellar);
-                DomainUpDown drives = Ui.Get<DomainUpDown>(main, "dudStick");
-                drives.Items.Add(stick);
-                drives.SelectedIndex = drives.Items.Count - 1;
 
                 string question = null, guide = null;
                 Ui.WithDialogs(() => Ui.Get<Button>(main, "btnCreate").PerformClick(), f =>
@@ -173,15 +180,7 @@ namespace Tests
         {
             Ui.Run(() =>
             {
-                string work = NewWorkFolder();
-                MakeZip(Path.Combine(work, "ReleaseZips"), SgyZip);
-                Helper.RegedSelectedZip = SgyZip;
-                string stick = Ui.TempDir();
-                File.WriteAllText(Path.Combine(stick, "OLD.TXT"), "old");
-                cntMain main = Show(CompanyType.CompanyTypeSoltenex);
-                DomainUpDown drives = Ui.Get<DomainUpDown>(main, "dudStick");
-                drives.Items.Add(stick);
-                drives.SelectedIndex = 0;
+                cntMain main = WithStick(CompanyType.CompanyTypeSoltenex, out string stick);
                 Ui.WithDialogs(() => Ui.Get<Button>(main, "btnCreate").PerformClick(), f => Ui.Click(f, "No"));
                 Assert.True(File.Exists(Path.Combine(stick, "OLD.TXT")));
                 Assert.False(File.Exists(Path.Combine(stick, "FIRMWARE.BIN")));
