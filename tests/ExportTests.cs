@@ -105,9 +105,7 @@ namespace Tests
                 string logText = PdfText(Path.Combine(dir, "log.pdf"));
                 Assert.Contains("3Run31/12/2000:00:01", logText);
 
-                grid.Rows[2].Cells["Motor Current(A)<18>"].Selected = true;
-                ContextMenuStrip menu = Ui.Get<ContextMenuStrip>(f, "cmnuForDatagrid");
-                Ui.Call(f, "cmnuForDatagrid_ItemClicked", menu, new ToolStripItemClickedEventArgs(menu.Items.Cast<ToolStripItem>().First(i => (string)i.Tag == "graph")));
+                Main.Graph(f, grid.Rows[2].Cells["Motor Current(A)<18>"]);
 
                 // with the chart open the picker chooses: the chart alone, as a PNG, which the system then opens
                 Action save = () =>

@@ -39,6 +39,14 @@ namespace Tests
             Ui.WithDialogs(() => Ui.Call(f, "frmMain_DragDrop", f, e), answer ?? (box => throw new InvalidOperationException("Unexpected box " + box.Text + ": " + Ui.Message(box))));
         }
 
+        /// <summary>Selects a log cell and picks "Graph selected Columns" from the grid's menu.</summary>
+        public static void Graph(frmMain f, DataGridViewCell cell)
+        {
+            cell.Selected = true;
+            ContextMenuStrip menu = Ui.Get<ContextMenuStrip>(f, "cmnuForDatagrid");
+            Ui.Call(f, "cmnuForDatagrid_ItemClicked", menu, new ToolStripItemClickedEventArgs(menu.Items.Cast<ToolStripItem>().First(i => (string)i.Tag == "graph")));
+        }
+
         public static DataGridView Grid(frmMain f, string name)
         {
             return Ui.Get<DataGridView>(f, name);
