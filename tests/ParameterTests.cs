@@ -146,12 +146,17 @@ namespace Tests
                 Assert.Equal("20 A", grid.Rows[1].Cells["Value"].Value);
                 Assert.Equal("12", grid.Rows[4].Cells["Value"].Value);
 
-                // save to the opened file: the first one, not the compared one
-                Ui.WithDialogs(() => Ui.Get<ToolStripMenuItem>(f, "parameterToolStripMenuItem").PerformClick(), box =>
+                // save to the opened file: the first one, not the compared one; the window takes a second save
+                foreach (int save in new[] { 1, 2 })
                 {
-                    Ui.All(box).OfType<RadioButton>().First(r => r.Name == "rdoToFolder").Checked = true;
-                    Ui.Click(box, "Save");
-                });
+                    File.Delete(file);
+                    Ui.WithDialogs(() => Ui.Get<ToolStripMenuItem>(f, "parameterToolStripMenuItem").PerformClick(), box =>
+                    {
+                        Ui.All(box).OfType<RadioButton>().First(r => r.Name == "rdoToFolder").Checked = true;
+                        Ui.Click(box, "Save");
+                    });
+                    Assert.True(f.Enabled);
+                }
                 Assert.Equal(File.ReadAllText(Main.Example("SR35/AGILITY.csv")), File.ReadAllText(other));
                 Assert.Contains("Rated Amps,102,6,1,1,0,00 14", File.ReadAllText(file));
                 Assert.Contains("Trip Class,108,6,1,1,0,00 0c", File.ReadAllText(file));

@@ -137,9 +137,18 @@ namespace Tests
                     Ui.WithDialogs(() => Ui.Get<Button>(zs, "btnRemoveSelected").PerformClick(), box => Ui.Click(box, "OK"));
                     Assert.False(File.Exists(Path.Combine(work, "ReleaseZips", AgyZip)));
                     Assert.Equal(new[] { SgyZip }, releases.Items.Cast<string>());
-                    zs.Close();
+                    Ui.Click(zs, "Finish");
                 });
                 Assert.Equal("V0213", Ui.Get<Label>(main, "lblCurrentVersion").Text);
+
+                // after Finish the window takes input again: Create asks before copying
+                Assert.True(main.FindForm().Enabled);
+                DomainUpDown drives = Ui.Get<DomainUpDown>(main, "dudStick");
+                drives.Items.Add(Ui.TempDir());
+                drives.SelectedIndex = 0;
+                string question = null;
+                Ui.WithDialogs(() => Ui.Get<Button>(main, "btnCreate").PerformClick(), f => { question = f.Text; Ui.Click(f, "No"); });
+                Assert.StartsWith("Are you sure", question);
             });
         }
 
@@ -176,7 +185,7 @@ namespace Tests
         }
 
         [Fact]
-        public void CreateStickStopsWhenNotConfirmed()
+        public void CreateStickStopsWhenNotConfirmedOrTheZipIsGone()
         {
             Ui.Run(() =>
             {
@@ -184,6 +193,20 @@ namespace Tests
                 Ui.WithDialogs(() => Ui.Get<Button>(main, "btnCreate").PerformClick(), f => Ui.Click(f, "No"));
                 Assert.True(File.Exists(Path.Combine(stick, "OLD.TXT")));
                 Assert.False(File.Exists(Path.Combine(stick, "FIRMWARE.BIN")));
+
+                // the selected release was removed from ReleaseZips: the wait is ended with the error
+                File.Delete(Path.Combine(Directory.GetCurrentDirectory(), "ReleaseZips", SgyZip));
+                string error = null;
+                Ui.WithDialogs(() => Ui.Get<Button>(main, "btnCreate").PerformClick(), f =>
+                {
+                    if (f is frmCopyFormat) Ui.Click(f, "Yes");
+                    else { error = f.Text; Ui.Click(f, "OK"); }
+                });
+                Assert.Equal("Source File Missing Error", error);
+                Assert.False(Ui.Get<Label>(main, "lblWaitForExtracting").Visible);
+                Assert.False(Ui.Get<Timer>(main, "tmrProgress").Enabled);
+                Assert.Equal(0, Ui.Get<ProgressBar>(main, "progressBar1").Value);
+                Assert.True(File.Exists(Path.Combine(stick, "OLD.TXT")));
             });
         }
 
@@ -207,6 +230,17 @@ namespace Tests
                 back.PerformClick();
                 Assert.StartsWith("Power cycle the device", help.Text);
                 Assert.True(back.Enabled);
+
+                // the last step says Finish, which ends the guide
+                next.PerformClick();
+                next.PerformClick();
+                Assert.Equal("Next>", next.Text);
+                next.PerformClick();
+                Assert.StartsWith("When the home screen is showing", help.Text);
+                Assert.Equal("Finish", next.Text);
+                string end = null;
+                Ui.WithDialogs(() => next.PerformClick(), f => { end = f.Text; Ui.Click(f, "Yes"); });
+                Assert.Equal("Install Complete", end);
             });
         }
     }

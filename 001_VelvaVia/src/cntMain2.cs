@@ -281,21 +281,21 @@ namespace VelvaVia
                     }
 
                     bgwExtract.Dispose();
+                }
 
-                    lblWaitForExtracting.Visible = false;
-                    Cursor.Current = Cursors.Default;
-                    tmrProgress.Enabled = false;
-                    progressBar1.Value = 0;
+                lblWaitForExtracting.Visible = false;
+                Cursor.Current = Cursors.Default;
+                tmrProgress.Enabled = false;
+                progressBar1.Value = 0;
 
-                    if (!BW_Error)
+                if (!fatal_err && !BW_Error)
+                {
+
+                    if (MessageBox.Show(@"Your Stick is now ready to install." + "\r\nWould you like to be guided through" + "\r\nthe rest of the installation", "Copy Complete", MessageBoxButtons.YesNo) == DialogResult.Yes)
                     {
-
-                        if (MessageBox.Show(@"Your Stick is now ready to install." + "\r\nWould you like to be guided through" + "\r\nthe rest of the installation", "Copy Complete", MessageBoxButtons.YesNo) == DialogResult.Yes)
-                        {
-                            HelpWizard(true, Helper.Device == DeviceType.DevAgility);
-                        }
-
+                        HelpWizard(true, Helper.Device == DeviceType.DevAgility);
                     }
+
                 }
             }
             btnCreate.Enabled = true;
@@ -433,7 +433,7 @@ namespace VelvaVia
             {
                 ShowHelpItem(++helpPos);
                 btnHelpLast.Enabled = helpPos > 0;
-                btnHelpNext.Text = helpPos < (imageList1.Images.Count - 1) ? "Next>" : "Finish";
+                btnHelpNext.Text = helpPos < (max - 1) ? "Next>" : "Finish";
             }
             else
             {

@@ -103,7 +103,7 @@ namespace VelvaVia
       }
       private void button1_Click(object sender, EventArgs e)
       {
-         Hide();
+         Close();
       }
 
       private void btnRemoveSelected_EnabledChanged(object sender, EventArgs e)

@@ -1,6 +1,6 @@
 /*
  * Lets the user choose between writing the parameter file to a removable drive and writing it to a
- * chosen folder. The form hides instead of closing, and the caller then reads Destination,
+ * chosen folder. The form closes (a dialog is not disposed by that), and the caller then reads Destination,
  * PathToSaveTo and HideFolder. In stick mode a timer rescans the removable drives and fills the
  * drop-down, and Save builds a fixed path on the chosen drive. In folder mode Save As picks the
  * path, and Cancel leaves the path empty.
@@ -63,7 +63,7 @@ namespace StarterView
         private void btnCancel_Click(object sender, EventArgs e)
         {
             PathToSaveTo = "";
-            this.Hide();
+            this.Close();
         }
         /// <summary>
         /// Starts at -1, a count no scan can produce, so the first timer tick always fills the
@@ -139,7 +139,7 @@ namespace StarterView
             }
             else
                 HideFolder = false;
-            this.Hide();
+            this.Close();
         }
 
         private void btnSaveAs_Click(object sender, EventArgs e)
@@ -155,7 +155,7 @@ namespace StarterView
             else
                 PathToSaveTo = "";
             HideFolder = false;
-            this.Hide();
+            this.Close();
         }
     }
 }

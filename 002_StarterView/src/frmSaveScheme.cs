@@ -1,5 +1,5 @@
 /*
- * Lets the user pick one of eight numbered schemes; after the form hides, the caller reads Scheme
+ * Lets the user pick one of eight numbered schemes; after the form closes, the caller reads Scheme
  * and ToSave.
  */
 using System;
@@ -38,13 +38,13 @@ namespace StarterView
         private void btnSave_Click(object sender, EventArgs e)
         {
             ToSave = true;
-            this.Hide();
+            this.Close();
         }
 
         private void btnCancel_Click(object sender, EventArgs e)
         {
             ToSave = false;
-            this.Hide();
+            this.Close();
         }
     }
 }

@@ -1,7 +1,7 @@
 /*
  * Shows a description and sets Passed only when Proceed is pressed with text matching the fixed
- * string. A first failure hides the box and Cancel and reports the failure; the form hides rather
- * than closes, so Passed stays readable.
+ * string. A first failure hides the box and Cancel and reports the failure; the form closes as a
+ * dialog, which is not disposed by that, so Passed stays readable.
  */
 using System;
 using System.ComponentModel;
@@ -22,7 +22,7 @@ namespace StarterView
     private void btnCancel_Click_1(object sender, EventArgs e)
     {
       Passed = false;
-      this.Hide();
+      this.Close();
     }
 
     private void btnProceed_Click(object sender, EventArgs e)
@@ -32,7 +32,7 @@ namespace StarterView
       {
         txtPasssword.Visible = false; btnCancel.Visible = false; lblDescribePassword.Text = "Password Failed";
       }
-      else this.Hide();
+      else this.Close();
     }
   }
 }
