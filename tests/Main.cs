@@ -47,6 +47,16 @@ namespace Tests
             Ui.Call(f, "cmnuForDatagrid_ItemClicked", menu, new ToolStripItemClickedEventArgs(menu.Items.Cast<ToolStripItem>().First(i => (string)i.Tag == "graph")));
         }
 
+        /// <summary>Presses and releases a mouse button over a cell, as a user does.</summary>
+        public static void Click(DataGridView g, DataGridViewCell cell, MouseButtons button = MouseButtons.Left)
+        {
+            System.Drawing.Rectangle r = g.GetCellDisplayRectangle(cell.ColumnIndex, cell.RowIndex, false);
+            MouseEventArgs e = new MouseEventArgs(button, 1, r.X + r.Width / 2, r.Y + r.Height / 2, 0);
+            Ui.Call(g, "OnMouseDown", e);
+            Ui.Call(g, "OnMouseUp", e);
+            Ui.Pump();
+        }
+
         public static DataGridView Grid(frmMain f, string name)
         {
             return Ui.Get<DataGridView>(f, name);

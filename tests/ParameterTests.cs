@@ -32,6 +32,45 @@ namespace Tests
                 Assert.EndsWith("SR55", f.Text);
                 Assert.StartsWith("Software Version (PCB2) : 2091200 V5912", Ui.Get<Label>(f, "lblParameterSoftwareVersion").Text);
                 Assert.Equal("[SYNERGY.csv] SR55", Ui.Get<TabPage>(f, "tabParams").Tag);
+
+                // a value that is not hex is left out, and the rest of the file opens
+                Main.Drop(f, box => Ui.Click(box, "Replace"), Main.Copy("SR35/AGILITY.csv", "Rated Amps,102,6,1,1,0,00 19", "Rated Amps,102,6,1,1,0,zz"));
+                Assert.Equal(new[] { "Motor Current", "Start Mode", "Run Hours", "Trip Class" }, Main.Column(grid, "Name"));
+            });
+        }
+
+        [Fact]
+        public void SynergyRowShowsItsDetailsAndIsSavedBlockByBlock()
+        {
+            Ui.Run(() =>
+            {
+                string file = Main.Copy("SR55/SYNERGY.csv");
+                frmMain f = Main.Start();
+                DataGridView grid = Main.Grid(f, "dgvParams");
+                Main.Drop(f, null, file);
+                Ui.Get<RadioButton>(f, "radioButton2").Checked = true;
+                DataGridView details = Main.Grid(f, "dgvParamDetail");
+                cntValueEditor editor = Ui.Get<cntValueEditor>(f, "ValueEditor");
+                // a click on a row fills the editor and shows the row's details, sized to their columns
+                Ui.WithDialogs(() => Main.Click(grid, grid.Rows[1].Cells["Name"]), box => throw new System.InvalidOperationException(box.Text + ": " + Ui.Message(box)));
+                Assert.Equal("20", Ui.Get<TextBox>(editor, "txtEditBox").Text);
+                Assert.Contains("129", Main.Column(details, "Description"));
+                Assert.True(details.Visible);
+                Assert.Equal(details.Columns.Cast<DataGridViewColumn>().Sum(c => c.Width), details.ClientSize.Width);
+
+                Ui.Get<TextBox>(editor, "txtEditBox").Text = "30";
+                Ui.Get<Button>(editor, "btnSave").PerformClick();
+                Ui.WithDialogs(() => Ui.Get<ToolStripMenuItem>(f, "parameterToolStripMenuItem").PerformClick(), box =>
+                {
+                    Ui.All(box).OfType<RadioButton>().First(r => r.Name == "rdoToFolder").Checked = true;
+                    Ui.Click(box, "Save");
+                });
+                // Trip Class (193) is the first register of its block: its line starts there
+                Assert.Contains("Trip Class,3,6,00 00,00 0a", File.ReadAllText(file));
+                frmMain g = Main.Start();
+                Main.Drop(g, null, file);
+                Ui.Get<RadioButton>(g, "radioButton2").Checked = true;
+                Assert.Equal(new[] { "50 A", "30 A", "Direct", "300 h", "10", "2091200 V5912", "Fan" }, Main.Column(Main.Grid(g, "dgvParams"), "Value"));
             });
         }
 
@@ -88,6 +127,13 @@ namespace Tests
                 Main.Drop(g, null, first, second);
                 Assert.Equal("60 A", Main.Column(Main.Grid(g, "dgvParams"), "Value_in_compare_file")[0]);
                 Assert.Equal(first, Ui.Get<string>(g, "paramFilePath"));
+
+                // and so are two Synergy files, whose unmatched values are found
+                frmMain h = Main.Start();
+                Main.Drop(h, null, Main.Example("SR55/SYNERGY.csv"), Main.Copy("SR55/SYNERGY.csv", "Motor Current,2,6,00 32", "Motor Current,2,6,00 3c"));
+                Ui.Get<TabControl>(h, "tbcParams").SelectedTab = Ui.Get<TabPage>(h, "btnParamSearch");
+                Ui.WithDialogs(() => { Ui.Get<CheckBox>(h, "chkShowUnmatchedValues").Checked = true; Ui.Pump(); }, box => throw new System.InvalidOperationException(box.Text + ": " + Ui.Message(box)));
+                Assert.Equal(new[] { "Motor Current" }, Main.Column(Main.Grid(h, "dgvParams"), "Name"));
             });
         }
 
@@ -102,8 +148,11 @@ namespace Tests
                 Ui.Get<RadioButton>(f, "radioButton2").Checked = true;
                 Ui.Get<RadioButton>(f, "rdoMonitor").Checked = true;
                 Assert.Equal(new[] { "Run Hours" }, Main.Column(grid, "Name"));
-                Ui.Get<RadioButton>(f, "rdoGroupAll").Checked = true;
+                Ui.Get<RadioButton>(f, "rdoLog").Checked = true;
+                Assert.Equal(new[] { "Trip Class" }, Main.Column(grid, "Name"));
                 Ui.Get<RadioButton>(f, "radioButton1").Checked = true;
+                Assert.Empty(Main.Column(grid, "Name"));
+                Ui.Get<RadioButton>(f, "rdoGroupAll").Checked = true;
                 Assert.Equal(new[] { "Run Hours" }, Main.Column(grid, "Name"));
                 Ui.Get<RadioButton>(f, "radioButton2").Checked = true;
                 Ui.Get<CheckBox>(f, "chkDifferentToDefault").Checked = true;
@@ -115,10 +164,16 @@ namespace Tests
                 DataGridView details = Main.Grid(f, "dgvParamDetail");
                 Assert.Contains("How the motor starts", Main.Column(details, "Description"));
 
+                Ui.Get<TabControl>(f, "tbcParams").SelectedTab = Ui.Get<TabPage>(f, "btnParamSearch");
+                Label version = Ui.Get<Label>(f, "lblParameterSoftwareVersion");
+                Assert.True(version.Visible);
+                Assert.Same(f, version.TopLevelControl);
                 ListBox languages = Ui.Get<ListBox>(f, "lstLanguagePicker");
                 Assert.Equal(new[] { "English", "German" }, languages.Items.Cast<string>());
+                string[] columns = grid.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).Select(c => c.Name).ToArray();
                 languages.SelectedIndex = 1;
                 Assert.Equal("Motorstrom", Main.Column(grid, "Name")[0]);
+                Assert.Equal(columns, grid.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).Select(c => c.Name));
                 languages.SelectedIndex = 0;
             });
         }

@@ -107,25 +107,25 @@ namespace StarterView
                         // Items whose Value comes out empty are dropped.
                         if (temp.Value != "")
                             Items.Add(temp);
-
-                        if (device == DeviceType.DeviceSynergy)
-                        {
-                            // e.g. with increment 2 and origPNU 768, a next valid PNU of 772 gives
-                            // idx = 3 + 4/2 = 5, which skips the column for 770; a return to a
-                            // multiple of 64 means the group is used up.
-                            PNU = NextValidSgyPNU(PNU + PNUincrement, PNUincrement, translater);
-                            if (device == DeviceType.DeviceSynergy && PNU % 64 == 0)
-                                break;
-                            else
-                                idx = listIndex + (PNU - origPNU) / PNUincrement;
-                        }
-                        else
-                        {
-                            PNU += PNUincrement;
-                            idx++;
-                        }
                     }
                     catch { }
+
+                    if (device == DeviceType.DeviceSynergy)
+                    {
+                        // e.g. with increment 2 and origPNU 768, a next valid PNU of 772 gives
+                        // idx = 3 + 4/2 = 5, which skips the column for 770; a return to a
+                        // multiple of 64 means the group is used up.
+                        PNU = NextValidSgyPNU(PNU + PNUincrement, PNUincrement, translater);
+                        if (device == DeviceType.DeviceSynergy && PNU % 64 == 0)
+                            break;
+                        else
+                            idx = listIndex + (PNU - origPNU) / PNUincrement;
+                    }
+                    else
+                    {
+                        PNU += PNUincrement;
+                        idx++;
+                    }
                     biasStart = "";
                     deflist = "";
                 } while (idx < lList.Count);

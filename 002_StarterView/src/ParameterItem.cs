@@ -380,10 +380,10 @@ namespace StarterView
             int modulo = par.Modbus % 64;
             int nw = Helper.NumberOfWordsInFormat(par.Format);
             int i = modulo / nw;
-            // Slot 0 starts a fresh line of RawName, block number Modbus / 64, format code and
-            // SourceData, so the slot-0 register must be rendered first; later calls only
-            // substitute into the existing line.
-            if (i == 0)
+            // The block's first item starts a fresh line of RawName, block number Modbus / 64, format
+            // code and SourceData, so it must be rendered first; later calls only substitute into
+            // the existing line.
+            if (par == this)
             {
                 EncodedValueLine = RawName + "," + (Modbus / 64).ToString() + "," + ((int)Format).ToString() + "," + SourceData;
             }

@@ -541,6 +541,7 @@ namespace StarterView
             this.btnParamSearch.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
             this.btnParamSearch.Controls.Add(this.chkShowUnmatchedValues);
             this.btnParamSearch.Controls.Add(this.chkDifferentToDefault);
+            this.btnParamSearch.Controls.Add(this.lblParameterSoftwareVersion);
             this.btnParamSearch.Controls.Add(this.grpPersions);
             this.btnParamSearch.Controls.Add(this.grpGroup);
             this.btnParamSearch.Controls.Add(this.lstLanguagePicker);

@@ -71,7 +71,6 @@ namespace StarterView
                 foreach (ParameterItem pi in ParameterItems)
                    pi.Name = Translater.TranslateName(pi.Modbus, pi.Name);
 
-                dgvParams.DataSource = ParameterItems.ToList();
                 DoFilters();
                 dgvParams.Refresh();
             }

@@ -214,7 +214,7 @@ namespace StarterView
             {
                 if (par.DevType == DeviceType.DeviceSynergy)
                 {
-                    if (par.Modbus % 64 == 0)
+                    if (CurrentGroupHead == null || par.Modbus / 64 != CurrentGroupHead.Modbus / 64)
                     {
                         if (CurrentGroupHead != null)
                         {
@@ -552,7 +552,7 @@ namespace StarterView
                 List<string> Important = new List<string>(new[] { COL_MODBUS, COL_NAME, PARAM_DET_COL_DESCRIPTION, "..", ".. ", "..  ", "..   ", "..    ", "..     ", "Max", "Min",COL_DEFAULT});
                 dgvParamDetail.CurrentCell = null;
                 foreach (DataGridViewRow row in dgvParamDetail.Rows)
-                    row.Visible = Important.Any(nme => nme.Contains(row.Cells[PARAM_DET_COL_ITEM].Value.ToString())) || chkSeeObscure.Checked;
+                    SetRowVisible((CurrencyManager)BindingContext[dgvParamDetail.DataSource], row, Important.Any(nme => nme.Contains(row.Cells[PARAM_DET_COL_ITEM].Value.ToString())) || chkSeeObscure.Checked);
 
 
                 dgvParams.ShowCellToolTips = true;
@@ -587,7 +587,7 @@ namespace StarterView
         private void dgvParamDetail_Paint(object sender, PaintEventArgs e)
         {
             //adjust the size of the grid to fit the contents
-            int width = dgvParamDetail.Columns.GetColumnsWidth(DataGridViewElementStates.None);
+            int width = dgvParamDetail.Columns.Cast<DataGridViewColumn>().Sum(c => c.Width);
             int height = dgvParamDetail.Rows.GetRowsHeight(DataGridViewElementStates.Visible);
             height += dgvParamDetail.Columns[0].HeaderCell.Size.Height;
             if (width == lastDetailedWidth && height == lastDetailedHeight)
@@ -732,19 +732,13 @@ namespace StarterView
         }
 
         /// <summary>
-        /// Mono refuses to hide the row at the binding position, so the position first moves to the
-        /// next visible row; with none left, that row stays visible.
+        /// A row at the binding position cannot be hidden. Windows has no position while binding is
+        /// suspended; Mono keeps it, so the position is cleared (its protected listposition) first.
         /// </summary>
         private static void SetRowVisible(CurrencyManager manager, DataGridViewRow row, bool visible)
         {
             if (!visible && manager.Position == row.Index)
-            {
-                List<DataGridViewRow> rows = row.DataGridView.Rows.Cast<DataGridViewRow>().ToList();
-                DataGridViewRow other = rows.Skip(row.Index + 1).Concat(rows.Take(row.Index)).FirstOrDefault(r => r.Visible && !r.IsNewRow);
-                if (other == null)
-                    return;
-                manager.Position = other.Index;
-            }
+                typeof(CurrencyManager).GetField("listposition", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(manager, -1);
             row.Visible = visible;
         }
 

@@ -547,7 +547,7 @@ namespace StarterView
 
             if (ParamsDevice == DeviceType.DeviceSynergy)
             {
-                if ((e.ColumnIndex == dgvParamDetail.Columns[PARAM_DET_COL_DESCRIPTION].Index) && (e.RowIndex == 1))
+                if ((e.ColumnIndex == dgvParamDetail.Columns[PARAM_DET_COL_DESCRIPTION]?.Index) && (e.RowIndex == 1))
                 {
                     try
                     {
