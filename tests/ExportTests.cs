@@ -105,15 +105,10 @@ namespace Tests
                 string logText = PdfText(Path.Combine(dir, "log.pdf"));
                 Assert.Contains("3Run31/12/2000:00:01", logText);
 
-                Main.Graph(f, grid.Rows[2].Cells["Motor Current(A)<18>"]);
+                Main.Graph(f, grid.Rows[2].Cells["Motor Current(A)<18>"], grid.Rows[3].Cells["Motor Current(A)<18>"]);
 
-                // with the chart open the picker chooses: the chart alone, as a PNG, which the system then opens
-                Action save = () =>
-                {
-                    try { Ui.Get<Button>(f, "btnLogSavePDF").PerformClick(); }
-                    catch (System.ComponentModel.Win32Exception) { } // no image viewer on this machine
-                };
-                Ui.WithDialogs(save, box =>
+                // with the chart open the picker chooses: the chart alone, as a PNG, which the system then opens where it can
+                Ui.WithDialogs(() => Ui.Get<Button>(f, "btnLogSavePDF").PerformClick(), box =>
                 {
                     if (box is frmLogViewPicker picker)
                     {

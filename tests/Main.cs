@@ -39,21 +39,32 @@ namespace Tests
             Ui.WithDialogs(() => Ui.Call(f, "frmMain_DragDrop", f, e), answer ?? (box => throw new InvalidOperationException("Unexpected box " + box.Text + ": " + Ui.Message(box))));
         }
 
-        /// <summary>Selects a log cell and picks "Graph selected Columns" from the grid's menu.</summary>
-        public static void Graph(frmMain f, DataGridViewCell cell)
+        /// <summary>Selects log cells, right-clicks the last one and picks "Graph selected Columns" from the menu it opens.</summary>
+        public static void Graph(frmMain f, params DataGridViewCell[] cells)
         {
-            cell.Selected = true;
+            DataGridView grid = cells[0].DataGridView;
+            grid.ClearSelection();
+            foreach (DataGridViewCell cell in cells)
+                cell.Selected = true;
+            Click(grid, cells.Last(), MouseButtons.Right);
             ContextMenuStrip menu = Ui.Get<ContextMenuStrip>(f, "cmnuForDatagrid");
-            Ui.Call(f, "cmnuForDatagrid_ItemClicked", menu, new ToolStripItemClickedEventArgs(menu.Items.Cast<ToolStripItem>().First(i => (string)i.Tag == "graph")));
+            Xunit.Assert.True(menu.Visible);
+            System.Drawing.Rectangle item = menu.Items.Cast<ToolStripItem>().First(i => (string)i.Tag == "graph").Bounds;
+            MouseEventArgs e = new MouseEventArgs(MouseButtons.Left, 1, item.X + item.Width / 2, item.Y + item.Height / 2, 0);
+            foreach (string raise in new[] { "OnMouseMove", "OnMouseDown", "OnMouseUp" })
+                Ui.Call(menu, raise, e);
+            Ui.Pump();
         }
 
-        /// <summary>Presses and releases a mouse button over a cell, as a user does.</summary>
+        /// <summary>Scrolls a cell into view and presses and releases a mouse button over it, as a user does.</summary>
         public static void Click(DataGridView g, DataGridViewCell cell, MouseButtons button = MouseButtons.Left)
         {
+            g.FirstDisplayedScrollingColumnIndex = cell.ColumnIndex;
+            Ui.Pump(100);
             System.Drawing.Rectangle r = g.GetCellDisplayRectangle(cell.ColumnIndex, cell.RowIndex, false);
             MouseEventArgs e = new MouseEventArgs(button, 1, r.X + r.Width / 2, r.Y + r.Height / 2, 0);
-            Ui.Call(g, "OnMouseDown", e);
-            Ui.Call(g, "OnMouseUp", e);
+            foreach (string raise in new[] { "OnMouseDown", "OnMouseUp", "OnMouseClick" })
+                Ui.Call(g, raise, e);
             Ui.Pump();
         }
 

@@ -26,11 +26,12 @@ namespace StarterView
             {
                 table.Rows.Add(t.Item1,t.Item2);
             }
-            // Mono sizes the columns while binding adds them, before their cells exist, so sizing waits for the binding
+            // Mono sizes the columns while binding adds them, before their cells exist, and binds again
+            // when the window is created, so sizing waits until the window is shown
             DataGridViewAutoSizeColumnsMode sizeMode = dgvLines.AutoSizeColumnsMode;
             dgvLines.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.None;
             dgvLines.DataSource = table;
-            dgvLines.AutoSizeColumnsMode = sizeMode;
+            Shown += (sender, e) => dgvLines.AutoSizeColumnsMode = sizeMode;
         }
 
         public string Description

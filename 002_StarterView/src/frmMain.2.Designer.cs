@@ -901,6 +901,7 @@ namespace StarterView
             this.dgvLog.CellClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgvLog_CellClick);
             this.dgvLog.CellEnter += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgvLog_CellEnter);
             this.dgvLog.CellMouseClick += new System.Windows.Forms.DataGridViewCellMouseEventHandler(this.dgvLog_CellMouseClick);
+            this.dgvLog.MouseDown += new System.Windows.Forms.MouseEventHandler(this.dgvLog_MouseDown);
             this.dgvLog.CellMouseEnter += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgvLog_CellMouseEnter);
             this.dgvLog.ColumnHeaderMouseClick += new System.Windows.Forms.DataGridViewCellMouseEventHandler(this.dataGridView_ColumnHeaderMouseClick_1);
             this.dgvLog.ColumnHeaderMouseDoubleClick += new System.Windows.Forms.DataGridViewCellMouseEventHandler(this.dataGridView_ColumnHeaderMouseClick);

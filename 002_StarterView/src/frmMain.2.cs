@@ -364,10 +364,6 @@ namespace StarterView
 
             LogItem le = null;
 
-            // These dates are Min/Max values, the first date is never going to be this low (hopefully!).
-
-            DateTime minDateTime = DateTime.MinValue;
-            DateTime maxDateTime = DateTime.MaxValue;
             DateTime dateTime = new DateTime();
 
             pgbLogPDFCreate.Maximum = rtbRaw.Lines.Length;
@@ -450,7 +446,7 @@ namespace StarterView
                 //  Handle for the first line of log data //
                 ////////////////////////////////////////////
 
-                if (i++ == 2)
+                if (i++ == 2 && firstChunk)
                 {
                     // Now setup the minimum, not all files start with 1
                     // as the log goes round and round by 0 and up to 64000 again
@@ -464,7 +460,7 @@ namespace StarterView
                     dTPFirst.MaxDate = DateTime.MaxValue.AddYears(-2);
                     dTPLast.MaxDate = DateTime.MaxValue.AddYears(-2);
                 }
-                else
+                else if (i > 2)
                 {
                     // Ok so we can do better
                     if (DateTime.Compare(dateTime, minDateTime) < 0) minDateTime = dateTime;
@@ -485,6 +481,7 @@ namespace StarterView
                     {
                         le.Event_Entry = EventNumber.ToString();
                         le.child.Event_Entry = le.Event_Entry;
+                        if (le.child.PropertyValues != null) le.child.PropertyValues[0] = le.Event_Entry;
                     }
 
                     GridLogItems.Add(le.child);

@@ -172,10 +172,19 @@ namespace StarterView
              mouseY = e.Y;
         }
 
+        // Mono narrows the selection to the clicked cell on a right-click, while Windows keeps it
+        private void dgvLog_MouseDown(object sender, MouseEventArgs e)
+        {
+            if (e.Button == System.Windows.Forms.MouseButtons.Right)
+                selectionBeforeRightClick = dgvLog.SelectedCells.Cast<DataGridViewCell>().ToList();
+        }
+
         private void dgvLog_CellMouseClick(object sender, DataGridViewCellMouseEventArgs e)
         {
             if (e.Button == System.Windows.Forms.MouseButtons.Right && e.RowIndex > -1)  // the Right Mouse Action
             {
+                dgvLog.ClearSelection();
+                selectionBeforeRightClick.ForEach(c => c.Selected = true);
                 //show/hide the graph options 
                 cmnuForDatagrid.Items[0].Enabled = dgvLog.SelectedCells.Count > 1;
                 cmnuForDatagrid.Items[1].Enabled = dgvLog.SelectedCells.Count > 1;

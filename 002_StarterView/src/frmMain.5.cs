@@ -514,7 +514,13 @@ namespace StarterView
                 if (sfd.ShowDialog() == DialogResult.OK)
                 {
                     chartMain.SaveImage(sfd.FileName, format);
-                    Process.Start(sfd.FileName);
+                    try
+                    {
+                        Process.Start(sfd.FileName);
+                    }
+                    catch
+                    {
+                    }
                 }
             }
         }

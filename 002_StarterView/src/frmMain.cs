@@ -139,6 +139,13 @@ namespace StarterView
 
         private List<LogItem> GridLogItems = null;
 
+        // These dates are Min/Max values over all parts of a log, the first date is never going to be this low (hopefully!).
+
+        private DateTime minDateTime = DateTime.MinValue;
+        private DateTime maxDateTime = DateTime.MaxValue;
+
+        private List<DataGridViewCell> selectionBeforeRightClick = new List<DataGridViewCell>();
+
         private static string FormHeader;
 
         private int lastCellEnteredColIndex = -1;
