@@ -32,11 +32,14 @@ namespace Tests
             return f;
         }
 
+        /// <summary>The answer for a step that must open no box: it fails with the box's text.</summary>
+        public static readonly Action<Form> NoBox = box => throw new InvalidOperationException("Unexpected box " + box.Text + ": " + Ui.Message(box));
+
         /// <summary>Drops files on the window; answer handles the boxes that opening shows.</summary>
         public static void Drop(frmMain f, Action<Form> answer, params string[] files)
         {
             DragEventArgs e = new DragEventArgs(new DataObject(DataFormats.FileDrop, files), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy);
-            Ui.WithDialogs(() => Ui.Call(f, "frmMain_DragDrop", f, e), answer ?? (box => throw new InvalidOperationException("Unexpected box " + box.Text + ": " + Ui.Message(box))));
+            Ui.WithDialogs(() => Ui.Call(f, "frmMain_DragDrop", f, e), answer ?? NoBox);
         }
 
         /// <summary>Selects log cells, right-clicks the last one and picks "Graph selected Columns" from the menu it opens.</summary>

@@ -52,7 +52,7 @@ namespace Tests
                 DataGridView details = Main.Grid(f, "dgvParamDetail");
                 cntValueEditor editor = Ui.Get<cntValueEditor>(f, "ValueEditor");
                 // a click on a row fills the editor and shows the row's details, sized to their columns
-                Ui.WithDialogs(() => Main.Click(grid, grid.Rows[1].Cells["Name"]), box => throw new System.InvalidOperationException(box.Text + ": " + Ui.Message(box)));
+                Ui.WithDialogs(() => Main.Click(grid, grid.Rows[1].Cells["Name"]), Main.NoBox);
                 Assert.Equal("20", Ui.Get<TextBox>(editor, "txtEditBox").Text);
                 Assert.Contains("129", Main.Column(details, "Description"));
                 Assert.True(details.Visible);
@@ -132,7 +132,7 @@ namespace Tests
                 frmMain h = Main.Start();
                 Main.Drop(h, null, Main.Example("SR55/SYNERGY.csv"), Main.Copy("SR55/SYNERGY.csv", "Motor Current,2,6,00 32", "Motor Current,2,6,00 3c"));
                 Ui.Get<TabControl>(h, "tbcParams").SelectedTab = Ui.Get<TabPage>(h, "btnParamSearch");
-                Ui.WithDialogs(() => { Ui.Get<CheckBox>(h, "chkShowUnmatchedValues").Checked = true; Ui.Pump(); }, box => throw new System.InvalidOperationException(box.Text + ": " + Ui.Message(box)));
+                Ui.WithDialogs(() => { Ui.Get<CheckBox>(h, "chkShowUnmatchedValues").Checked = true; Ui.Pump(); }, Main.NoBox);
                 Assert.Equal(new[] { "Motor Current" }, Main.Column(Main.Grid(h, "dgvParams"), "Name"));
             });
         }
