@@ -207,6 +207,7 @@ namespace Tests
                     File.Delete(file);
                     Ui.WithDialogs(() => Ui.Get<ToolStripMenuItem>(f, "parameterToolStripMenuItem").PerformClick(), box =>
                     {
+                        Assert.All(box.Controls.OfType<Button>(), b => Assert.True(box.ClientRectangle.Contains(b.Bounds), b.Text + " is cut off"));
                         Ui.All(box).OfType<RadioButton>().First(r => r.Name == "rdoToFolder").Checked = true;
                         Ui.Click(box, "Save");
                     });

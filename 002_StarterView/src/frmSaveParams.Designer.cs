@@ -129,6 +129,7 @@ namespace StarterView
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.Fixed3D;
             this.ClientSize = new System.Drawing.Size(385, 110);
             this.ControlBox = false;
             this.Controls.Add(this.dudSticks);
@@ -136,7 +137,6 @@ namespace StarterView
             this.Controls.Add(this.btnSave);
             this.Controls.Add(this.btnCancel);
             this.Controls.Add(this.grpDestination);
-            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.Fixed3D;
             this.Name = "frmSaveParams";
             this.Text = "Save Parameters";
             this.grpDestination.ResumeLayout(false);
