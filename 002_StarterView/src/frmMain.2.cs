@@ -451,6 +451,8 @@ namespace StarterView
                     // Now setup the minimum, not all files start with 1
                     // as the log goes round and round by 0 and up to 64000 again
 
+                    EventNumber = int.Parse(le.Event_Entry);
+                    nudMinEvent.Maximum = nudMaxEvent.Maximum = EventNumber;
                     nudMinEvent.Value = int.Parse(le.Event_Entry);
                     nudMinEvent.Tag = nudMinEvent.Value;
                     minDateTime = dateTime;
