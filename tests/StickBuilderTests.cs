@@ -63,22 +63,39 @@ namespace Tests
         {
             Ui.Run(() =>
             {
-                NewWorkFolder();
-                Helper.RegedSelectedZip = SgyZip;
+                string work = NewWorkFolder();
+                MakeZip(Path.Combine(work, "ReleaseZips"), SgyZip);
+                // a first start: nothing picked, so the ZIP manager opens by itself
+                Microsoft.Win32.Registry.CurrentUser.DeleteSubKeyTree("StickBuilder", false);
+                bool managerOpened = false;
                 cntMain seen = null;
                 Timer t = new Timer { Interval = 500 };
                 t.Tick += (s, e) =>
                 {
-                    Form f = Application.OpenForms.Cast<Form>().FirstOrDefault();
-                    if (f == null) return;
                     t.Stop();
-                    seen = f.Controls.OfType<cntMain>().Single();
-                    Assert.Equal("V0213", Ui.Get<Label>(seen, "lblCurrentVersion").Text);
-                    Assert.Equal("No Available Drives", Ui.Get<DomainUpDown>(seen, "dudStick").Text);
-                    f.Close();
+                    frmZipSelector zs = Application.OpenForms.OfType<frmZipSelector>().FirstOrDefault(z => z.Visible);
+                    Form f = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.Visible);
+                    if (zs != null)
+                    {
+                        managerOpened = true;
+                        CheckedListBox releases = Ui.Get<CheckedListBox>(zs, "clstZipSelected");
+                        releases.SelectedIndex = 0;
+                        releases.SetItemChecked(0, true);
+                        Ui.Click(zs, "Finish");
+                    }
+                    else if (f != null)
+                    {
+                        seen = f.Controls.OfType<cntMain>().Single();
+                        Assert.Equal("V0213", Ui.Get<Label>(seen, "lblCurrentVersion").Text);
+                        Assert.Equal("No Available Drives", Ui.Get<DomainUpDown>(seen, "dudStick").Text);
+                        f.Close();
+                        return;
+                    }
+                    t.Start();
                 };
                 t.Start();
                 typeof(cntMain).Assembly.EntryPoint.Invoke(null, null);
+                Assert.True(managerOpened);
                 Assert.NotNull(seen);
             });
         }
@@ -95,7 +112,8 @@ namespace Tests
                 File.WriteAllText(Path.Combine(downloads, "OTHER.ZIP"), "");
                 Helper.RegedImportPath = downloads + "/";
                 Helper.RegedSelectedZip = "none";
-                cntMain main = Show(CompanyType.CompanyTypeSoltenex);
+                cntMain main = null;
+                Ui.WithDialogs(() => main = Show(CompanyType.CompanyTypeSoltenex), f => Ui.Click(f, f is frmZipSelector ? "Finish" : "OK"));
                 Assert.Equal(cntMain.NOTHING_SO_PICK, Ui.Get<Label>(main, "lblCurrentVersion").Text);
 
                 Ui.WithDialogs(() => Ui.Get<Button>(main, "btnSelect").PerformClick(), f =>

@@ -336,6 +336,8 @@ namespace VelvaVia
 
                 CopyFromServer();
 
+                LoadLatestVersion();
+
                 if (lblCurrentVersion.Text == NOTHING_SO_PICK)
                 {
                     GetLatestZIP();
