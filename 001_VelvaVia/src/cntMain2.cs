@@ -341,9 +341,8 @@ namespace VelvaVia
                 if (lblCurrentVersion.Text == NOTHING_SO_PICK)
                 {
                     GetLatestZIP();
+                    LoadLatestVersion();
                 }
-
-                LoadLatestVersion();
 
                 LookForUSBSticks();
 

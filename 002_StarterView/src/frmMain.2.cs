@@ -453,7 +453,7 @@ namespace StarterView
 
                     EventNumber = int.Parse(le.Event_Entry);
                     nudMinEvent.Maximum = nudMaxEvent.Maximum = EventNumber;
-                    nudMinEvent.Value = int.Parse(le.Event_Entry);
+                    nudMinEvent.Value = EventNumber;
                     nudMinEvent.Tag = nudMinEvent.Value;
                     minDateTime = dateTime;
                     maxDateTime = dateTime;
