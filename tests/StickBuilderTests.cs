@@ -19,6 +19,8 @@ namespace Tests
             string src = Path.Combine(folder, "src-" + name);
             Directory.CreateDirectory(src);
             File.WriteAllText(Path.Combine(src, "FIRMWARE.BIN"), name);
+            Directory.CreateDirectory(Path.Combine(src, "IMAGES"));
+            File.WriteAllText(Path.Combine(src, "IMAGES", "LOGO.BMP"), name);
             string zip = Path.Combine(folder, name);
             ZipFile.CreateFromDirectory(src, zip);
             Directory.Delete(src, true);
@@ -124,8 +126,14 @@ namespace Tests
                     Ui.Get<RadioButton>(zs, "radioButton1").Checked = true;
                     Assert.Equal(new[] { AgyZip, SgyZip }, import.Items.Cast<string>().OrderBy(x => x));
 
+                    // a release deselected, or cleared by a refresh, leaves nothing to import or remove
+                    import.SelectedItem = AgyZip;
+                    import.SelectedIndex = -1;
+                    Assert.False(Ui.Get<Button>(zs, "btnSelect").Enabled);
+                    import.SelectedItem = AgyZip;
                     Ui.Get<RadioButton>(zs, "radDeviceSGY").Checked = true;
                     Assert.Equal(new[] { SgyZip }, import.Items.Cast<string>());
+                    Assert.False(Ui.Get<Button>(zs, "btnSelect").Enabled);
                     Ui.Get<RadioButton>(zs, "radDeviceAll").Checked = true;
 
                     foreach (string name in new[] { SgyZip, AgyZip })
@@ -150,6 +158,10 @@ namespace Tests
                     Assert.Equal("Error", refusal);
                     Assert.True(File.Exists(Path.Combine(work, "ReleaseZips", SgyZip)));
 
+                    releases.SelectedIndex = releases.Items.IndexOf(AgyZip);
+                    Ui.Get<RadioButton>(zs, "radDeviceAGY").Checked = true;
+                    Ui.Get<RadioButton>(zs, "radDeviceAll").Checked = true;
+                    Assert.False(Ui.Get<Button>(zs, "btnRemoveSelected").Enabled);
                     releases.SelectedIndex = releases.Items.IndexOf(AgyZip);
                     Assert.True(Ui.Get<Button>(zs, "btnRemoveSelected").Enabled);
                     Ui.WithDialogs(() => Ui.Get<Button>(zs, "btnRemoveSelected").PerformClick(), box => Ui.Click(box, "OK"));
@@ -196,9 +208,47 @@ namespace Tests
                 Assert.Equal("Are you sure you want copy files to " + stick, question);
                 Assert.Equal("Copy Complete", guide);
                 Assert.Equal(SgyZip, File.ReadAllText(Path.Combine(stick, "FIRMWARE.BIN")));
+                Assert.Equal(SgyZip, File.ReadAllText(Path.Combine(stick, "IMAGES", "LOGO.BMP")));
                 Assert.False(File.Exists(Path.Combine(stick, "OLD.TXT")));
                 Assert.True(File.Exists(Path.Combine(stick, "TOOL.EXE")));
                 Assert.Equal("Open the front of the SR55 Unit.", Ui.Get<TextBox>(main, "txtHelp").Text);
+            });
+        }
+
+        [Fact]
+        public void SlowCopyKeepsTheWindowAnsweringAndWaitsForTheWorker()
+        {
+            Ui.Run(() =>
+            {
+                cntMain main = WithStick(CompanyType.CompanyTypeSoltenex, out string stick);
+                // the release comes through a pipe, so the copy lasts until the test feeds it
+                string zip = Path.Combine(Directory.GetCurrentDirectory(), "ReleaseZips", SgyZip);
+                File.Move(zip, zip + ".src");
+                System.Diagnostics.Process.Start("mkfifo", zip).WaitForExit();
+                bool answered = false;
+                Action feed = () => System.Diagnostics.Process.Start("sh", $"-c 'cat \"{zip}.src\" > \"{zip}\"'");
+                Timer t = new Timer { Interval = 100 };
+                t.Tick += (s, e) =>
+                {
+                    if (!Ui.Get<bool>(main, "BW_Running")) return;
+                    t.Stop();
+                    answered = true;
+                    // as if the copy had taken long: the warning comes, the wait goes on
+                    Ui.Get<ProgressBar>(main, "progressBar1").Value = 99;
+                    feed();
+                };
+                t.Start();
+                System.Threading.Timer rescue = new System.Threading.Timer(_ => { if (!answered) feed(); }, null, 5000, -1);
+                var boxes = new System.Collections.Generic.List<string>();
+                Ui.WithDialogs(() => Ui.Get<Button>(main, "btnCreate").PerformClick(), f =>
+                {
+                    boxes.Add(f.Text);
+                    Ui.Click(f, f is frmCopyFormat ? "Yes" : f.Text == "Copy Complete" ? "No" : "OK");
+                });
+                rescue.Dispose();
+                Assert.True(answered);
+                Assert.Equal(new[] { "Are you sure you want copy files to " + stick, "USB stick Error", "Copy Complete" }, boxes);
+                Assert.Equal(SgyZip, File.ReadAllText(Path.Combine(stick, "FIRMWARE.BIN")));
             });
         }
 

@@ -158,7 +158,7 @@ namespace VelvaVia
 
         private string BW_source;
         private string BW_dest;
-        private bool BW_Running = false;
+        private volatile bool BW_Running = false;
         private bool BW_Error = false;
 
  
@@ -211,6 +211,7 @@ namespace VelvaVia
                         {
                             Application.DoEvents();
                         }
+                        a.Dispose();
 
                         File.Delete(batchFileName);
                 }
@@ -264,19 +265,16 @@ namespace VelvaVia
                     BW_Running = true;
                     bgwExtract.RunWorkerAsync();
 
+                    // tmrProgress moves the bar while the window keeps answering; the worker's own result decides the outcome
+                    bool warned = false;
                     while (BW_Running)
                     {
-                        Thread.Sleep(500);
-                        if (progressBar1.Value < 100)
-                        {
-                            progressBar1.Value += 1;
-
-                        }
-                        else
+                        Thread.Sleep(50);
+                        Application.DoEvents();
+                        if (progressBar1.Value >= 99 && !warned)
                         {
                             MessageBox.Show(ZIPfile + "Taking to long to copy!\r\nIs it seated correctly?", "USB stick Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                            BW_Error = true;
-                            break;
+                            warned = true;
                         }
                     }
 
@@ -504,6 +502,14 @@ namespace VelvaVia
                         // Overwrite the existing file to ensure that it is replaced
                         File.Delete(target);
                         File.Move(file, target);
+                    }
+                    // and each folder, replacing the one of the same name
+                    foreach (string folder in Directory.GetDirectories(dir))
+                    {
+                        string target = Path.Combine(BW_dest, Path.GetFileName(folder));
+                        if (Directory.Exists(target))
+                            Directory.Delete(target, true);
+                        Directory.Move(folder, target);
                     }
                 }
                 catch (Exception Ex)  

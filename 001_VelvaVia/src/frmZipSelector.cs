@@ -68,7 +68,7 @@ namespace VelvaVia
             MessageBox.Show($"There are no files in the Imported list or {message}\nFirmware installs can be obtained from provider web site support pages\nContact customer support", "Important Message");
          }
          btnRemoveSelected.Enabled = false;
-
+         btnSelect.Enabled = false;
       }
 
       private void GetSourcePath()
@@ -113,7 +113,7 @@ namespace VelvaVia
 
       private void lstImport_SelectedIndexChanged(object sender, EventArgs e)
       {
-         btnSelect.Enabled = true;
+         btnSelect.Enabled = lstImport.SelectedItem != null;
       }
 
       private void btnSelect_Click(object sender, EventArgs e)
@@ -181,7 +181,7 @@ namespace VelvaVia
 
       private void clstZipSelected_SelectedIndexChanged(object sender, EventArgs e)
       {
-         btnRemoveSelected.Enabled = !clstZipSelected.GetItemChecked(clstZipSelected.SelectedIndex);
+         btnRemoveSelected.Enabled = clstZipSelected.SelectedIndex >= 0 && !clstZipSelected.GetItemChecked(clstZipSelected.SelectedIndex);
       }
 
       private void clstZipSelected_ItemCheck(object sender, ItemCheckEventArgs e)
@@ -195,7 +195,7 @@ namespace VelvaVia
             clstZipSelected.ItemCheck += new ItemCheckEventHandler(this.clstZipSelected_ItemCheck);
          }
          if (clstZipSelected.SelectedItem != null)
-            lblCurrentFileName.Text = Helper.RegedSelectedZip = (string)clstZipSelected.SelectedItem;
+            lblCurrentFileName.Text = Helper.RegedSelectedZip = e.NewValue == CheckState.Checked ? (string)clstZipSelected.SelectedItem : "";
       }
 
       private void frmZipSelector_Shown(object sender, EventArgs e)
