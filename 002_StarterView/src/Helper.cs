@@ -174,10 +174,10 @@ namespace StarterView
           // With Scale of 1 or more it stays an integer: raw 5, scale 2, offset 3 gives 13.
           if ((value is Int16) || (value is UInt16))
           {
-            value = Convert.ToInt16(value);
+            value = Convert.ToInt32(value);
             //Scale should be used in the form of ((P/S)+O)
             if (PI.Scale<1) value = Math.Round(Convert.ToDouble(value) * PI.Scale, 2) + (double)PI.Offset;
-            else value = (Int16)Math.Round(Convert.ToDouble(value) * PI.Scale) + (Int16)PI.Offset;//we will not be able to undo this.
+            else value = (Int32)Math.Round(Convert.ToDouble(value) * PI.Scale) + (Int32)PI.Offset;//we will not be able to undo this.
           }
           else if ((value is Int32) || (value is UInt32))
           {
@@ -267,17 +267,16 @@ namespace StarterView
             case dataType.T2:
             case dataType.D2://unsigned
               // Only the text before the first space is parsed, so units shown in the cell are
-              // dropped. For scales below 1, the value is multiplied by the reciprocal: "123" with
-              // scale 0.1 becomes 1230. For larger scales it is divided and truncated: 13 with
-              // scale 2 becomes 6.
-              Num16 = UInt16.Parse(val.Split(new char[]{' '})[0]);
-              if (Scale != 1)//helps if we only process a nonunit value one time.
+              // dropped. As shown, the offset is removed first and then the scale undone: "123.4"
+              // with scale 0.1 becomes 1234, and 13 with scale 2 and offset 3 becomes 5. T2 is
+              // shown raw, so it is written raw. A negative Int16 wraps: -2 is written as "ff fe".
+              double Num = double.Parse(val.Split(new char[]{' '})[0]);
+              if (Scale != 1 && FormatCode != dataType.T2)//helps if we only process a nonunit value one time.
               {
-                if (Scale < 1) Num16 = (UInt16)Math.Round((double)Num16 * (1 / Scale)); else Num16 = (UInt16)(Num16 / Scale);
+                Num -= Offset;//used for Gov/Volt down... 0.36V - 36V
+                if (Scale < 1) Num = Math.Round(Num * (1 / Scale)); else Num = Math.Round(Num / Scale);
               }
-              // The subtraction wraps around in ushort arithmetic. The example value 1230 with
-              // offset 0 is 0x04CE and is written as "04 ce".
-              Num16 -= Offset;//used for Gov/Volt down... 0.36V - 36V
+              Num16 = (UInt16)(int)Num;
               outString = String.Format("{0:x02} {1:x02}", (Num16 >> 8), (Num16 & 0xff));
               break;
             case dataType.Uint8://index 4
@@ -286,9 +285,9 @@ namespace StarterView
               outString = String.Format("{0:x02}", Num8);
               break;
             case dataType.Uint32://index 9
-              // With a scale, the number is parsed as a double, divided, and truncated. Without
+              // With a scale, the number is parsed as a double, divided, and rounded. Without
               // one, 100000 becomes 0x000186A0, written as "00 01 86 a0".
-              if (Scale != 1) Num32 = (uint)((double.Parse(val.Split(new char[] { ' ' })[0]) / Scale)); else Num32 = UInt32.Parse(val.Split(new char[] { ' ' })[0]);
+              if (Scale != 1) Num32 = (uint)Math.Round(double.Parse(val.Split(new char[] { ' ' })[0]) / Scale); else Num32 = UInt32.Parse(val.Split(new char[] { ' ' })[0]);
               outString = String.Format("{0:x02} {1:x02} {2:x02} {3:x02}", (Num32 >> 0x18) & 0xff, (Num32 >> 0x10) & 0xff,(Num32 >> 8) & 0xff, Num32 & 0xff);
               break;
             case dataType.VisibleString://index 5
@@ -314,9 +313,10 @@ namespace StarterView
             case dataType.T4:
               tpn = 0;
               try {
-                // Time text becomes whole seconds: "1.02:00:00" is 93600, or 0x00016DA0, written
-                // as "00 01 6d a0". Text that fails to parse encodes as zero instead of failing.
-                tpn = (int)(TimeSpan.Parse(val).TotalSeconds);
+                // Time text becomes whole seconds: "1.02:00:00", or "1d 02:00:00" as shown, is
+                // 93600, or 0x00016DA0, written as "00 01 6d a0". Text that fails to parse encodes
+                // as zero instead of failing.
+                tpn = (int)(TimeSpan.Parse(val.Replace("d ", ".")).TotalSeconds);
               } catch {
                 tpn = 0;
               }

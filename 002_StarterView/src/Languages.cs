@@ -146,7 +146,7 @@ namespace StarterView
           }
         }
       }
-      if (LanguageID != OriginalLanguageID)
+      if (LanguageID != OriginalLanguageID && OriginalLanguageID != -1)
       {
         //now look for the original string (and return the updated one).
         for (int r = 0; r < langMatrix.Count; r++)

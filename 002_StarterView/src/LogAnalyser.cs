@@ -165,9 +165,8 @@ namespace StarterView
                     {
                         continue;
                     }
-                    // Synergy records on or before a fixed cutoff date are ignored. The cutoff
-                    // string is parsed with the current culture.
-                    if (DateTime.Parse(LI.Date_Stamp).CompareTo(DateTime.Parse("13/12/2012")) <= 0)
+                    // Synergy records on or before a fixed cutoff date are ignored.
+                    if (DateTime.Parse(LI.Date_Stamp).CompareTo(new DateTime(2012, 12, 13)) <= 0)
                     {   // Date is before Synergy firmware was introduced
                     // ignore any corrupted records dated before Synergy came into existence
                         continue;
@@ -178,8 +177,7 @@ namespace StarterView
                 }
                 // The skip period: the first valid record sets the reference time, and every
                 // record within 5 days of it is skipped. The first record more than 5 days later
-                // clears the flag, but it is only counted, not analysed. Analysis starts with the
-                // record after it.
+                // clears the flag, and analysis starts with it.
                 if (OnlyLastRun)
                 {
                     // Records the first valid record's time as the reference, then skips that
@@ -202,7 +200,7 @@ namespace StarterView
                             continue;
                     }
                 }
-                else
+                if (!OnlyLastRun)
                 {
                     //First check that the record log event is within the users intended dated range.
                     if (thisDT.Ticks < DTstart.Ticks) // if we've not reached the user data ignore rest of this loop
@@ -345,10 +343,10 @@ namespace StarterView
                                                 // over 5 s gives 40000 × 5 = 200000 A²s.
                                                 long Duty = Istop * Istop * Tstop;
                                                 // Divides by the expected duty left by the most
-                                                // recent Dwell record. maxDutyExpected is not
-                                                // updated here.
+                                                // recent Dwell record; before any, there is none.
+                                                // maxDutyExpected is not updated here.
                                                 double ratio = Duty / expectedDuty;
-                                                if (ratio > maxStopDutyRatio)
+                                                if (ratio > maxStopDutyRatio && expectedDuty > 0)
                                                 {
                                                     maxStopDutyRatio = ratio;
                                                     maxStopDutyRatioEvent = LI.Event_Entry;
@@ -359,9 +357,9 @@ namespace StarterView
                                     }
                                     // The hour window is anchored at its first counted event. For
                                     // counted events at minutes 0, 10, 50 and 70, runStarts
-                                    // becomes 1, 2 and 3. The event at minute 70 is more than 60
-                                    // minutes in, so it records 3 as the maximum, opens a new
-                                    // window at 70 and resets runStarts to 0.
+                                    // becomes 1, 2 and 3, and the maximum 3. The event at minute
+                                    // 70 is more than 60 minutes in, so it opens a new window at
+                                    // 70 where runStarts is 1.
                                     if (StartsPerHour)
                                     {
                                         // go through the whole log and count the Start/Stops within each 60 minute block
@@ -386,25 +384,23 @@ namespace StarterView
                                             maxStartStopsPerHour = 0;
                                             runStarts = 0;
                                         }
-                                        // The maximum is only updated when an event falls more
-                                        // than 60 minutes after the window's start. The count in
-                                        // the window that is open when the loop ends is never
-                                        // compared with it.
+                                        // An event more than 60 minutes after the window's start
+                                        // opens a new window that counts it; each count is
+                                        // compared with the maximum, so the last window is too.
                                         TimeSpan ElapsedTime = thisDT.Subtract(today);
                                         // An event exactly 60 minutes after the window start still
                                         // belongs to that window.
                                         if (ElapsedTime.TotalMinutes > 60)
                                         {
-                                            if (runStarts > maxStartStopsPerHour)
-                                            {
-                                                maxStartStopsPerHour = runStarts;
-                                            }
                                             // we've reached the last run in the block, so start again
                                             today = thisDT;
                                             runStarts = 0;
                                         }
-                                        else
-                                            runStarts++;
+                                        runStarts++;
+                                        if (runStarts > maxStartStopsPerHour)
+                                        {
+                                            maxStartStopsPerHour = runStarts;
+                                        }
                                     }
                                 }
                             }
@@ -491,8 +487,7 @@ namespace StarterView
                             break;
                     }
                 }
-                // Counts records that were analysed, plus the one record that ended the skip
-                // period.
+                // Counts records that were analysed.
                 recordCount++;    //keep count of how many log records examined so far
             }
         }
@@ -733,11 +728,10 @@ namespace StarterView
             // to the moment of the report.
             thisDT = System.DateTime.Now;
             AnViewer.AddLine("Date/Time of analysis", thisDT.ToString());
-            AnViewer.AddLine("Date/Time of first run",firstDT.ToString() );
-            // If no counted run event set firstDT, it keeps its default value and this difference
-            // is very large.
+            AnViewer.AddLine("Date/Time of first run", firstDT == DateTime.MinValue ? "-" : firstDT.ToString() );
+            // If no counted run event set firstDT, it keeps its default value and both show "-".
             double Days = thisDT.Subtract(firstDT).TotalDays;
-            AnViewer.AddLine("Days since first run",Days.ToString("0") );
+            AnViewer.AddLine("Days since first run", firstDT == DateTime.MinValue ? "-" : Days.ToString("0") );
             AnViewer.AddLine("Total Starts", starts.ToString());
             AnViewer.AddBlank();
             AnViewer.AddLine("Frequency Hz");
@@ -770,7 +764,7 @@ namespace StarterView
             AnViewer.AddLine("Shear Pin", shearpinTrips.ToString());
             AnViewer.AddLine("Other", otherTrips.ToString());
             AnViewer.AddBlank();
-            // Shows the largest count from a window that was closed by a later event.
+            // Shows the largest count of any window.
             AnViewer.AddLine("Max Start/Stops Per Hour ", maxStartStopsPerHour.ToString());
             if (OverloadCount > 0)
             {

@@ -112,7 +112,6 @@ namespace StarterView
                             val = words[3].Split(new char[] { '-' })[1];
                         }
                         else val = "01";
-                        val = "02";
                         if (int.Parse(val) != version)
                         {
                             version = int.Parse(val);

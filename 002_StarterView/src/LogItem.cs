@@ -992,8 +992,11 @@ namespace StarterView
         static void HandleTime(LogItem logI, string DateTimeString)
         {
             DateTime DT;
+            string padded;
+            // a time without its space, colons or dot is left as it is, and so marked corrupted below
+            try { padded = padDateTime(DateTimeString); } catch (IndexOutOfRangeException) { padded = DateTimeString; }
 
-            if (DateTime.TryParseExact(padDateTime(DateTimeString), "dd/MM/yyyy HH:mm:ss.fff", System.Globalization.CultureInfo.InvariantCulture,
+            if (DateTime.TryParseExact(padded, "dd/MM/yyyy HH:mm:ss.fff", System.Globalization.CultureInfo.InvariantCulture,
                           System.Globalization.DateTimeStyles.None, out DT))
             {
                 logI.RawTicks = DT.Ticks;
@@ -1137,10 +1140,10 @@ namespace StarterView
         }
         static void PopulateItem(LogItem logI, string line, eventType ev)
         {
-            logI.Event_Type = ev.ToString();
             do
             {
                 DefaultAll(logI);
+                logI.Event_Type = ev.ToString();
 
                 logI.Raw = line;
                 logI.lineParts = logI.Raw.Split(',');
@@ -1302,7 +1305,7 @@ namespace StarterView
                             logI.True_Power_P__kW = "-";
                         logI.HeatSink_Temp__dC = logI.lineParts[16];
                         logI.Overload__p = logI.lineParts[17];
-                        if (logI.True_Power_P__kW != "-" &&
+                        if (logI.True_Power_P__kW != "-" && logI.True_Power_P__kW != "Err" &&
                             logI.True_Power_P__kW != null)
                             lastIersPower = float.Parse(logI.True_Power_P__kW);
                         break;

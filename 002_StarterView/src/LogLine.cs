@@ -72,7 +72,7 @@ namespace StarterView
             if (LogItem.logVersion > 2)
             {
                 Approx_Vrms__V = "-";
-                Ph3_Volts__V = "-";
+                Ph2_Volts__V = "-";
                 Ph3_Volts__V = "-";
                 if (LogItem.logVersion > 3)
                 {

@@ -87,7 +87,7 @@ namespace StarterView
 		public Dictionary<string, List<string>> pnuMatrix = new Dictionary<string, List<string>>();
 		public Dictionary<string, uint> pnuLookUp = new Dictionary<string, uint>();
 		private Dictionary<int, ParameterDescriptor> ParamDescriptorTable = null;
-		private List<TripDescription> TripDescriptors = null;
+		private List<TripDescription> TripDescriptors = new List<TripDescription>();
 		private List<string> includeList = new List<String>(new string[] { "Min MM 1", "Min MM 2", "Max MM 1", "Max MM 2" });
 		private List<string> excludeList = new List<String>(new string[] { "Menu", "Ignore", "MM", "multi", "Profi", "Format" });
 
@@ -122,7 +122,7 @@ namespace StarterView
 			int number_of_params = 0;
 			foreach (string s in lines_as_list)
 			{
-
+				count++;
 				char[] trimchar = { '\t','\r'};
 				string ss = s.TrimEnd(trimchar);
 				
@@ -198,7 +198,7 @@ namespace StarterView
 					
 
 					while (pnuMatrix.ContainsKey(param_key)) 					
-						param_key =row[1]+"-"+incrementer++;
+						param_key =row[Device == DeviceType.DeviceAgility ? 0 : 1]+"-"+incrementer++;
 					
 					if (Device == DeviceType.DeviceSynergy)
 					{ 
@@ -266,7 +266,6 @@ namespace StarterView
 						return;
                     }
                 }
-				count++;
 			}				
 				
 				
@@ -394,7 +393,7 @@ namespace StarterView
 			if (pnuLookUp.ContainsKey(pnuName))  return LookUpToList(pnuLookUp[pnuName]);
 			else
 			{ // check for trimmed dimple, retry...
-				if (pnuName.Contains("("))
+				if (pnuName.Contains("(") && pnuName.Contains(")"))
 				{
 					pnuName = pnuName.Split(new char[] { '(' })[0].TrimEnd() + pnuName.Split(new char[] { ')' })[1].Trim();
 				}

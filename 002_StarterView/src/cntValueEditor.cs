@@ -260,6 +260,7 @@ namespace StarterView
                 else
                     this.Max=ExtractNumberMM(Max);
 
+                Modbus = ushort.Parse(parDetails["Modbus"].Description);
             if (Modbus >= 12864 && Modbus <= 12867)
                 {
                     this.Max = 9;
@@ -269,7 +270,6 @@ namespace StarterView
                 string StrROd = parDetails["Type"].Description;
                 // True for any type other than "Read Only", or when the override is set.
                 isReadOnly = (StrROd != "Read Only")|| OverrideReadOnly;
-                Modbus = ushort.Parse(parDetails["Modbus"].Description);
                 Note = parDetails["Note"].Description;
                 units= parDetails["Units"].Description;
             }            
@@ -356,6 +356,7 @@ namespace StarterView
             if (Note == "None" && IsBinaryMessage(Min)  && IsBinaryMessage(Max))
             {
                 clstSelector.Visible = true;
+                txtEditBox.Visible = false;
                 clstSelector.Items.Clear();
                 clstSelector.Items.Add(Min);
                 clstSelector.Items.Add(Max);
@@ -434,7 +435,9 @@ namespace StarterView
             {
                 case EditedType.NumberFromList:
                         // Takes the first checked item; the ItemCheck handler keeps at most one
-                        // item checked.
+                        // item checked. With none checked there is nothing to commit.
+                        if (clstSelector.CheckedItems.Count == 0)
+                            return;
                         NewValue = clstSelector.CheckedItems[0].ToString();
                     break;
                 case EditedType.NumberFromTextbox:
@@ -464,14 +467,13 @@ namespace StarterView
                         NewValue += ".0";
                     break;
                 case EditedType.DateTime:
-                    // The first space in the culture-formatted value separates date from time, so
-                    // a time-only value keeps the part after it and a date-only value the part
-                    // before it.
+                    // The culture-formatted value: a time-only value keeps the long time (with any
+                    // AM/PM designator) and a date-only value the short date.
                     NewValue = dtpDateTime.Value.ToString();
                     if (!isDate)
-                        NewValue = NewValue.Split(' ')[1];
+                        NewValue = dtpDateTime.Value.ToLongTimeString();
                     if (!isTime)
-                        NewValue = NewValue.Split(' ')[0];
+                        NewValue = dtpDateTime.Value.ToShortDateString();
                     break;
                 case EditedType.None:
                 default:

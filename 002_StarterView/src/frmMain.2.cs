@@ -107,7 +107,8 @@ namespace StarterView
                         }
 
                         var keys = logPath.Keys.ToList();
-                        keys.Sort();
+                        // chunk numbers in order: a shorter number comes first, so 2 before 10
+                        keys.Sort((a, b) => a.Length != b.Length ? a.Length.CompareTo(b.Length) : string.CompareOrdinal(a, b));
                         tabLog.Tag = "";
 
                         i = 0;
@@ -157,7 +158,7 @@ namespace StarterView
                 string mess = "";
                 if (names.Length > 1)
                 {
-                    mess = "\r\nor " + names[0];
+                    mess = "\r\nor " + names[1];
                 }
                 MessageBox.Show("Error in file " + names[0] + mess + "\r\n"
                                 + ex.Message + "\r\n\r\n\r\n"
@@ -358,7 +359,7 @@ namespace StarterView
             // only Agility supported at the moment
             string agilityHeadings = "";
             if (LogDevice == DeviceType.DeviceAgility)
-                agilityHeadings = "docs\\agy\\agyLogFileManual.txt";
+                agilityHeadings = Application.StartupPath + "\\docs\\agy\\agyLogFileManual.txt";
 
             tabControl1.TabPages[1].Text = "Log (Version " + LogVersion + ")";
 
@@ -700,10 +701,10 @@ namespace StarterView
         {
             e.Effect = DragDropEffects.Move;
 
-            if (e.Y <= PointToScreen(new Point(dgvLog.Location.X, dgvLog.Location.Y)).Y + 40)
+            if (e.Y <= PointToScreen(new Point(dgvLog.Location.X, dgvLog.Location.Y)).Y + 40 && dgvLog.FirstDisplayedScrollingRowIndex > 0)
                 dgvLog.FirstDisplayedScrollingRowIndex -= 1;
 
-            if (e.Y >= PointToScreen(new Point(dgvLog.Location.X + dgvLog.Width, dgvLog.Location.Y + dgvLog.Height)).Y - 10)
+            if (e.Y >= PointToScreen(new Point(dgvLog.Location.X + dgvLog.Width, dgvLog.Location.Y + dgvLog.Height)).Y - 10 && dgvLog.FirstDisplayedScrollingRowIndex < dgvLog.RowCount - 1)
                 dgvLog.FirstDisplayedScrollingRowIndex += 1;
         }
 
@@ -965,6 +966,8 @@ namespace StarterView
                                 groupNode.Checked = dgvLog.Columns[clm.DataPropertyName].Visible;
                                 if (!lc.GroupName.Contains("2")) groupNode.Expand();
                             }
+                            else
+                                groupNode = trvColumnSelector.Nodes[lc.GroupColour.ToString()];
 
                             columnNode = groupNode.Nodes.Add(clm.HeaderText);
                             columnNode.Name = clm.Name;

@@ -43,6 +43,7 @@ namespace StarterView
             s.ShowDialog();
             if(s.ToSave) dgvLog.SaveColumnOrder(s.Scheme);
             s.Close();
+            s.Dispose();
         }
 
         private void btnClear_Click(object sender, EventArgs e)
@@ -92,13 +93,13 @@ namespace StarterView
         void LoadAllLookups()
         {
             //load Agility Lookups & Reference             
-            AGYTranslater = new Languages("docs\\agy\\agylanguage.txt", regKey, DeviceType.DeviceAgility);
-            AGYInfoCentre = new ParameterInformation("docs\\agy\\agyparameterdata.txt", "", "docs\\agy\\agyTripsManual.txt", AGYTranslater, DeviceType.DeviceAgility);
+            AGYTranslater = new Languages(Application.StartupPath + "\\docs\\agy\\agylanguage.txt", regKey, DeviceType.DeviceAgility);
+            AGYInfoCentre = new ParameterInformation(Application.StartupPath + "\\docs\\agy\\agyparameterdata.txt", "", Application.StartupPath + "\\docs\\agy\\agyTripsManual.txt", AGYTranslater, DeviceType.DeviceAgility);
             AGYTranslater.ParametersInfo = AGYInfoCentre;
 
             //load Synergy Lookups & Reference             
-            SGYTranslater = new Languages("docs\\sgy\\sgystellanguage.txt", regKey, DeviceType.DeviceSynergy);
-            SGYInfoCentre = new ParameterInformation("docs\\sgy\\sgyparameterdata.txt", "docs\\sgy\\sgyapplications.txt", "", SGYTranslater, DeviceType.DeviceSynergy);
+            SGYTranslater = new Languages(Application.StartupPath + "\\docs\\sgy\\sgystellanguage.txt", regKey, DeviceType.DeviceSynergy);
+            SGYInfoCentre = new ParameterInformation(Application.StartupPath + "\\docs\\sgy\\sgyparameterdata.txt", Application.StartupPath + "\\docs\\sgy\\sgyapplications.txt", "", SGYTranslater, DeviceType.DeviceSynergy);
             SGYTranslater.ParametersInfo = SGYInfoCentre;
         }
 
@@ -480,7 +481,7 @@ namespace StarterView
             HighLightLogRow(selectIndex);
             dgvLog.FirstDisplayedScrollingRowIndex = selectIndex;
             Point p = new Point(mouseBeforeContextShownX, mouseBeforeContextShownY);
-            System.Windows.Forms.Cursor.Position = p;
+            System.Windows.Forms.Cursor.Position = chartMain.PointToScreen(p);
         }
 
         private void toolStripMenuItem4_Click(object sender, EventArgs e)

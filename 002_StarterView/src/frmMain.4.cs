@@ -36,6 +36,7 @@ namespace StarterView
                 popup.ShowDialog();
                 SelectedOption = popup.SelectedOption;
                 popup.Close();
+                popup.Dispose();
             }
 
             if (SelectedOption == frmParameterLoadOptions.selected_option.cancelled)
@@ -349,7 +350,7 @@ namespace StarterView
                     string location = Path.Combine(result,dir);
                     if (!Directory.Exists(location))
                         Directory.CreateDirectory(location);
-                    di = new DirectoryInfo(Directory.GetCurrentDirectory() + "\\examples\\"+dir+"\\");
+                    di = new DirectoryInfo(Application.StartupPath + "\\examples\\"+dir+"\\");
                     FileInfo[] fil = di.GetFiles();
                     foreach (FileInfo f in fil)
                     {

@@ -33,8 +33,9 @@ namespace StarterView
             }
         }
 
-        private void RenderDocument(RenderType renderType)
+        private bool RenderDocument(RenderType renderType)
         {
+            bool rendered = true;
             Cursor.Current = Cursors.WaitCursor;
             try
             {
@@ -75,6 +76,7 @@ namespace StarterView
                         catch (Exception ex)
                         {
                             MessageBox.Show("Trying to save file\r\n" + ex.Message, "File Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                            rendered = false;
                         }
                         break;
 
@@ -134,6 +136,7 @@ namespace StarterView
                         CurrentProgressBar.Visible = false;
                         Application.DoEvents();
                         previewDialog.ShowDialog();
+                        previewDialog.Dispose();
 
                         break;
 
@@ -141,10 +144,12 @@ namespace StarterView
             }
             catch (Exception ex)
             {
-                MessageBox.Show("Error When Rendering the document, maybe too large" + ex.InnerException, "Document Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show("Error When Rendering the document, maybe too large\r\n" + ex.Message, "Document Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                rendered = false;
             }
             Cursor.Current = Cursors.Default;
             CurrentProgressBar.Visible = false;
+            return rendered;
         }
 
         private bool CreatePDF(DataGridView sourceView, bool Params, RenderType rType)
@@ -266,8 +271,8 @@ namespace StarterView
                                     if (viewCell.Style.BackColor == Color.LightGreen) row.Cells[c].Shading.Color = MigraDoc.DocumentObjectModel.Colors.LightGreen;
                                     if (viewCell.Style.BackColor == Color.Red) row.Cells[c].Shading.Color = MigraDoc.DocumentObjectModel.Colors.Salmon;
                                 }
-                                c++;
                             }
+                            c++;
                         }
                     }
                 }
@@ -282,8 +287,7 @@ namespace StarterView
             CurrentProgressBar.Visible = true;
             CurrentProgressBar.Value = 1;
             Application.DoEvents();
-            RenderDocument(rType);
-            return true;
+            return RenderDocument(rType);
         }
       
         #endregion
@@ -350,7 +354,8 @@ namespace StarterView
         {
             MailMessage mail = new MailMessage();
             // Email currently Logged in User
-            string em = System.DirectoryServices.AccountManagement.UserPrincipal.Current.EmailAddress;
+            string em = "";
+            try { em = System.DirectoryServices.AccountManagement.UserPrincipal.Current.EmailAddress; } catch { } // not on a domain
             mail.From = new MailAddress("no_return@stellarlink.example");
             mail.Body = "Attached files from StellarLink application";
             mail.Subject = "files attached";
@@ -364,6 +369,7 @@ namespace StarterView
             //// and attach Email .EML file and load it into the email user program (like Mircosoft or Apple Mail) will run - generally
             String eMLFileName = TempFolder + "/mymessage.eml";
             MailUtility.Save(mail, eMLFileName, true);
+            mail.Dispose(); // releases the attached files
             bar.Visible = false;
             try
             {
@@ -411,6 +417,7 @@ namespace StarterView
                 sendTable = frm.TableSelected;
                 sendChart = frm.GraphSelected;
                 format=frm.FileType;
+                frm.Dispose();
             }
 
             List<Tuple<String, String>> extraAttachments = new List<Tuple<String, String>>();
@@ -451,6 +458,7 @@ namespace StarterView
                 frm.ShowDialog();
                 doTable = frm.TableSelected;
                 doChart = frm.GraphSelected;
+                frm.Dispose();
             }
             ConstructedDocument = new MigraDoc.DocumentObjectModel.Document();
             if (doTable) CreatePDF(dgvLog, false, RenderType.PDFPreviewRender);
@@ -469,6 +477,7 @@ namespace StarterView
                 frm.ShowDialog();
                 doTable = frm.TableSelected;
                 doChart = frm.GraphSelected;
+                frm.Dispose();
             }
             if (doTable) CreatePDF(dgvLog, false, RenderType.PDFPrintRender);
             if(doChart) chartMain.Printing.Print(!doTable);
@@ -489,6 +498,7 @@ namespace StarterView
                 doTable = frm.TableSelected;
                 doChart = frm.GraphSelected;
                 format = frm.FileType;
+                frm.Dispose();
             }
             if (doTable)
             {
@@ -736,6 +746,7 @@ namespace StarterView
                             break;
                         case DeviceType.DeviceNone:
                         default:
+                            mbclient.Disconnect();
                             MessageBox.Show("No Device Detected on " + cmbComPorts.Text + " with address " + nudSlaveAddress.Value.ToString(), "Connection Fail", MessageBoxButtons.OK, MessageBoxIcon.Error);
                             ModbusConnectDevice = DeviceType.DeviceNone;
                             txtConnectionResult.Text = "No Device";

@@ -141,7 +141,8 @@ namespace StarterView
         {
             bool readOnly = false;
             Dictionary<string, ParamDetailRow> ParamInfoRow = (connectedParamsDevice == DeviceType.DeviceAgility) ?
-                AGYInfoCentre.LookUpToList((uint)(ushort)pnu) :
+                AGYInfoCentre.LookUpToList((uint)(ushort)pnu) : (connectedParamsDevice == DeviceType.DeviceSynergyPlus) ?
+                SGPInfoCentre.LookUpToList((uint)(ushort)pnu) :
                 SGYInfoCentre.LookUpToList((uint)(ushort)pnu);
             if (ParamInfoRow != null && ParamInfoRow.Count > 0)
             {
@@ -218,7 +219,7 @@ namespace StarterView
 		{
 			bool read_only = false;
 			try { read_only = IsPNUReadOnly(pnu); }
-			catch { return; }
+			catch (Exception ex) { MessageBox.Show(ex.Message, "Parameter " + Name + " not added"); return; }
 
 			string duplicate = "";
 			for (int duplicates = 0; ; duplicates++)
@@ -619,6 +620,8 @@ namespace StarterView
         private void dgvMobusTalk_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
             DataGridView dgvTable = (DataGridView)sender;
+            if (e.RowIndex < 0)
+                return;
             DataGridViewRow row = dgvTable.Rows[e.RowIndex];
 
             if (row.Cells[0].Value.ToString() == "CMD" && e.ColumnIndex != 3)
@@ -671,6 +674,7 @@ namespace StarterView
                         {
                             row.Cells[MODBUS_COL_TIME_TO_TIME_OUT].Value = fep.Value;
                         }
+                        fep.Dispose();
                     }
                     break;
             }
@@ -976,6 +980,7 @@ namespace StarterView
                 row.Cells[cellIdx].Value = fep.Value;
                 PutRawValueIntoTag(ParamDetails, pnu, row, cellIdx);
             }
+            fep.Dispose();
         }
         #endregion
 

@@ -416,7 +416,7 @@ namespace StarterView
 
         private void RemoveTraceFromOsilloscope(string Name)
         {
-            int indx = myPane.CurveList.IndexOfTag(Name);
+            int indx = myPane.CurveList.IndexOf(Name);
             if (indx != -1)
             {
                 myPane.CurveList.RemoveAt(indx);
@@ -540,7 +540,8 @@ namespace StarterView
             {
                 ret = mbclient.GetHoldingRegisterByteList(PNU, 2);
                 value = ret[0] + (ret[1] << 8);
-            } while (value != value_to_match);
+                System.Windows.Forms.Application.DoEvents();//So Abort can end the wait
+            } while (value != value_to_match && !AbortRun);
             sw.Stop();
             return Convert.ToInt32(sw.Elapsed.TotalMilliseconds);
         }

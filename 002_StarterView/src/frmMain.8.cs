@@ -177,18 +177,20 @@ namespace StarterView
             // The percentage is cut to a whole number before use: Value 37 in a range of 0 to 120
             // gives 30.83, kept as 30, so the fill and the label both show 30.
             float full_circle = (int)(((double)(this.Value - this.Minimum) / (double)(this.Maximum - this.Minimum) * 100));
-            // The empty trough is painted across the whole clip area first, so the chunks drawn
+            // The empty trough is painted across the whole control first, so the chunks drawn
             // next sit on top of it.
-            ProgressBarRenderer.DrawHorizontalBar(e.Graphics, new Rectangle(0, 0, Convert.ToInt32(e.Graphics.ClipBounds.Width), Convert.ToInt32(e.Graphics.ClipBounds.Height)));
-            // The fill width is the clip width scaled by the percentage: 30% of a 200-pixel area
-            // gives 60 pixels.
-            ProgressBarRenderer.DrawHorizontalChunks(e.Graphics, new Rectangle(0, 0, Convert.ToInt32((e.Graphics.ClipBounds.Width * (full_circle / 100f))), Convert.ToInt32(e.Graphics.ClipBounds.Height)));
+            ProgressBarRenderer.DrawHorizontalBar(e.Graphics, new Rectangle(0, 0, this.ClientRectangle.Width, this.ClientRectangle.Height));
+            // The fill width is the control's width scaled by the percentage: 30% of a 200-pixel
+            // bar gives 60 pixels.
+            ProgressBarRenderer.DrawHorizontalChunks(e.Graphics, new Rectangle(0, 0, Convert.ToInt32((this.ClientRectangle.Width * (full_circle / 100f))), this.ClientRectangle.Height));
            
             using (SolidBrush sb = new SolidBrush(Color.Black))
+            using (Font font = new Font(this.Font.FontFamily, 8, FontStyle.Regular))
+            using (StringFormat format = new StringFormat { LineAlignment = StringAlignment.Center, Trimming = StringTrimming.EllipsisWord, Alignment = StringAlignment.Center })
             {
                 // The label is centred both ways over the client rectangle and is cut at a word
                 // with an ellipsis if it does not fit.
-                e.Graphics.DrawString(Heading + " " + full_circle.ToString() + "%", new Font(this.Font.ToString(), 8, FontStyle.Regular), sb, (RectangleF)(this.ClientRectangle), new StringFormat { LineAlignment = StringAlignment.Center, Trimming = StringTrimming.EllipsisWord, Alignment = StringAlignment.Center });
+                e.Graphics.DrawString(Heading + " " + full_circle.ToString() + "%", font, sb, (RectangleF)(this.ClientRectangle), format);
             }
         }
 

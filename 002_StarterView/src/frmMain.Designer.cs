@@ -37,10 +37,10 @@ namespace StarterView
             txtModbusLog1.AppendText("Entry,TimeStamp,log1,log2,log3,log4,log5,log6,log7,log8,log9,log10,log11,log12,log13,log14,log15,log16,log17");
 
 
+            short ModbusTimeout = mbclient.TimeOutms;
             try
             {
                 List<Int16> HoldReg;
-                short ModbusTimeout = mbclient.TimeOutms;
                 mbclient.TimeOutms = 5000;
 
                 mbclient.SetHoldingRegisterS16(157, 1);
@@ -92,6 +92,7 @@ namespace StarterView
             }
             catch (System.IO.IOException exc)
             {
+                mbclient.TimeOutms = ModbusTimeout;
                 MessageBox.Show(exc.Message, "Modbus connection problem", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
 
@@ -442,7 +443,7 @@ namespace StarterView
                 if (ret.val == 0)
                     ByteBuffer.RemoveRange(0, bytes);
                 else
-                    ByteBuffer.RemoveRange(ret.val - 1, bytes - ret.val);
+                    ByteBuffer.RemoveRange(ret.val, bytes - ret.val);
             }
             return ret.val;
         }
@@ -691,7 +692,7 @@ namespace StarterView
                                     name += "<DIR>";
                                 else
                                     size = entry[2];
-                                strRow = String.Format(String.Format("{0,12} {1,10} {2,6} {3,12} {4,-20}", entry[0], entry[1], name, size, entry[3]));
+                                strRow = String.Format("{0,12} {1,10} {2,6} {3,12} {4,-20}", entry[0], entry[1], name, size, entry[3]);
                                 rtbFileContense.AppendText("\n" + strRow);
                             }
                         }

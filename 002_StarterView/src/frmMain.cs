@@ -842,17 +842,18 @@ namespace StarterView
             FileVersionInfo assemblyInfo = FileVersionInfo.GetVersionInfo(System.Reflection.Assembly.GetEntryAssembly().Location);
 
             // Use a custom splash screen
-            string SplashImage = System.IO.Directory.GetCurrentDirectory() + "\\splash.jpg";
+            string SplashImage = Application.StartupPath + "\\splash.jpg";
             if (File.Exists(SplashImage))
                 pnlSplash.BackgroundImage = Image.FromFile(SplashImage);
 
             // Setup a company icon
-            string CompIcon = Directory.GetCurrentDirectory() + "\\icon.ico";
+            string CompIcon = Application.StartupPath + "\\icon.ico";
             if (File.Exists(CompIcon))
             {
                 Bitmap MyIcon = new Bitmap(CompIcon);
                 Icon newIcon = System.Drawing.Icon.FromHandle(MyIcon.GetHicon());
                 this.Icon = newIcon;
+                MyIcon.Dispose();
             }
             this.Text = FormHeader;
             lstColSelectMethod.SelectedIndex = 0;

@@ -51,8 +51,8 @@ namespace StarterView
         {
             txtExplainChoice.Text = "This will place the file into a selected folder\r\nNot immediatly for device upload";
             // Cancel and a cancelled Save As set PathToSaveTo to the empty string, which disables
-            // Save here.
-            btnSave.Enabled = (PathToSaveTo != "");
+            // Save here, as does no path at all.
+            btnSave.Enabled = !string.IsNullOrEmpty(PathToSaveTo);
             dudSticks.Visible = false;
             btnSaveAs.Visible = true;
             tmrCheckSticks.Enabled = false;
@@ -103,6 +103,7 @@ namespace StarterView
 				if (stick_count == 0)
 				{
 					dudSticks.Text = "No Available Drives";
+					btnSave.Enabled = false;
 					return false;
 				}
 				else
@@ -154,6 +155,7 @@ namespace StarterView
                 PathToSaveTo = dlgSaveAs.FileName;
             else
                 PathToSaveTo = "";
+            dlgSaveAs.Dispose();
             HideFolder = false;
             this.Close();
         }
