@@ -36,6 +36,10 @@ namespace Tests
                 // a value that is not hex is left out, and the rest of the file opens
                 Main.Drop(f, box => Ui.Click(box, "Replace"), Main.Copy("SR35/AGILITY.csv", "Rated Amps,102,6,1,1,0,00 19", "Rated Amps,102,6,1,1,0,zz"));
                 Assert.Equal(new[] { "Motor Current", "Start Mode", "Run Hours", "Trip Class" }, Main.Column(grid, "Name"));
+
+                // a name the language table does not hold is shown as it is
+                Main.Drop(f, box => Ui.Click(box, "Replace"), Main.Copy("SR35/AGILITY.csv", "Motor Current,100", "Motor Limit,100"));
+                Assert.Equal("Motor Limit", Main.Column(grid, "Name")[0]);
             });
         }
 
@@ -62,6 +66,15 @@ namespace Tests
                 Ui.Get<Button>(editor, "btnSave").PerformClick();
                 Ui.WithDialogs(() => Ui.Get<ToolStripMenuItem>(f, "parameterToolStripMenuItem").PerformClick(), box =>
                 {
+                    // a stick that is pulled out takes Save To with it
+                    DomainUpDown sticks = Ui.All(box).OfType<DomainUpDown>().Single();
+                    sticks.Items.Add("E:");
+                    sticks.SelectedIndex = 0;
+                    Button saveTo = Ui.All(box).OfType<Button>().First(b => b.Text == "Save To");
+                    Assert.True(saveTo.Enabled);
+                    typeof(frmSaveParams).GetField("stick_count", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(box, 1);
+                    Ui.Call(box, "tmrCheckSticks_Tick", null, System.EventArgs.Empty);
+                    Assert.False(saveTo.Enabled);
                     Ui.All(box).OfType<RadioButton>().First(r => r.Name == "rdoToFolder").Checked = true;
                     Ui.Click(box, "Save");
                 });
@@ -79,7 +92,11 @@ namespace Tests
         {
             Ui.Run(() =>
             {
-                frmMain f = Main.Start();
+                // started from another folder, it reads its lookups and examples beside itself
+                Directory.SetCurrentDirectory(Ui.TempDir());
+                frmMain f = new frmMain();
+                f.Show();
+                Ui.Pump();
                 Microsoft.Win32.Registry.SetValue(Ui.Get<string>(f, "regKey"), "newInstall1", "0.0.0.0");
                 string docs = Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal), "stellarLink", "Docs");
                 Ui.WithDialogs(() => Ui.Get<ToolStripMenuItem>(f, "smiParameters").PerformClick(), box =>
@@ -201,6 +218,18 @@ namespace Tests
                 Assert.Equal("20 A", grid.Rows[1].Cells["Value"].Value);
                 Assert.Equal("12", grid.Rows[4].Cells["Value"].Value);
 
+                // a choice clicked off leaves nothing to commit, and the value stays
+                grid.CurrentCell = grid.Rows[2].Cells["Value"];
+                ParameterItem mode = (ParameterItem)grid.Rows[2].DataBoundItem;
+                editor.Prime(mode.Value.Trim(), mode.ParamDetails);
+                CheckedListBox choices = Ui.Get<CheckedListBox>(editor, "clstSelector");
+                System.Drawing.Rectangle chosen = choices.GetItemRectangle(choices.CheckedIndices[0]);
+                Cursor.Position = choices.PointToScreen(new System.Drawing.Point(chosen.X + chosen.Width / 2, chosen.Y + chosen.Height / 2));
+                Ui.Call(editor, "clstSelector_Click", choices, System.EventArgs.Empty);
+                Assert.Empty(choices.CheckedItems);
+                Ui.Get<Button>(editor, "btnSave").PerformClick();
+                Assert.Equal("Direct", grid.Rows[2].Cells["Value"].Value.ToString().Trim());
+
                 // save to the opened file: the first one, not the compared one; the window takes a second save
                 foreach (int save in new[] { 1, 2 })
                 {
@@ -221,6 +250,33 @@ namespace Tests
                 Main.Drop(g, null, file);
                 Assert.Equal("20 A", Main.Column(Main.Grid(g, "dgvParams"), "Value")[1]);
                 Assert.Equal(Main.Column(Main.Grid(g, "dgvParams"), "Default")[1], Main.Column(Main.Grid(g, "dgvParams"), "Value")[1]);
+            });
+        }
+
+        [Fact]
+        public void ValuesAreWrittenBackAsTheyAreShown()
+        {
+            Ui.Run(() =>
+            {
+                frmMain f = Main.Start();
+                Main.Drop(f, null, Main.Example("SR35/AGILITY.csv"));
+                // Motor Current, with its limits and units, under other scales, offsets and formats
+                ParameterItem item = (ParameterItem)Main.Grid(f, "dgvParams").Rows[0].DataBoundItem;
+                foreach (var (format, scale, offset, raw, shown) in new[]
+                {
+                    (Helper.dataType.Uint16, 0.1, (ushort)0, "9c 41", "4000.100 A"),
+                    (Helper.dataType.Uint16, 2.0, (ushort)3, "00 05", "13 A"),
+                    (Helper.dataType.Int16, 1.0, (ushort)0, "ff fe", "-2 A"),
+                    (Helper.dataType.T2, 0.1, (ushort)0, "00 05", "5 A"),
+                    (Helper.dataType.T4, 1.0, (ushort)0, "00 01 6d a0", "1d 02:00:00"),
+                })
+                {
+                    item.Scale = scale;
+                    item.Offset = offset;
+                    string value = Helper.ParseValue(format, raw, item).ToString();
+                    Assert.Equal(shown, value);
+                    Assert.Equal(raw, Helper.ValueEncode(format, value, item));
+                }
             });
         }
     }
