@@ -87,13 +87,14 @@ namespace StarterView
                     
                     txtModbusLog1.Text = txtModbusLog1.Text.Replace("-Vnnn", "-V" + strVersion);
                 }
-                mbclient.TimeOutms = ModbusTimeout;
-
             }
             catch (System.IO.IOException exc)
             {
-                mbclient.TimeOutms = ModbusTimeout;
                 MessageBox.Show(exc.Message, "Modbus connection problem", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+            finally
+            {
+                mbclient.TimeOutms = ModbusTimeout;
             }
 
             UploadLogAborted = false;
