@@ -81,7 +81,7 @@ namespace Tests
                 Ui.WithDialogs(() => Ui.Get<Button>(builder, "btnSelect").PerformClick(), box =>
                 {
                     if (!(box is VelvaVia.frmZipSelector)) { Ui.Click(box, "OK"); return; }
-                    Assert.False(Ui.Get<GroupBox>(box, "groupBox1").Visible);
+                    Assert.False(Ui.Get<GroupBox>(box, "grpDeviceType").Visible);
                     Assert.Contains("SWI-SGY-USB-V0300.ZIP", Ui.Get<CheckedListBox>(box, "clstZipSelected").Items.Cast<string>());
                     box.Close();
                 });

@@ -123,7 +123,7 @@ namespace Tests
                     if (!(f is frmZipSelector zs)) { Ui.Click(f, "OK"); return; }
                     ListBox import = Ui.Get<ListBox>(zs, "lstImport");
                     CheckedListBox releases = Ui.Get<CheckedListBox>(zs, "clstZipSelected");
-                    Ui.Get<RadioButton>(zs, "radioButton1").Checked = true;
+                    Ui.Get<RadioButton>(zs, "rdbUserFolder").Checked = true;
                     Assert.Equal(new[] { AgyZip, SgyZip }, import.Items.Cast<string>().OrderBy(x => x));
 
                     // a release deselected, or cleared by a refresh, leaves nothing to import or remove
@@ -294,7 +294,7 @@ namespace Tests
                 next.PerformClick();
                 next.PerformClick();
                 Assert.Equal("The device will boot normally.", help.Text);
-                Assert.Same(Ui.Get<ImageList>(main, "imageListAGY").Images[2].GetType(), Ui.Get<PictureBox>(main, "pictureBox2").Image.GetType());
+                Assert.Same(Ui.Get<ImageList>(main, "imageListAGY").Images[2].GetType(), Ui.Get<PictureBox>(main, "picHelp").Image.GetType());
                 back.PerformClick();
                 Assert.StartsWith("Power cycle the device", help.Text);
                 Assert.True(back.Enabled);

@@ -48,8 +48,8 @@ namespace VelvaVia
             this.lblLoadingPleaseWait = new Label();
             this.tmrProgress = new Timer( this.components );
             this.lblWaitForExtracting = new Label();
-            this.imageList1 = new System.Windows.Forms.ImageList( this.components );
-            this.pictureBox2 = new PictureBox();
+            this.imageListSGY = new System.Windows.Forms.ImageList( this.components );
+            this.picHelp = new PictureBox();
             this.btnHelpLast = new Button();
             this.btnHelpNext = new Button();
             this.txtHelp = new TextBox();
@@ -59,7 +59,7 @@ namespace VelvaVia
             this.imageListAGY = new System.Windows.Forms.ImageList( this.components );
             this.grpOptions.SuspendLayout();
             ( ( System.ComponentModel.ISupportInitialize )( this.pictureBox1 ) ).BeginInit();
-            ( ( System.ComponentModel.ISupportInitialize )( this.pictureBox2 ) ).BeginInit();
+            ( ( System.ComponentModel.ISupportInitialize )( this.picHelp ) ).BeginInit();
             this.SuspendLayout();
             // 
             // txInstructions
@@ -208,30 +208,30 @@ namespace VelvaVia
             this.lblWaitForExtracting.Text = "Extracting Files To Stick\r\nPlease Wait";
             this.lblWaitForExtracting.Visible = false;
             // 
-            // imageList1
+            // imageListSGY
             // 
-            for ( int i = 0; i < 10; i++ ) this.imageList1.Images.Add( new System.Drawing.Bitmap( 16, 16 ) );
-            this.imageList1.TransparentColor = System.Drawing.Color.Transparent;
-            this.imageList1.Images.SetKeyName( 0, "image001.jpg" );
-            this.imageList1.Images.SetKeyName( 1, "image002.jpg" );
-            this.imageList1.Images.SetKeyName( 2, "image004.jpg" );
-            this.imageList1.Images.SetKeyName( 3, "image005.jpg" );
-            this.imageList1.Images.SetKeyName( 4, "image006.jpg" );
-            this.imageList1.Images.SetKeyName( 5, "image008.jpg" );
-            this.imageList1.Images.SetKeyName( 6, "image009.jpg" );
-            this.imageList1.Images.SetKeyName( 7, "image010.jpg" );
-            this.imageList1.Images.SetKeyName( 8, "image013.jpg" );
-            this.imageList1.Images.SetKeyName( 9, "imageStella.JPG" );
+            for ( int i = 0; i < 10; i++ ) this.imageListSGY.Images.Add( new System.Drawing.Bitmap( 16, 16 ) );
+            this.imageListSGY.TransparentColor = System.Drawing.Color.Transparent;
+            this.imageListSGY.Images.SetKeyName( 0, "image001.jpg" );
+            this.imageListSGY.Images.SetKeyName( 1, "image002.jpg" );
+            this.imageListSGY.Images.SetKeyName( 2, "image004.jpg" );
+            this.imageListSGY.Images.SetKeyName( 3, "image005.jpg" );
+            this.imageListSGY.Images.SetKeyName( 4, "image006.jpg" );
+            this.imageListSGY.Images.SetKeyName( 5, "image008.jpg" );
+            this.imageListSGY.Images.SetKeyName( 6, "image009.jpg" );
+            this.imageListSGY.Images.SetKeyName( 7, "image010.jpg" );
+            this.imageListSGY.Images.SetKeyName( 8, "image013.jpg" );
+            this.imageListSGY.Images.SetKeyName( 9, "imageStella.JPG" );
             // 
-            // pictureBox2
+            // picHelp
             // 
-            this.pictureBox2.InitialImage = ( ( System.Drawing.Image )( resources.GetObject( "pictureBox2.InitialImage" ) ) );
-            this.pictureBox2.Location = new System.Drawing.Point( 15, 250 );
-            this.pictureBox2.Name = "pictureBox2";
-            this.pictureBox2.Size = new System.Drawing.Size( 192, 256 );
-            this.pictureBox2.SizeMode = System.Windows.Forms.PictureBoxSizeMode.StretchImage;
-            this.pictureBox2.TabIndex = 12;
-            this.pictureBox2.TabStop = false;
+            this.picHelp.InitialImage = ( ( System.Drawing.Image )( resources.GetObject( "picHelp.InitialImage" ) ) );
+            this.picHelp.Location = new System.Drawing.Point( 15, 250 );
+            this.picHelp.Name = "picHelp";
+            this.picHelp.Size = new System.Drawing.Size( 192, 256 );
+            this.picHelp.SizeMode = System.Windows.Forms.PictureBoxSizeMode.StretchImage;
+            this.picHelp.TabIndex = 12;
+            this.picHelp.TabStop = false;
             // 
             // btnHelpLast
             // 
@@ -294,7 +294,7 @@ namespace VelvaVia
             this.Controls.Add( this.txtHelp );
             this.Controls.Add( this.btnHelpNext );
             this.Controls.Add( this.btnHelpLast );
-            this.Controls.Add( this.pictureBox2 );
+            this.Controls.Add( this.picHelp );
             this.Controls.Add( this.lblWaitForExtracting );
             this.Controls.Add( this.lblLoadingPleaseWait );
             this.Controls.Add( this.lblCurrentVersion );
@@ -308,11 +308,11 @@ namespace VelvaVia
             this.Controls.Add( this.txInstructions );
             this.Name = "cntMain";
             this.Size = new System.Drawing.Size( 516, 620 );
-            this.Load += new System.EventHandler( this.cntMain_Shown );
+            this.Load += new System.EventHandler( this.cntMain_Load );
             this.grpOptions.ResumeLayout( false );
             this.grpOptions.PerformLayout();
             ( ( System.ComponentModel.ISupportInitialize )( this.pictureBox1 ) ).EndInit();
-            ( ( System.ComponentModel.ISupportInitialize )( this.pictureBox2 ) ).EndInit();
+            ( ( System.ComponentModel.ISupportInitialize )( this.picHelp ) ).EndInit();
             this.ResumeLayout( false );
             this.PerformLayout();
 
@@ -335,8 +335,8 @@ namespace VelvaVia
         private Label lblLoadingPleaseWait;
         private Timer tmrProgress;
         private Label lblWaitForExtracting;
-        private ImageList imageList1;
-        private PictureBox pictureBox2;
+        private ImageList imageListSGY;
+        private PictureBox picHelp;
         private Button btnHelpLast;
         private Button btnHelpNext;
         private TextBox txtHelp;

@@ -49,9 +49,9 @@ namespace VelvaVia
 
             // Get the Version information
 
-            Version fe = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version;
+            Version version = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version;
 
-            this.Text = this.Text + string.Format(" {0} Beta", fe);
+            this.Text = this.Text + string.Format(" {0} Beta", version);
         }
 
         private void FileCompleted(object sender, AsyncCompletedEventArgs e)
@@ -68,8 +68,8 @@ namespace VelvaVia
 
         private void GetLatestZIP()
         {
-            frmZipSelector frmZipSelector = new frmZipSelector(true,Company);
-            frmZipSelector.ShowDialog();
+            frmZipSelector zipSelector = new frmZipSelector(true,Company);
+            zipSelector.ShowDialog();
         }
 
         private void CopyFromServer()
@@ -195,23 +195,23 @@ namespace VelvaVia
                 if (radFormatCopy.Checked && Regex.IsMatch(dudStick.Text, @"^[A-Za-z]:$"))
                 {
                 string batchFileName = "formStick.bat";
-                        StreamWriter w1 = File.CreateText(batchFileName);
-                        w1.WriteLine("format " + dudStick.Text + " /Y /Q /fs:FAT32");
-                        w1.WriteLine("soltenex FS");
-                        w1.Close();
-                        Process a = new Process();
-                        a.StartInfo.FileName = batchFileName;
-                        a.StartInfo.UseShellExecute = false;
-                        a.StartInfo.CreateNoWindow = true;
-                        a.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
-                        a.Start();
+                        StreamWriter batch = File.CreateText(batchFileName);
+                        batch.WriteLine("format " + dudStick.Text + " /Y /Q /fs:FAT32");
+                        batch.WriteLine("soltenex FS");
+                        batch.Close();
+                        Process format = new Process();
+                        format.StartInfo.FileName = batchFileName;
+                        format.StartInfo.UseShellExecute = false;
+                        format.StartInfo.CreateNoWindow = true;
+                        format.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
+                        format.Start();
                         tmrProgress.Enabled = true;
 
-                        while (a.HasExited == false)
+                        while (format.HasExited == false)
                         {
                             Application.DoEvents();
                         }
-                        a.Dispose();
+                        format.Dispose();
 
                         File.Delete(batchFileName);
                 }
@@ -321,7 +321,7 @@ namespace VelvaVia
 
         public CompanyType Company;
 
-        private void cntMain_Shown(object sender, EventArgs e)
+        private void cntMain_Load(object sender, EventArgs e)
         {
             Application.DoEvents();
 
@@ -392,7 +392,7 @@ namespace VelvaVia
             int map = item;
             if (Helper.Device == DeviceType.DevAgility)
             {
-                pictureBox2.Image = imageListAGY.Images[map];
+                picHelp.Image = imageListAGY.Images[map];
                 txtHelp.Text = AGYhelpInstructions[item];
             }
             else
@@ -405,7 +405,7 @@ namespace VelvaVia
                     }
                 }
                 txtHelp.Text = SGYhelpInstructions[item];
-                pictureBox2.Image = imageList1.Images[map];
+                picHelp.Image = imageListSGY.Images[map];
             }
             // Change the product names for the company
             switch (Company)
@@ -423,7 +423,7 @@ namespace VelvaVia
 
         private void btnHelpNext_Click(object sender, EventArgs e)
         {
-            int max = imageList1.Images.Count - 1;
+            int max = imageListSGY.Images.Count - 1;
             if (Helper.Device == DeviceType.DevAgility)
             {
                 max = imageListAGY.Images.Count;
@@ -475,7 +475,6 @@ namespace VelvaVia
                 Directory.Delete(dir, true);
             }
 
-            string failure;
             BW_Error = false;
             try
             {
@@ -484,8 +483,7 @@ namespace VelvaVia
             }
             catch (Exception Ex)
             {
-                failure = Ex.Message; 
-                MessageBox.Show("ZIP Extract Error\n" + failure, "Files Extraction Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show("ZIP Extract Error\n" + Ex.Message, "Files Extraction Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 BW_Error = true;
             }
 

@@ -36,7 +36,7 @@ namespace VelvaVia
          this.picTrashGrey = new System.Windows.Forms.PictureBox();
          this.picTrash = new System.Windows.Forms.PictureBox();
          this.rdbDownload = new System.Windows.Forms.RadioButton();
-         this.radioButton1 = new System.Windows.Forms.RadioButton();
+         this.rdbUserFolder = new System.Windows.Forms.RadioButton();
          this.grpDirectorySource = new System.Windows.Forms.GroupBox();
          this.grpUserFolder = new System.Windows.Forms.GroupBox();
          this.txtOtherSourcePath = new System.Windows.Forms.TextBox();
@@ -47,7 +47,7 @@ namespace VelvaVia
          this.lblCurrentFileName = new System.Windows.Forms.Label();
          this.toolTip1 = new System.Windows.Forms.ToolTip(this.components);
          this.clstZipSelected = new System.Windows.Forms.CheckedListBox();
-         this.groupBox1 = new System.Windows.Forms.GroupBox();
+         this.grpDeviceType = new System.Windows.Forms.GroupBox();
          this.radDeviceAGY = new System.Windows.Forms.RadioButton();
          this.radDeviceSGY = new System.Windows.Forms.RadioButton();
          this.radDeviceAll = new System.Windows.Forms.RadioButton();
@@ -55,7 +55,7 @@ namespace VelvaVia
          ((System.ComponentModel.ISupportInitialize)(this.picTrash)).BeginInit();
          this.grpDirectorySource.SuspendLayout();
          this.grpUserFolder.SuspendLayout();
-         this.groupBox1.SuspendLayout();
+         this.grpDeviceType.SuspendLayout();
          this.SuspendLayout();
          // 
          // btnExit
@@ -66,7 +66,7 @@ namespace VelvaVia
          this.btnExit.TabIndex = 7;
          this.btnExit.Text = "Finish";
          this.btnExit.UseVisualStyleBackColor = true;
-         this.btnExit.Click += new System.EventHandler(this.button1_Click);
+         this.btnExit.Click += new System.EventHandler(this.btnExit_Click);
          // 
          // btnSelect
          // 
@@ -136,21 +136,21 @@ namespace VelvaVia
          this.rdbDownload.UseVisualStyleBackColor = true;
          this.rdbDownload.CheckedChanged += new System.EventHandler(this.rdbHome_CheckedChanged);
          // 
-         // radioButton1
+         // rdbUserFolder
          // 
-         this.radioButton1.Appearance = System.Windows.Forms.Appearance.Button;
-         this.radioButton1.Location = new System.Drawing.Point(12, 46);
-         this.radioButton1.Name = "radioButton1";
-         this.radioButton1.Size = new System.Drawing.Size(117, 22);
-         this.radioButton1.TabIndex = 13;
-         this.radioButton1.Text = "User Selected Folder";
-         this.toolTip1.SetToolTip(this.radioButton1, "Allows selection of any folder where there maybe install zips");
-         this.radioButton1.UseVisualStyleBackColor = true;
-         this.radioButton1.CheckedChanged += new System.EventHandler(this.rdbHome_CheckedChanged);
+         this.rdbUserFolder.Appearance = System.Windows.Forms.Appearance.Button;
+         this.rdbUserFolder.Location = new System.Drawing.Point(12, 46);
+         this.rdbUserFolder.Name = "rdbUserFolder";
+         this.rdbUserFolder.Size = new System.Drawing.Size(117, 22);
+         this.rdbUserFolder.TabIndex = 13;
+         this.rdbUserFolder.Text = "User Selected Folder";
+         this.toolTip1.SetToolTip(this.rdbUserFolder, "Allows selection of any folder where there maybe install zips");
+         this.rdbUserFolder.UseVisualStyleBackColor = true;
+         this.rdbUserFolder.CheckedChanged += new System.EventHandler(this.rdbHome_CheckedChanged);
          // 
          // grpDirectorySource
          // 
-         this.grpDirectorySource.Controls.Add(this.radioButton1);
+         this.grpDirectorySource.Controls.Add(this.rdbUserFolder);
          this.grpDirectorySource.Controls.Add(this.grpUserFolder);
          this.grpDirectorySource.Controls.Add(this.rdbDownload);
          this.grpDirectorySource.Location = new System.Drawing.Point(7, 33);
@@ -238,17 +238,17 @@ namespace VelvaVia
          this.clstZipSelected.ItemCheck += new System.Windows.Forms.ItemCheckEventHandler(this.clstZipSelected_ItemCheck);
          this.clstZipSelected.SelectedIndexChanged += new System.EventHandler(this.clstZipSelected_SelectedIndexChanged);
          // 
-         // groupBox1
+         // grpDeviceType
          // 
-         this.groupBox1.Controls.Add(this.radDeviceAGY);
-         this.groupBox1.Controls.Add(this.radDeviceSGY);
-         this.groupBox1.Controls.Add(this.radDeviceAll);
-         this.groupBox1.Location = new System.Drawing.Point(214, 40);
-         this.groupBox1.Name = "groupBox1";
-         this.groupBox1.Size = new System.Drawing.Size(170, 84);
-         this.groupBox1.TabIndex = 20;
-         this.groupBox1.TabStop = false;
-         this.groupBox1.Text = "Device Type";
+         this.grpDeviceType.Controls.Add(this.radDeviceAGY);
+         this.grpDeviceType.Controls.Add(this.radDeviceSGY);
+         this.grpDeviceType.Controls.Add(this.radDeviceAll);
+         this.grpDeviceType.Location = new System.Drawing.Point(214, 40);
+         this.grpDeviceType.Name = "grpDeviceType";
+         this.grpDeviceType.Size = new System.Drawing.Size(170, 84);
+         this.grpDeviceType.TabIndex = 20;
+         this.grpDeviceType.TabStop = false;
+         this.grpDeviceType.Text = "Device Type";
          // 
          // radDeviceAGY
          // 
@@ -291,7 +291,7 @@ namespace VelvaVia
          this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
          this.ClientSize = new System.Drawing.Size(407, 470);
          this.ControlBox = false;
-         this.Controls.Add(this.groupBox1);
+         this.Controls.Add(this.grpDeviceType);
          this.Controls.Add(this.clstZipSelected);
          this.Controls.Add(this.lblCurrentFileName);
          this.Controls.Add(this.lblCurrentlySelectedZIP);
@@ -313,7 +313,7 @@ namespace VelvaVia
          this.grpDirectorySource.ResumeLayout(false);
          this.grpUserFolder.ResumeLayout(false);
          this.grpUserFolder.PerformLayout();
-         this.groupBox1.ResumeLayout(false);
+         this.grpDeviceType.ResumeLayout(false);
          this.ResumeLayout(false);
 
       }
@@ -327,7 +327,7 @@ namespace VelvaVia
       private System.Windows.Forms.PictureBox picTrash;
       private System.Windows.Forms.PictureBox picTrashGrey;
       private System.Windows.Forms.RadioButton rdbDownload;
-      private System.Windows.Forms.RadioButton radioButton1;
+      private System.Windows.Forms.RadioButton rdbUserFolder;
       private System.Windows.Forms.GroupBox grpDirectorySource;
       private System.Windows.Forms.Button btnSelectFolder;
       private System.Windows.Forms.Label lblReleaseListHeader;
@@ -338,7 +338,7 @@ namespace VelvaVia
       private System.Windows.Forms.TextBox txtOtherSourcePath;
       private System.Windows.Forms.CheckedListBox clstZipSelected;
       private System.Windows.Forms.GroupBox grpUserFolder;
-      private System.Windows.Forms.GroupBox groupBox1;
+      private System.Windows.Forms.GroupBox grpDeviceType;
       private System.Windows.Forms.RadioButton radDeviceAGY;
       private System.Windows.Forms.RadioButton radDeviceSGY;
       private System.Windows.Forms.RadioButton radDeviceAll;

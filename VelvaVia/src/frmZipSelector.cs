@@ -16,7 +16,7 @@ namespace VelvaVia
       {
          InitializeComponent();
          if (comp == CompanyType.CompanyTypeStellar)
-            groupBox1.Visible = false;
+            grpDeviceType.Visible = false;
          SourcePath = txtOtherSourcePath.Text = Helper.RegedImportPath;
          lblCurrentFileName.Text = Helper.RegedSelectedZip;
       }
@@ -101,7 +101,7 @@ namespace VelvaVia
             Helper.RegedImportPath = txtOtherSourcePath.Text = SourcePath;
          }
       }
-      private void button1_Click(object sender, EventArgs e)
+      private void btnExit_Click(object sender, EventArgs e)
       {
          Close();
       }
@@ -154,10 +154,10 @@ namespace VelvaVia
          {
             RefreshLists(true);
          }
-         btnSelectFolder.Enabled = radioButton1.Checked;
-         txtOtherSourcePath.Enabled = radioButton1.Checked;
-         grpUserFolder.Visible = radioButton1.Checked;
-         grpDirectorySource.Width = radioButton1.Checked ? 384 : 150;
+         btnSelectFolder.Enabled = rdbUserFolder.Checked;
+         txtOtherSourcePath.Enabled = rdbUserFolder.Checked;
+         grpUserFolder.Visible = rdbUserFolder.Checked;
+         grpDirectorySource.Width = rdbUserFolder.Checked ? 384 : 150;
       }
 
       private void btnSelectFolder_Click(object sender, EventArgs e)
