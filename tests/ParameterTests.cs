@@ -25,7 +25,7 @@ namespace Tests
                 Assert.Equal("Software Version : V0105", Ui.Get<Label>(f, "lblParameterSoftwareVersion").Text);
 
                 Main.Drop(f, box => Ui.Click(box, "Replace"), Main.Example("SR55/SYNERGY.csv"));
-                Ui.Get<RadioButton>(f, "radioButton2").Checked = true;
+                Ui.Get<RadioButton>(f, "rdoPermissionAll").Checked = true;
                 Assert.Equal(new[] { "Motor Current", "Rated Amps", "Start Mode", "Run Hours", "Trip Class", "Firmware Version", "Application" }, Main.Column(grid, "Name"));
                 // 193 is the second register of its block: its value stands in the block's second slot
                 Assert.Equal(new[] { "50 A", "20 A", "Direct", "300 h", "10", "2091200 V5912", "Fan" }, Main.Column(grid, "Value").Select(v => v.Trim()));
@@ -52,7 +52,7 @@ namespace Tests
                 frmMain f = Main.Start();
                 DataGridView grid = Main.Grid(f, "dgvParams");
                 Main.Drop(f, null, file);
-                Ui.Get<RadioButton>(f, "radioButton2").Checked = true;
+                Ui.Get<RadioButton>(f, "rdoPermissionAll").Checked = true;
                 DataGridView details = Main.Grid(f, "dgvParamDetail");
                 cntValueEditor editor = Ui.Get<cntValueEditor>(f, "ValueEditor");
                 // a click on a row fills the editor and shows the row's details, sized to their columns
@@ -82,7 +82,7 @@ namespace Tests
                 Assert.Contains("Trip Class,3,6,00 00,00 0a", File.ReadAllText(file));
                 frmMain g = Main.Start();
                 Main.Drop(g, null, file);
-                Ui.Get<RadioButton>(g, "radioButton2").Checked = true;
+                Ui.Get<RadioButton>(g, "rdoPermissionAll").Checked = true;
                 Assert.Equal(new[] { "50 A", "30 A", "Direct", "300 h", "10", "2091200 V5912", "Fan" }, Main.Column(Main.Grid(g, "dgvParams"), "Value"));
             });
         }
@@ -123,7 +123,7 @@ namespace Tests
                 Main.Drop(f, box => Ui.Click(box, "Compare"), second);
                 Assert.Equal("60 A", Main.Column(grid, "Value_in_compare_file")[0]);
                 Assert.True(grid.Columns["Value_in_compare_file"].Visible);
-                Ui.Get<TabControl>(f, "tbcParams").SelectedTab = Ui.Get<TabPage>(f, "btnParamSearch");
+                Ui.Get<TabControl>(f, "tbcParams").SelectedTab = Ui.Get<TabPage>(f, "tabParamFilters");
                 Ui.Get<CheckBox>(f, "chkShowUnmatchedValues").Checked = true;
                 Assert.Equal(new[] { "Motor Current" }, Main.Column(grid, "Name"));
                 Ui.Get<CheckBox>(f, "chkShowUnmatchedValues").Checked = false;
@@ -148,7 +148,7 @@ namespace Tests
                 // and so are two Synergy files, whose unmatched values are found
                 frmMain h = Main.Start();
                 Main.Drop(h, null, Main.Example("SR55/SYNERGY.csv"), Main.Copy("SR55/SYNERGY.csv", "Motor Current,2,6,00 32", "Motor Current,2,6,00 3c"));
-                Ui.Get<TabControl>(h, "tbcParams").SelectedTab = Ui.Get<TabPage>(h, "btnParamSearch");
+                Ui.Get<TabControl>(h, "tbcParams").SelectedTab = Ui.Get<TabPage>(h, "tabParamFilters");
                 Ui.WithDialogs(() => { Ui.Get<CheckBox>(h, "chkShowUnmatchedValues").Checked = true; Ui.Pump(); }, Main.NoBox);
                 Assert.Equal(new[] { "Motor Current" }, Main.Column(Main.Grid(h, "dgvParams"), "Name"));
             });
@@ -162,16 +162,16 @@ namespace Tests
                 frmMain f = Main.Start();
                 DataGridView grid = Main.Grid(f, "dgvParams");
                 Main.Drop(f, null, Main.Example("SR35/AGILITY.csv"));
-                Ui.Get<RadioButton>(f, "radioButton2").Checked = true;
+                Ui.Get<RadioButton>(f, "rdoPermissionAll").Checked = true;
                 Ui.Get<RadioButton>(f, "rdoMonitor").Checked = true;
                 Assert.Equal(new[] { "Run Hours" }, Main.Column(grid, "Name"));
                 Ui.Get<RadioButton>(f, "rdoLog").Checked = true;
                 Assert.Equal(new[] { "Trip Class" }, Main.Column(grid, "Name"));
-                Ui.Get<RadioButton>(f, "radioButton1").Checked = true;
+                Ui.Get<RadioButton>(f, "rdoReadOnly").Checked = true;
                 Assert.Empty(Main.Column(grid, "Name"));
                 Ui.Get<RadioButton>(f, "rdoGroupAll").Checked = true;
                 Assert.Equal(new[] { "Run Hours" }, Main.Column(grid, "Name"));
-                Ui.Get<RadioButton>(f, "radioButton2").Checked = true;
+                Ui.Get<RadioButton>(f, "rdoPermissionAll").Checked = true;
                 Ui.Get<CheckBox>(f, "chkDifferentToDefault").Checked = true;
                 Assert.Equal(new[] { "Rated Amps", "Start Mode", "Run Hours" }, Main.Column(grid, "Name"));
                 Ui.Get<CheckBox>(f, "chkDifferentToDefault").Checked = false;
@@ -181,7 +181,7 @@ namespace Tests
                 DataGridView details = Main.Grid(f, "dgvParamDetail");
                 Assert.Contains("How the motor starts", Main.Column(details, "Description"));
 
-                Ui.Get<TabControl>(f, "tbcParams").SelectedTab = Ui.Get<TabPage>(f, "btnParamSearch");
+                Ui.Get<TabControl>(f, "tbcParams").SelectedTab = Ui.Get<TabPage>(f, "tabParamFilters");
                 Label version = Ui.Get<Label>(f, "lblParameterSoftwareVersion");
                 Assert.True(version.Visible);
                 Assert.Same(f, version.TopLevelControl);

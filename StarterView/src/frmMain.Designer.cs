@@ -44,15 +44,15 @@ namespace StarterView
             this.lblSearch = new System.Windows.Forms.Label();
             this.txtParamSearch = new System.Windows.Forms.TextBox();
             this.tbcParams = new System.Windows.Forms.TabControl();
-            this.tabPage1 = new System.Windows.Forms.TabPage();
+            this.tabParamDetail = new System.Windows.Forms.TabPage();
             this.chkSeeObscure = new System.Windows.Forms.CheckBox();
             this.dgvParamDetail = new System.Windows.Forms.DataGridView();
-            this.btnParamSearch = new System.Windows.Forms.TabPage();
+            this.tabParamFilters = new System.Windows.Forms.TabPage();
             this.chkShowUnmatchedValues = new System.Windows.Forms.CheckBox();
             this.chkDifferentToDefault = new System.Windows.Forms.CheckBox();
-            this.grpPersions = new System.Windows.Forms.GroupBox();
-            this.radioButton2 = new System.Windows.Forms.RadioButton();
-            this.radioButton1 = new System.Windows.Forms.RadioButton();
+            this.grpPermissions = new System.Windows.Forms.GroupBox();
+            this.rdoPermissionAll = new System.Windows.Forms.RadioButton();
+            this.rdoReadOnly = new System.Windows.Forms.RadioButton();
             this.rdoReadWrite = new System.Windows.Forms.RadioButton();
             this.grpGroup = new System.Windows.Forms.GroupBox();
             this.rdoGroupOther = new System.Windows.Forms.RadioButton();
@@ -76,7 +76,7 @@ namespace StarterView
             this.chartMain = new System.Windows.Forms.DataVisualization.Charting.Chart();
             this.btnAnalyseDate = new System.Windows.Forms.Button();
             this.btnAnalyseLog1 = new System.Windows.Forms.Button();
-            this.groupBox2 = new System.Windows.Forms.GroupBox();
+            this.grpEventTypeFilter = new System.Windows.Forms.GroupBox();
             this.btnLogSetMaxMinReset = new System.Windows.Forms.Button();
             this.btnLogSetMaxMinWindow = new System.Windows.Forms.Button();
             this.grpLogMax = new System.Windows.Forms.GroupBox();
@@ -88,7 +88,7 @@ namespace StarterView
             this.btnSetEVS = new System.Windows.Forms.Button();
             this.btnClearEVS = new System.Windows.Forms.Button();
             this.clbEventSelecter = new System.Windows.Forms.CheckedListBox();
-            this.groupBox1 = new System.Windows.Forms.GroupBox();
+            this.grpColumnSelection = new System.Windows.Forms.GroupBox();
             this.trvColumnSelector = new System.Windows.Forms.TreeView();
             this.grpAdvanced = new System.Windows.Forms.GroupBox();
             this.rdAdvanced = new System.Windows.Forms.RadioButton();
@@ -106,7 +106,7 @@ namespace StarterView
             this.tabSetup = new System.Windows.Forms.TabPage();
             this.nudTimeout = new System.Windows.Forms.NumericUpDown();
             this.tabModbusComms = new System.Windows.Forms.TabControl();
-            this.tabPage2 = new System.Windows.Forms.TabPage();
+            this.tabRTU = new System.Windows.Forms.TabPage();
             this.btnRefreshPorts = new System.Windows.Forms.Button();
             this.lblComPort = new System.Windows.Forms.Label();
             this.cmbComPorts = new System.Windows.Forms.ComboBox();
@@ -118,7 +118,7 @@ namespace StarterView
             this.lbBaud = new System.Windows.Forms.Label();
             this.lblDataBits = new System.Windows.Forms.Label();
             this.cmbBaud = new System.Windows.Forms.ComboBox();
-            this.tabPage3 = new System.Windows.Forms.TabPage();
+            this.tabTCP = new System.Windows.Forms.TabPage();
             this.txtIPAddress = new IPAddressControlLib.IPAddressControl();
             this.txtTCPPort = new System.Windows.Forms.TextBox();
             this.lblIPAddress = new System.Windows.Forms.Label();
@@ -186,8 +186,8 @@ namespace StarterView
             this.nudScopeTimeBase = new System.Windows.Forms.NumericUpDown();
             this.zgModbusOscil = new ZedGraph.ZedGraphControl();
             this.tabSDFileManager = new System.Windows.Forms.TabPage();
-            this.btnDirector = new System.Windows.Forms.Button();
-            this.btnDirectorRaw = new System.Windows.Forms.Button();
+            this.btnDir = new System.Windows.Forms.Button();
+            this.btnDirRaw = new System.Windows.Forms.Button();
             this.btnAbortMBRead = new System.Windows.Forms.Button();
             this.txtFileToTest = new System.Windows.Forms.TextBox();
             this.txtFileSpeed = new System.Windows.Forms.TextBox();
@@ -207,12 +207,12 @@ namespace StarterView
             this.lblParameterSoftwareVersion = new System.Windows.Forms.Label();
             this.tt = new System.Windows.Forms.ToolTip(this.components);
             this.cmnuForDatagrid = new System.Windows.Forms.ContextMenuStrip(this.components);
-            this.toolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
-            this.toolStripMenuItem2 = new System.Windows.Forms.ToolStripMenuItem();
+            this.copyToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.graphToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.cmnuForChart = new System.Windows.Forms.ContextMenuStrip(this.components);
-            this.toolStripMenuItem3 = new System.Windows.Forms.ToolStripMenuItem();
-            this.toolStripMenuItem4 = new System.Windows.Forms.ToolStripMenuItem();
-            this.ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.showPointInGridToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.switchDataSeriesToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.zoomOutShowAllToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.closeGraphToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.menuMain = new System.Windows.Forms.MenuStrip();
             this.fileToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -225,7 +225,7 @@ namespace StarterView
             this.toolStripSeparator2 = new System.Windows.Forms.ToolStripSeparator();
             this.commandTableToolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
             this.smiRecentCommandTables = new System.Windows.Forms.ToolStripMenuItem();
-            this.toolStripMenuItem5 = new System.Windows.Forms.ToolStripMenuItem();
+            this.saveToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.parameterToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.commandTableToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.exitToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -244,10 +244,10 @@ namespace StarterView
             this.splitContainer3.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.dgvParams)).BeginInit();
             this.tbcParams.SuspendLayout();
-            this.tabPage1.SuspendLayout();
+            this.tabParamDetail.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.dgvParamDetail)).BeginInit();
-            this.btnParamSearch.SuspendLayout();
-            this.grpPersions.SuspendLayout();
+            this.tabParamFilters.SuspendLayout();
+            this.grpPermissions.SuspendLayout();
             this.grpGroup.SuspendLayout();
             this.tabLog.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.splitContainer2)).BeginInit();
@@ -260,12 +260,12 @@ namespace StarterView
             this.splitContainer1.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.dgvLog)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.chartMain)).BeginInit();
-            this.groupBox2.SuspendLayout();
+            this.grpEventTypeFilter.SuspendLayout();
             this.grpLogMax.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.nudMaxEvent)).BeginInit();
             this.grpLogMin.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.nudMinEvent)).BeginInit();
-            this.groupBox1.SuspendLayout();
+            this.grpColumnSelection.SuspendLayout();
             this.grpAdvanced.SuspendLayout();
             this.tabReleaseBuilder.SuspendLayout();
             this.tabModbus.SuspendLayout();
@@ -273,8 +273,8 @@ namespace StarterView
             this.tabSetup.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.nudTimeout)).BeginInit();
             this.tabModbusComms.SuspendLayout();
-            this.tabPage2.SuspendLayout();
-            this.tabPage3.SuspendLayout();
+            this.tabRTU.SuspendLayout();
+            this.tabTCP.SuspendLayout();
             this.grpModbusDevice.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.nudSlaveAddress)).BeginInit();
             this.grpDebugModbus.SuspendLayout();
@@ -487,8 +487,8 @@ namespace StarterView
             // tbcParams
             // 
             this.tbcParams.Appearance = System.Windows.Forms.TabAppearance.FlatButtons;
-            this.tbcParams.Controls.Add(this.tabPage1);
-            this.tbcParams.Controls.Add(this.btnParamSearch);
+            this.tbcParams.Controls.Add(this.tabParamDetail);
+            this.tbcParams.Controls.Add(this.tabParamFilters);
             this.tbcParams.Dock = System.Windows.Forms.DockStyle.Fill;
             this.tbcParams.Location = new System.Drawing.Point(0, 0);
             this.tbcParams.Name = "tbcParams";
@@ -496,18 +496,18 @@ namespace StarterView
             this.tbcParams.Size = new System.Drawing.Size(406, 575);
             this.tbcParams.TabIndex = 1;
             // 
-            // tabPage1
+            // tabParamDetail
             // 
-            this.tabPage1.Controls.Add(this.chkSeeObscure);
-            this.tabPage1.Controls.Add(this.ValueEditor);
-            this.tabPage1.Controls.Add(this.dgvParamDetail);
-            this.tabPage1.Location = new System.Drawing.Point(4, 25);
-            this.tabPage1.Name = "tabPage1";
-            this.tabPage1.Padding = new System.Windows.Forms.Padding(3);
-            this.tabPage1.Size = new System.Drawing.Size(398, 546);
-            this.tabPage1.TabIndex = 0;
-            this.tabPage1.Text = "Detail";
-            this.tabPage1.UseVisualStyleBackColor = true;
+            this.tabParamDetail.Controls.Add(this.chkSeeObscure);
+            this.tabParamDetail.Controls.Add(this.ValueEditor);
+            this.tabParamDetail.Controls.Add(this.dgvParamDetail);
+            this.tabParamDetail.Location = new System.Drawing.Point(4, 25);
+            this.tabParamDetail.Name = "tabParamDetail";
+            this.tabParamDetail.Padding = new System.Windows.Forms.Padding(3);
+            this.tabParamDetail.Size = new System.Drawing.Size(398, 546);
+            this.tabParamDetail.TabIndex = 0;
+            this.tabParamDetail.Text = "Detail";
+            this.tabParamDetail.UseVisualStyleBackColor = true;
             // 
             // chkSeeObscure
             // 
@@ -536,21 +536,21 @@ namespace StarterView
             this.dgvParamDetail.CellFormatting += new System.Windows.Forms.DataGridViewCellFormattingEventHandler(this.dgvParamDetail_CellFormatting);
             this.dgvParamDetail.Paint += new System.Windows.Forms.PaintEventHandler(this.dgvParamDetail_Paint);
             // 
-            // btnParamSearch
+            // tabParamFilters
             // 
-            this.btnParamSearch.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
-            this.btnParamSearch.Controls.Add(this.chkShowUnmatchedValues);
-            this.btnParamSearch.Controls.Add(this.chkDifferentToDefault);
-            this.btnParamSearch.Controls.Add(this.lblParameterSoftwareVersion);
-            this.btnParamSearch.Controls.Add(this.grpPersions);
-            this.btnParamSearch.Controls.Add(this.grpGroup);
-            this.btnParamSearch.Controls.Add(this.lstLanguagePicker);
-            this.btnParamSearch.Location = new System.Drawing.Point(4, 25);
-            this.btnParamSearch.Name = "btnParamSearch";
-            this.btnParamSearch.Size = new System.Drawing.Size(398, 546);
-            this.btnParamSearch.TabIndex = 2;
-            this.btnParamSearch.Text = "Filters & Language";
-            this.btnParamSearch.UseVisualStyleBackColor = true;
+            this.tabParamFilters.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
+            this.tabParamFilters.Controls.Add(this.chkShowUnmatchedValues);
+            this.tabParamFilters.Controls.Add(this.chkDifferentToDefault);
+            this.tabParamFilters.Controls.Add(this.lblParameterSoftwareVersion);
+            this.tabParamFilters.Controls.Add(this.grpPermissions);
+            this.tabParamFilters.Controls.Add(this.grpGroup);
+            this.tabParamFilters.Controls.Add(this.lstLanguagePicker);
+            this.tabParamFilters.Location = new System.Drawing.Point(4, 25);
+            this.tabParamFilters.Name = "tabParamFilters";
+            this.tabParamFilters.Size = new System.Drawing.Size(398, 546);
+            this.tabParamFilters.TabIndex = 2;
+            this.tabParamFilters.Text = "Filters & Language";
+            this.tabParamFilters.UseVisualStyleBackColor = true;
             // 
             // chkShowUnmatchedValues
             // 
@@ -577,41 +577,41 @@ namespace StarterView
             this.chkDifferentToDefault.UseVisualStyleBackColor = true;
             this.chkDifferentToDefault.CheckedChanged += new System.EventHandler(this.chkDifferentToDefault_CheckedChanged);
             // 
-            // grpPersions
+            // grpPermissions
             // 
-            this.grpPersions.Controls.Add(this.radioButton2);
-            this.grpPersions.Controls.Add(this.radioButton1);
-            this.grpPersions.Controls.Add(this.rdoReadWrite);
-            this.grpPersions.Location = new System.Drawing.Point(201, 23);
-            this.grpPersions.Name = "grpPersions";
-            this.grpPersions.Size = new System.Drawing.Size(106, 126);
-            this.grpPersions.TabIndex = 2;
-            this.grpPersions.TabStop = false;
-            this.grpPersions.Text = "Permission";
+            this.grpPermissions.Controls.Add(this.rdoPermissionAll);
+            this.grpPermissions.Controls.Add(this.rdoReadOnly);
+            this.grpPermissions.Controls.Add(this.rdoReadWrite);
+            this.grpPermissions.Location = new System.Drawing.Point(201, 23);
+            this.grpPermissions.Name = "grpPermissions";
+            this.grpPermissions.Size = new System.Drawing.Size(106, 126);
+            this.grpPermissions.TabIndex = 2;
+            this.grpPermissions.TabStop = false;
+            this.grpPermissions.Text = "Permission";
             // 
-            // radioButton2
+            // rdoPermissionAll
             // 
-            this.radioButton2.Appearance = System.Windows.Forms.Appearance.Button;
-            this.radioButton2.Location = new System.Drawing.Point(6, 19);
-            this.radioButton2.Name = "radioButton2";
-            this.radioButton2.Size = new System.Drawing.Size(94, 25);
-            this.radioButton2.TabIndex = 4;
-            this.radioButton2.Text = "All";
-            this.radioButton2.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
-            this.radioButton2.UseVisualStyleBackColor = true;
-            this.radioButton2.CheckedChanged += new System.EventHandler(this.rdoPermision_CheckedChanged);
+            this.rdoPermissionAll.Appearance = System.Windows.Forms.Appearance.Button;
+            this.rdoPermissionAll.Location = new System.Drawing.Point(6, 19);
+            this.rdoPermissionAll.Name = "rdoPermissionAll";
+            this.rdoPermissionAll.Size = new System.Drawing.Size(94, 25);
+            this.rdoPermissionAll.TabIndex = 4;
+            this.rdoPermissionAll.Text = "All";
+            this.rdoPermissionAll.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+            this.rdoPermissionAll.UseVisualStyleBackColor = true;
+            this.rdoPermissionAll.CheckedChanged += new System.EventHandler(this.rdoPermision_CheckedChanged);
             // 
-            // radioButton1
+            // rdoReadOnly
             // 
-            this.radioButton1.Appearance = System.Windows.Forms.Appearance.Button;
-            this.radioButton1.Location = new System.Drawing.Point(6, 81);
-            this.radioButton1.Name = "radioButton1";
-            this.radioButton1.Size = new System.Drawing.Size(94, 25);
-            this.radioButton1.TabIndex = 3;
-            this.radioButton1.Text = "Read Only";
-            this.radioButton1.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
-            this.radioButton1.UseVisualStyleBackColor = true;
-            this.radioButton1.CheckedChanged += new System.EventHandler(this.rdoPermision_CheckedChanged);
+            this.rdoReadOnly.Appearance = System.Windows.Forms.Appearance.Button;
+            this.rdoReadOnly.Location = new System.Drawing.Point(6, 81);
+            this.rdoReadOnly.Name = "rdoReadOnly";
+            this.rdoReadOnly.Size = new System.Drawing.Size(94, 25);
+            this.rdoReadOnly.TabIndex = 3;
+            this.rdoReadOnly.Text = "Read Only";
+            this.rdoReadOnly.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+            this.rdoReadOnly.UseVisualStyleBackColor = true;
+            this.rdoReadOnly.CheckedChanged += new System.EventHandler(this.rdoPermision_CheckedChanged);
             // 
             // rdoReadWrite
             // 
@@ -784,8 +784,8 @@ namespace StarterView
             // 
             this.splitContainer2.Panel2.Controls.Add(this.btnAnalyseDate);
             this.splitContainer2.Panel2.Controls.Add(this.btnAnalyseLog1);
-            this.splitContainer2.Panel2.Controls.Add(this.groupBox2);
-            this.splitContainer2.Panel2.Controls.Add(this.groupBox1);
+            this.splitContainer2.Panel2.Controls.Add(this.grpEventTypeFilter);
+            this.splitContainer2.Panel2.Controls.Add(this.grpColumnSelection);
             this.splitContainer2.Panel2.Controls.Add(this.lblFails);
             this.splitContainer2.Size = new System.Drawing.Size(833, 600);
             this.splitContainer2.SplitterDistance = 650;
@@ -977,24 +977,24 @@ namespace StarterView
             this.btnAnalyseLog1.UseVisualStyleBackColor = true;
             this.btnAnalyseLog1.Click += new System.EventHandler(this.btnAnalyseLog1_Click);
             // 
-            // groupBox2
+            // grpEventTypeFilter
             // 
-            this.groupBox2.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) 
+            this.grpEventTypeFilter.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) 
             | System.Windows.Forms.AnchorStyles.Right)));
-            this.groupBox2.Controls.Add(this.btnLogSetMaxMinReset);
-            this.groupBox2.Controls.Add(this.btnLogSetMaxMinWindow);
-            this.groupBox2.Controls.Add(this.grpLogMax);
-            this.groupBox2.Controls.Add(this.grpLogMin);
-            this.groupBox2.Controls.Add(this.btnSetEVS);
-            this.groupBox2.Controls.Add(this.btnClearEVS);
-            this.groupBox2.Controls.Add(this.clbEventSelecter);
-            this.groupBox2.Location = new System.Drawing.Point(10, 25);
-            this.groupBox2.Name = "groupBox2";
-            this.groupBox2.Size = new System.Drawing.Size(166, 173);
-            this.groupBox2.TabIndex = 8;
-            this.groupBox2.TabStop = false;
-            this.groupBox2.Text = "Event Type Filter";
-            this.groupBox2.Visible = false;
+            this.grpEventTypeFilter.Controls.Add(this.btnLogSetMaxMinReset);
+            this.grpEventTypeFilter.Controls.Add(this.btnLogSetMaxMinWindow);
+            this.grpEventTypeFilter.Controls.Add(this.grpLogMax);
+            this.grpEventTypeFilter.Controls.Add(this.grpLogMin);
+            this.grpEventTypeFilter.Controls.Add(this.btnSetEVS);
+            this.grpEventTypeFilter.Controls.Add(this.btnClearEVS);
+            this.grpEventTypeFilter.Controls.Add(this.clbEventSelecter);
+            this.grpEventTypeFilter.Location = new System.Drawing.Point(10, 25);
+            this.grpEventTypeFilter.Name = "grpEventTypeFilter";
+            this.grpEventTypeFilter.Size = new System.Drawing.Size(166, 173);
+            this.grpEventTypeFilter.TabIndex = 8;
+            this.grpEventTypeFilter.TabStop = false;
+            this.grpEventTypeFilter.Text = "Event Type Filter";
+            this.grpEventTypeFilter.Visible = false;
             // 
             // btnLogSetMaxMinReset
             // 
@@ -1130,24 +1130,24 @@ namespace StarterView
             this.clbEventSelecter.ItemCheck += new System.Windows.Forms.ItemCheckEventHandler(this.clbEventSelecter_ItemCheck);
             this.clbEventSelecter.SelectedIndexChanged += new System.EventHandler(this.clbEventSelecter_SelectedIndexChanged);
             // 
-            // groupBox1
+            // grpColumnSelection
             // 
-            this.groupBox1.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
+            this.grpColumnSelection.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
             | System.Windows.Forms.AnchorStyles.Left) 
             | System.Windows.Forms.AnchorStyles.Right)));
-            this.groupBox1.Controls.Add(this.trvColumnSelector);
-            this.groupBox1.Controls.Add(this.grpAdvanced);
-            this.groupBox1.Controls.Add(this.btnSet);
-            this.groupBox1.Controls.Add(this.btnClear);
-            this.groupBox1.Controls.Add(this.lstColSelectMethod);
-            this.groupBox1.Controls.Add(this.btnSave);
-            this.groupBox1.Location = new System.Drawing.Point(3, 204);
-            this.groupBox1.Name = "groupBox1";
-            this.groupBox1.Size = new System.Drawing.Size(173, 361);
-            this.groupBox1.TabIndex = 7;
-            this.groupBox1.TabStop = false;
-            this.groupBox1.Text = "Column  Selection Filter";
-            this.groupBox1.Visible = false;
+            this.grpColumnSelection.Controls.Add(this.trvColumnSelector);
+            this.grpColumnSelection.Controls.Add(this.grpAdvanced);
+            this.grpColumnSelection.Controls.Add(this.btnSet);
+            this.grpColumnSelection.Controls.Add(this.btnClear);
+            this.grpColumnSelection.Controls.Add(this.lstColSelectMethod);
+            this.grpColumnSelection.Controls.Add(this.btnSave);
+            this.grpColumnSelection.Location = new System.Drawing.Point(3, 204);
+            this.grpColumnSelection.Name = "grpColumnSelection";
+            this.grpColumnSelection.Size = new System.Drawing.Size(173, 361);
+            this.grpColumnSelection.TabIndex = 7;
+            this.grpColumnSelection.TabStop = false;
+            this.grpColumnSelection.Text = "Column  Selection Filter";
+            this.grpColumnSelection.Visible = false;
             // 
             // trvColumnSelector
             // 
@@ -1372,8 +1372,8 @@ namespace StarterView
             // 
             // tabModbusComms
             // 
-            this.tabModbusComms.Controls.Add(this.tabPage2);
-            this.tabModbusComms.Controls.Add(this.tabPage3);
+            this.tabModbusComms.Controls.Add(this.tabRTU);
+            this.tabModbusComms.Controls.Add(this.tabTCP);
             this.tabModbusComms.Location = new System.Drawing.Point(6, 9);
             this.tabModbusComms.Name = "tabModbusComms";
             this.tabModbusComms.SelectedIndex = 0;
@@ -1381,26 +1381,26 @@ namespace StarterView
             this.tabModbusComms.TabIndex = 4;
             this.tabModbusComms.SelectedIndexChanged += new System.EventHandler(this.tabModbusComms_SelectedIndexChanged);
             // 
-            // tabPage2
+            // tabRTU
             // 
-            this.tabPage2.Controls.Add(this.btnRefreshPorts);
-            this.tabPage2.Controls.Add(this.lblComPort);
-            this.tabPage2.Controls.Add(this.cmbComPorts);
-            this.tabPage2.Controls.Add(this.cmbParity);
-            this.tabPage2.Controls.Add(this.lblStopBits);
-            this.tabPage2.Controls.Add(this.lblParity);
-            this.tabPage2.Controls.Add(this.cmbStopBits);
-            this.tabPage2.Controls.Add(this.cmbDataBits);
-            this.tabPage2.Controls.Add(this.lbBaud);
-            this.tabPage2.Controls.Add(this.lblDataBits);
-            this.tabPage2.Controls.Add(this.cmbBaud);
-            this.tabPage2.Location = new System.Drawing.Point(4, 22);
-            this.tabPage2.Name = "tabPage2";
-            this.tabPage2.Padding = new System.Windows.Forms.Padding(3);
-            this.tabPage2.Size = new System.Drawing.Size(179, 141);
-            this.tabPage2.TabIndex = 0;
-            this.tabPage2.Text = "RTU";
-            this.tabPage2.UseVisualStyleBackColor = true;
+            this.tabRTU.Controls.Add(this.btnRefreshPorts);
+            this.tabRTU.Controls.Add(this.lblComPort);
+            this.tabRTU.Controls.Add(this.cmbComPorts);
+            this.tabRTU.Controls.Add(this.cmbParity);
+            this.tabRTU.Controls.Add(this.lblStopBits);
+            this.tabRTU.Controls.Add(this.lblParity);
+            this.tabRTU.Controls.Add(this.cmbStopBits);
+            this.tabRTU.Controls.Add(this.cmbDataBits);
+            this.tabRTU.Controls.Add(this.lbBaud);
+            this.tabRTU.Controls.Add(this.lblDataBits);
+            this.tabRTU.Controls.Add(this.cmbBaud);
+            this.tabRTU.Location = new System.Drawing.Point(4, 22);
+            this.tabRTU.Name = "tabRTU";
+            this.tabRTU.Padding = new System.Windows.Forms.Padding(3);
+            this.tabRTU.Size = new System.Drawing.Size(179, 141);
+            this.tabRTU.TabIndex = 0;
+            this.tabRTU.Text = "RTU";
+            this.tabRTU.UseVisualStyleBackColor = true;
             // 
             // btnRefreshPorts
             // 
@@ -1531,19 +1531,19 @@ namespace StarterView
             this.cmbBaud.TabIndex = 6;
             this.cmbBaud.TextChanged += new System.EventHandler(this.cmbCom_TextChanged);
             // 
-            // tabPage3
+            // tabTCP
             // 
-            this.tabPage3.Controls.Add(this.txtIPAddress);
-            this.tabPage3.Controls.Add(this.txtTCPPort);
-            this.tabPage3.Controls.Add(this.lblIPAddress);
-            this.tabPage3.Controls.Add(this.lblTCPPort);
-            this.tabPage3.Location = new System.Drawing.Point(4, 22);
-            this.tabPage3.Name = "tabPage3";
-            this.tabPage3.Padding = new System.Windows.Forms.Padding(3);
-            this.tabPage3.Size = new System.Drawing.Size(179, 141);
-            this.tabPage3.TabIndex = 1;
-            this.tabPage3.Text = "TCP";
-            this.tabPage3.UseVisualStyleBackColor = true;
+            this.tabTCP.Controls.Add(this.txtIPAddress);
+            this.tabTCP.Controls.Add(this.txtTCPPort);
+            this.tabTCP.Controls.Add(this.lblIPAddress);
+            this.tabTCP.Controls.Add(this.lblTCPPort);
+            this.tabTCP.Location = new System.Drawing.Point(4, 22);
+            this.tabTCP.Name = "tabTCP";
+            this.tabTCP.Padding = new System.Windows.Forms.Padding(3);
+            this.tabTCP.Size = new System.Drawing.Size(179, 141);
+            this.tabTCP.TabIndex = 1;
+            this.tabTCP.Text = "TCP";
+            this.tabTCP.UseVisualStyleBackColor = true;
             // 
             // txtIPAddress
             // 
@@ -2359,8 +2359,8 @@ namespace StarterView
             // 
             // tabSDFileManager
             // 
-            this.tabSDFileManager.Controls.Add(this.btnDirector);
-            this.tabSDFileManager.Controls.Add(this.btnDirectorRaw);
+            this.tabSDFileManager.Controls.Add(this.btnDir);
+            this.tabSDFileManager.Controls.Add(this.btnDirRaw);
             this.tabSDFileManager.Controls.Add(this.btnAbortMBRead);
             this.tabSDFileManager.Controls.Add(this.txtFileToTest);
             this.tabSDFileManager.Controls.Add(this.txtFileSpeed);
@@ -2376,27 +2376,27 @@ namespace StarterView
             this.tabSDFileManager.Text = "SD Card";
             this.tabSDFileManager.UseVisualStyleBackColor = true;
             // 
-            // btnDirector
+            // btnDir
             // 
-            this.btnDirector.Location = new System.Drawing.Point(15, 64);
-            this.btnDirector.Name = "btnDirector";
-            this.btnDirector.Size = new System.Drawing.Size(57, 24);
-            this.btnDirector.TabIndex = 16;
-            this.btnDirector.Text = "Dir";
-            this.tt.SetToolTip(this.btnDirector, "Thiis is currently to exercise the remote FatFS interface for bootload.");
-            this.btnDirector.UseVisualStyleBackColor = true;
-            this.btnDirector.Click += new System.EventHandler(this.btnSDFileCommand_Click);
+            this.btnDir.Location = new System.Drawing.Point(15, 64);
+            this.btnDir.Name = "btnDir";
+            this.btnDir.Size = new System.Drawing.Size(57, 24);
+            this.btnDir.TabIndex = 16;
+            this.btnDir.Text = "Dir";
+            this.tt.SetToolTip(this.btnDir, "Thiis is currently to exercise the remote FatFS interface for bootload.");
+            this.btnDir.UseVisualStyleBackColor = true;
+            this.btnDir.Click += new System.EventHandler(this.btnSDFileCommand_Click);
             // 
-            // btnDirectorRaw
+            // btnDirRaw
             // 
-            this.btnDirectorRaw.Location = new System.Drawing.Point(15, 90);
-            this.btnDirectorRaw.Name = "btnDirectorRaw";
-            this.btnDirectorRaw.Size = new System.Drawing.Size(57, 24);
-            this.btnDirectorRaw.TabIndex = 16;
-            this.btnDirectorRaw.Text = "Dir Raw";
-            this.tt.SetToolTip(this.btnDirectorRaw, "This is currently to exercise the remote FatFS interface for bootload.");
-            this.btnDirectorRaw.UseVisualStyleBackColor = true;
-            this.btnDirectorRaw.Click += new System.EventHandler(this.btnSDFileCommand_Click);
+            this.btnDirRaw.Location = new System.Drawing.Point(15, 90);
+            this.btnDirRaw.Name = "btnDirRaw";
+            this.btnDirRaw.Size = new System.Drawing.Size(57, 24);
+            this.btnDirRaw.TabIndex = 16;
+            this.btnDirRaw.Text = "Dir Raw";
+            this.tt.SetToolTip(this.btnDirRaw, "This is currently to exercise the remote FatFS interface for bootload.");
+            this.btnDirRaw.UseVisualStyleBackColor = true;
+            this.btnDirRaw.Click += new System.EventHandler(this.btnSDFileCommand_Click);
             // 
             // btnAbortMBRead
             // 
@@ -2601,58 +2601,58 @@ namespace StarterView
             // cmnuForDatagrid
             // 
             this.cmnuForDatagrid.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.toolStripMenuItem1,
-            this.toolStripMenuItem2});
+            this.copyToolStripMenuItem,
+            this.graphToolStripMenuItem});
             this.cmnuForDatagrid.Name = "cmnuForDatagrid";
             this.cmnuForDatagrid.Size = new System.Drawing.Size(218, 48);
             this.cmnuForDatagrid.ItemClicked += new System.Windows.Forms.ToolStripItemClickedEventHandler(this.cmnuForDatagrid_ItemClicked);
             // 
-            // toolStripMenuItem1
+            // copyToolStripMenuItem
             // 
-            this.toolStripMenuItem1.Name = "toolStripMenuItem1";
-            this.toolStripMenuItem1.Size = new System.Drawing.Size(217, 22);
-            this.toolStripMenuItem1.Tag = "copy";
-            this.toolStripMenuItem1.Text = "Copy to selected Clipboard";
+            this.copyToolStripMenuItem.Name = "copyToolStripMenuItem";
+            this.copyToolStripMenuItem.Size = new System.Drawing.Size(217, 22);
+            this.copyToolStripMenuItem.Tag = "copy";
+            this.copyToolStripMenuItem.Text = "Copy to selected Clipboard";
             // 
-            // toolStripMenuItem2
+            // graphToolStripMenuItem
             // 
-            this.toolStripMenuItem2.Name = "toolStripMenuItem2";
-            this.toolStripMenuItem2.Size = new System.Drawing.Size(217, 22);
-            this.toolStripMenuItem2.Tag = "graph";
-            this.toolStripMenuItem2.Text = "Graph selected Columns";
+            this.graphToolStripMenuItem.Name = "graphToolStripMenuItem";
+            this.graphToolStripMenuItem.Size = new System.Drawing.Size(217, 22);
+            this.graphToolStripMenuItem.Tag = "graph";
+            this.graphToolStripMenuItem.Text = "Graph selected Columns";
             // 
             // cmnuForChart
             // 
             this.cmnuForChart.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.toolStripMenuItem3,
-            this.toolStripMenuItem4,
-            this.ToolStripMenuItem,
+            this.showPointInGridToolStripMenuItem,
+            this.switchDataSeriesToolStripMenuItem,
+            this.zoomOutShowAllToolStripMenuItem,
             this.closeGraphToolStripMenuItem});
             this.cmnuForChart.Name = "cmnuForDatagrid";
             this.cmnuForChart.Size = new System.Drawing.Size(179, 92);
             // 
-            // toolStripMenuItem3
+            // showPointInGridToolStripMenuItem
             // 
-            this.toolStripMenuItem3.Name = "toolStripMenuItem3";
-            this.toolStripMenuItem3.Size = new System.Drawing.Size(178, 22);
-            this.toolStripMenuItem3.Tag = "cell";
-            this.toolStripMenuItem3.Text = "Show Point In Grid";
-            this.toolStripMenuItem3.Click += new System.EventHandler(this.toolStripMenuItem3_Click);
+            this.showPointInGridToolStripMenuItem.Name = "showPointInGridToolStripMenuItem";
+            this.showPointInGridToolStripMenuItem.Size = new System.Drawing.Size(178, 22);
+            this.showPointInGridToolStripMenuItem.Tag = "cell";
+            this.showPointInGridToolStripMenuItem.Text = "Show Point In Grid";
+            this.showPointInGridToolStripMenuItem.Click += new System.EventHandler(this.showPointInGridToolStripMenuItem_Click);
             // 
-            // toolStripMenuItem4
+            // switchDataSeriesToolStripMenuItem
             // 
-            this.toolStripMenuItem4.Name = "toolStripMenuItem4";
-            this.toolStripMenuItem4.Size = new System.Drawing.Size(178, 22);
-            this.toolStripMenuItem4.Tag = "graph";
-            this.toolStripMenuItem4.Text = "Switch Data Series";
-            this.toolStripMenuItem4.Click += new System.EventHandler(this.toolStripMenuItem4_Click);
+            this.switchDataSeriesToolStripMenuItem.Name = "switchDataSeriesToolStripMenuItem";
+            this.switchDataSeriesToolStripMenuItem.Size = new System.Drawing.Size(178, 22);
+            this.switchDataSeriesToolStripMenuItem.Tag = "graph";
+            this.switchDataSeriesToolStripMenuItem.Text = "Switch Data Series";
+            this.switchDataSeriesToolStripMenuItem.Click += new System.EventHandler(this.switchDataSeriesToolStripMenuItem_Click);
             // 
-            // ToolStripMenuItem
+            // zoomOutShowAllToolStripMenuItem
             // 
-            this.ToolStripMenuItem.Name = "ToolStripMenuItem";
-            this.ToolStripMenuItem.Size = new System.Drawing.Size(178, 22);
-            this.ToolStripMenuItem.Text = "Zoom Out Show All";
-            this.ToolStripMenuItem.Click += new System.EventHandler(this.ToolStripMenuItem_Click);
+            this.zoomOutShowAllToolStripMenuItem.Name = "zoomOutShowAllToolStripMenuItem";
+            this.zoomOutShowAllToolStripMenuItem.Size = new System.Drawing.Size(178, 22);
+            this.zoomOutShowAllToolStripMenuItem.Text = "Zoom Out Show All";
+            this.zoomOutShowAllToolStripMenuItem.Click += new System.EventHandler(this.zoomOutShowAllToolStripMenuItem_Click);
             // 
             // closeGraphToolStripMenuItem
             // 
@@ -2676,7 +2676,7 @@ namespace StarterView
             // 
             this.fileToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.openToolStripMenuItem,
-            this.toolStripMenuItem5,
+            this.saveToolStripMenuItem,
             this.exitToolStripMenuItem});
             this.fileToolStripMenuItem.Name = "fileToolStripMenuItem";
             this.fileToolStripMenuItem.Size = new System.Drawing.Size(37, 20);
@@ -2752,15 +2752,15 @@ namespace StarterView
             this.smiRecentCommandTables.Text = "Recent Files";
             this.smiRecentCommandTables.Visible = false;
             // 
-            // toolStripMenuItem5
+            // saveToolStripMenuItem
             // 
-            this.toolStripMenuItem5.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.saveToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.parameterToolStripMenuItem,
             this.commandTableToolStripMenuItem});
-            this.toolStripMenuItem5.Name = "toolStripMenuItem5";
-            this.toolStripMenuItem5.Size = new System.Drawing.Size(103, 22);
-            this.toolStripMenuItem5.Text = "Save";
-            this.toolStripMenuItem5.Visible = false;
+            this.saveToolStripMenuItem.Name = "saveToolStripMenuItem";
+            this.saveToolStripMenuItem.Size = new System.Drawing.Size(103, 22);
+            this.saveToolStripMenuItem.Text = "Save";
+            this.saveToolStripMenuItem.Visible = false;
             // 
             // parameterToolStripMenuItem
             // 
@@ -2859,12 +2859,12 @@ namespace StarterView
             this.splitContainer3.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.dgvParams)).EndInit();
             this.tbcParams.ResumeLayout(false);
-            this.tabPage1.ResumeLayout(false);
-            this.tabPage1.PerformLayout();
+            this.tabParamDetail.ResumeLayout(false);
+            this.tabParamDetail.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.dgvParamDetail)).EndInit();
-            this.btnParamSearch.ResumeLayout(false);
-            this.btnParamSearch.PerformLayout();
-            this.grpPersions.ResumeLayout(false);
+            this.tabParamFilters.ResumeLayout(false);
+            this.tabParamFilters.PerformLayout();
+            this.grpPermissions.ResumeLayout(false);
             this.grpGroup.ResumeLayout(false);
             this.tabLog.ResumeLayout(false);
             this.splitContainer2.Panel1.ResumeLayout(false);
@@ -2878,12 +2878,12 @@ namespace StarterView
             this.splitContainer1.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.dgvLog)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.chartMain)).EndInit();
-            this.groupBox2.ResumeLayout(false);
+            this.grpEventTypeFilter.ResumeLayout(false);
             this.grpLogMax.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.nudMaxEvent)).EndInit();
             this.grpLogMin.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.nudMinEvent)).EndInit();
-            this.groupBox1.ResumeLayout(false);
+            this.grpColumnSelection.ResumeLayout(false);
             this.grpAdvanced.ResumeLayout(false);
             this.tabReleaseBuilder.ResumeLayout(false);
             this.tabModbus.ResumeLayout(false);
@@ -2891,9 +2891,9 @@ namespace StarterView
             this.tabSetup.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.nudTimeout)).EndInit();
             this.tabModbusComms.ResumeLayout(false);
-            this.tabPage2.ResumeLayout(false);
-            this.tabPage3.ResumeLayout(false);
-            this.tabPage3.PerformLayout();
+            this.tabRTU.ResumeLayout(false);
+            this.tabTCP.ResumeLayout(false);
+            this.tabTCP.PerformLayout();
             this.grpModbusDevice.ResumeLayout(false);
             this.grpModbusDevice.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.nudSlaveAddress)).EndInit();

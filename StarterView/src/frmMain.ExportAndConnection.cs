@@ -770,7 +770,7 @@ namespace StarterView
             commandTableToolStripMenuItem1.Visible = b;
             smiRecentCommandTables.Visible = b;
             bool PSAv = (dgvParams.RowCount > 0);
-            toolStripMenuItem5.Visible = (PSAv || b);
+            saveToolStripMenuItem.Visible = (PSAv || b);
         }
 
         public void PutRegistry(string Name, object Value)

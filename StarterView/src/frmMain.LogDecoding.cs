@@ -32,8 +32,8 @@ namespace StarterView
                 pgbLogPDFCreate.Visible = false;
                 dgvLog.Visible = true;
 
-                groupBox1.Visible = true;
-                groupBox2.Visible = true;
+                grpColumnSelection.Visible = true;
+                grpEventTypeFilter.Visible = true;
 
                 Text = FormHeader + " " + tabLog.Tag;
                 btnLogEmail.Enabled = true;
@@ -73,7 +73,7 @@ namespace StarterView
                     // remember file, cannot use dgvParams.Tag becouse dgvParams already
                     // uses the row height to autosize
                     paramFilePath = FirstParameterFile;
-                    toolStripMenuItem5.Visible = true;
+                    saveToolStripMenuItem.Visible = true;
                     parameterToolStripMenuItem.Visible = true;
                     smiRecentParameters.Enabled = true;
                     mruParameters.AddRecentFiles(names);

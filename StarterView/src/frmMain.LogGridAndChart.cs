@@ -453,7 +453,7 @@ namespace StarterView
             }
         }
 
-        private void toolStripMenuItem3_Click(object sender, EventArgs e)
+        private void showPointInGridToolStripMenuItem_Click(object sender, EventArgs e)
         {
             int selectIndex = 0;
             long bestVal = long.MaxValue;
@@ -484,13 +484,13 @@ namespace StarterView
             System.Windows.Forms.Cursor.Position = chartMain.PointToScreen(p);
         }
 
-        private void toolStripMenuItem4_Click(object sender, EventArgs e)
+        private void switchDataSeriesToolStripMenuItem_Click(object sender, EventArgs e)
         {
             selectedSeries++;
             if (!(selectedSeries < chartMain.Series.Count)) selectedSeries = 0;
         }
 
-        private void ToolStripMenuItem_Click(object sender, EventArgs e)
+        private void zoomOutShowAllToolStripMenuItem_Click(object sender, EventArgs e)
         {
             chartMain.ChartAreas[0].AxisX.ScaleView.ZoomReset();
             chartMain.ChartAreas[0].AxisY.ScaleView.ZoomReset();

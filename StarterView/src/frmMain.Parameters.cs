@@ -784,7 +784,7 @@ namespace StarterView
         {
             dgvParams.CurrentRow.Cells[2].Value = ValueEditor.NewValue;
             ColourRow(dgvParams.CurrentRow);
-            toolStripMenuItem5.Enabled = true;
+            saveToolStripMenuItem.Enabled = true;
         }
 
         private void parameterToolStripMenuItem_Click(object sender, EventArgs e)

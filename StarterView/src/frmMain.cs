@@ -395,9 +395,9 @@ namespace StarterView
 
         private RichTextBox rtbRaw;
 
-        private GroupBox groupBox1;
+        private GroupBox grpColumnSelection;
 
-        private GroupBox groupBox2;
+        private GroupBox grpEventTypeFilter;
 
         private CheckedListBox clbEventSelecter;
 
@@ -423,9 +423,9 @@ namespace StarterView
 
         private ContextMenuStrip cmnuForDatagrid;
 
-        private ToolStripMenuItem toolStripMenuItem1;
+        private ToolStripMenuItem copyToolStripMenuItem;
 
-        private ToolStripMenuItem toolStripMenuItem2;
+        private ToolStripMenuItem graphToolStripMenuItem;
 
         private System.Windows.Forms.DataVisualization.Charting.Chart chartMain;
 
@@ -433,11 +433,11 @@ namespace StarterView
 
         private ContextMenuStrip cmnuForChart;
 
-        private ToolStripMenuItem toolStripMenuItem3;
+        private ToolStripMenuItem showPointInGridToolStripMenuItem;
 
-        private ToolStripMenuItem toolStripMenuItem4;
+        private ToolStripMenuItem switchDataSeriesToolStripMenuItem;
 
-        private ToolStripMenuItem ToolStripMenuItem;
+        private ToolStripMenuItem zoomOutShowAllToolStripMenuItem;
 
         private TabPage tabParams;
 
@@ -453,9 +453,9 @@ namespace StarterView
 
         private TabControl tbcParams;
 
-        private TabPage tabPage1;
+        private TabPage tabParamDetail;
 
-        private TabPage btnParamSearch;
+        private TabPage tabParamFilters;
 
         private MenuStrip menuMain;
 
@@ -499,13 +499,13 @@ namespace StarterView
 
         private RadioButton rdoGroupAll;
 
-        private ToolStripMenuItem toolStripMenuItem5;
+        private ToolStripMenuItem saveToolStripMenuItem;
 
-        private GroupBox grpPersions;
+        private GroupBox grpPermissions;
 
-        private RadioButton radioButton2;
+        private RadioButton rdoPermissionAll;
 
-        private RadioButton radioButton1;
+        private RadioButton rdoReadOnly;
 
         private RadioButton rdoReadWrite;
 
@@ -775,9 +775,9 @@ namespace StarterView
 
         private TabControl tabModbusComms;
 
-        private TabPage tabPage2;
+        private TabPage tabRTU;
 
-        private TabPage tabPage3;
+        private TabPage tabTCP;
 
         private IPAddressControl txtIPAddress;
 
@@ -799,9 +799,9 @@ namespace StarterView
 
         private Button btnAbortMBRead;
 
-        private Button btnDirector;
+        private Button btnDir;
 
-        private Button btnDirectorRaw;
+        private Button btnDirRaw;
 
         #endregion
 
