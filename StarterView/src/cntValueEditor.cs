@@ -129,7 +129,7 @@ namespace StarterView
 
         /// <summary>
         /// Each parDetails lookup in the try block may throw; fields after the failing lookup keep
-        /// their defaults ("?", 0, read-only). The local Min and Max strings hide the numeric
+        /// their defaults ("?", 0, writable). The local Min and Max strings hide the numeric
         /// fields, which are reached through this.Min and this.Max.
         /// </summary>
         public void Prime(string origValue, Dictionary<string, ParamDetailRow> parDetails,bool OverrideReadOnly,bool isText)
@@ -138,7 +138,7 @@ namespace StarterView
             string Max = "?";
             string Note = "?";
             ushort Modbus=0;
-            bool isReadOnly = true;
+            bool isWritable = true;
             textEditting = isText;
 
             lblUnit.Text = "";
@@ -267,19 +267,19 @@ namespace StarterView
                     Max = "9";
                 }
 
-                string StrROd = parDetails["Type"].Description;
+                string type = parDetails["Type"].Description;
                 // True for any type other than "Read Only", or when the override is set.
-                isReadOnly = (StrROd != "Read Only")|| OverrideReadOnly;
+                isWritable = (type != "Read Only")|| OverrideReadOnly;
                 Note = parDetails["Note"].Description;
                 units= parDetails["Units"].Description;
             }            
             catch { }
 
-            // A true isReadOnly enables the selector, makes the text box writable, titles the
+            // A true isWritable enables the selector, makes the text box writable, titles the
             // group Read/Write and, further down, shows Commit.
-            clstSelector.Enabled = isReadOnly;
-            txtEditBox.ReadOnly = !isReadOnly;
-            grpValue.Text = isReadOnly ? "Value (Read/Write)" : "Value (Read Only)";
+            clstSelector.Enabled = isWritable;
+            txtEditBox.ReadOnly = !isWritable;
+            grpValue.Text = isWritable ? "Value (Read/Write)" : "Value (Read Only)";
             if (OverrideReadOnly)
                 grpValue.Text = "Value";
             // Choices are split on "<cmr>" when the Note contains it, otherwise on commas.
@@ -366,7 +366,7 @@ namespace StarterView
             // Setting the text and picker above fires their change handlers, which enable Commit
             // and set edited; this puts Commit back to disabled after priming.
             btnSave.Enabled = false;
-            btnSave.Visible = isReadOnly;
+            btnSave.Visible = isWritable;
             btnSave.Refresh();
             if (clstSelector.Visible)
                 clstSelector.Refresh();

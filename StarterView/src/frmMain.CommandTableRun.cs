@@ -43,36 +43,36 @@ namespace StarterView
                 dgvMobusTalk.Rows.Clear();
                 foreach (DataRow r in dt.Rows)
                 {
-                    string a = r.ItemArray[0].ToString();
-                    string b = r.ItemArray[1].ToString();
-                    string c = r.ItemArray[2].ToString();
-                    string d = r.ItemArray[3].ToString();
-                    string e = r.ItemArray[4].ToString();
-                    string f = r.ItemArray[5].ToString();
-                    string g = r.ItemArray[6].ToString();
-                    string dd = r.ItemArray[7].ToString();
-                    string ee = r.ItemArray[8].ToString();
-                    string h = r.ItemArray[9].ToString();
-                    string i = r.ItemArray[10].ToString();
-                    string j = r.ItemArray[11].ToString();
-                    string k = r.ItemArray[12].ToString();
-                    string l = r.ItemArray[MODBUS_COL_TIME_TO_CHK].ToString();
-                    string m = r.ItemArray[MODBUS_COL_TIME_TO_TIME_OUT].ToString();
-                    string o = r.ItemArray[MODBUS_COL_TIME_TO_TIME_TAKEN].ToString();
-                    if (h == "")
+                    string pnu = r.ItemArray[0].ToString();
+                    string name = r.ItemArray[1].ToString();
+                    string hexValue = r.ItemArray[2].ToString();
+                    string decoded = r.ItemArray[3].ToString();
+                    string read = r.ItemArray[4].ToString();
+                    string write = r.ItemArray[5].ToString();
+                    string action = r.ItemArray[6].ToString();
+                    string repeat = r.ItemArray[7].ToString();
+                    string graph = r.ItemArray[8].ToString();
+                    string test = r.ItemArray[9].ToString();
+                    string minimum = r.ItemArray[10].ToString();
+                    string maximum = r.ItemArray[11].ToString();
+                    string result = r.ItemArray[12].ToString();
+                    string timeTo = r.ItemArray[MODBUS_COL_TIME_TO_CHK].ToString();
+                    string timeOut = r.ItemArray[MODBUS_COL_TIME_TO_TIME_OUT].ToString();
+                    string timeTaken = r.ItemArray[MODBUS_COL_TIME_TO_TIME_TAKEN].ToString();
+                    if (test == "")
                     {
-                        h = "0";
-                        i = "";
-                        j = "";
-                        k = "";
+                        test = "0";
+                        minimum = "";
+                        maximum = "";
+                        result = "";
                     }
-                    if (l == "")
+                    if (timeTo == "")
                     {
-                        l = "0";
-                        m = "0 ms";
-                        o = "";
+                        timeTo = "0";
+                        timeOut = "0 ms";
+                        timeTaken = "";
                     }
-                    dgvMobusTalk.Rows.Add(new object[] { a, b, c, d, e, f, g, dd, ee, h, i, j, k, l, m, o });
+                    dgvMobusTalk.Rows.Add(new object[] { pnu, name, hexValue, decoded, read, write, action, repeat, graph, test, minimum, maximum, result, timeTo, timeOut, timeTaken });
                 }
                 dgvMobusTalk.Refresh();
 
@@ -437,12 +437,12 @@ namespace StarterView
                 return;
             }
             skipAxisChangeEvent = true;
-            int t_len = Convert.ToInt32((pane.XAxis.Scale.Max - pane.XAxis.Scale.Min) * 1000);//in ms
-            int time_press = Convert.ToInt32(nudScopeTimeBase.Maximum);
-            int time_else = Convert.ToInt32(nudScopeTimeBase.Minimum);
-            if (t_len < time_press && t_len > time_else)
+            int windowMs = Convert.ToInt32((pane.XAxis.Scale.Max - pane.XAxis.Scale.Min) * 1000);//in ms
+            int maxWindowMs = Convert.ToInt32(nudScopeTimeBase.Maximum);
+            int minWindowMs = Convert.ToInt32(nudScopeTimeBase.Minimum);
+            if (windowMs < maxWindowMs && windowMs > minWindowMs)
             {
-                nudScopeTimeBase.Value = t_len;
+                nudScopeTimeBase.Value = windowMs;
                 lastXMin = pane.XAxis.Scale.Min;
                 lastXMax = pane.XAxis.Scale.Max;
             }
@@ -450,9 +450,9 @@ namespace StarterView
             {
                 pane.XAxis.Scale.Min = lastXMin;
                 pane.XAxis.Scale.Max = lastXMax;
-                if ((pane.XAxis.Scale.Max - pane.XAxis.Scale.Min) * 1000 < time_press)
+                if ((pane.XAxis.Scale.Max - pane.XAxis.Scale.Min) * 1000 < maxWindowMs)
                 {
-                    lastXMax = (lastXMin + (Convert.ToDouble(time_press) / 1000));
+                    lastXMax = (lastXMin + (Convert.ToDouble(maxWindowMs) / 1000));
                     pane.XAxis.Scale.Max = lastXMax;
                 }
             }

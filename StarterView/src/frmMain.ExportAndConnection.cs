@@ -182,8 +182,8 @@ namespace StarterView
             section.PageSetup.LeftMargin = 20;
 
             MigraDoc.DocumentObjectModel.HeaderFooter hf = section.Headers.Primary;
-            String HappyEndString = Params ? "Parameters" : "Logs";
-            hf.AddParagraph(HappyEndString + " : " + this.Text);
+            String title = Params ? "Parameters" : "Logs";
+            hf.AddParagraph(title + " : " + this.Text);
             MigraDoc.DocumentObjectModel.Tables.Table table = section.AddTable();
             
             table.Style = "Table";
@@ -198,8 +198,8 @@ namespace StarterView
             {
                 if (col.Visible)
                 {
-                    int half = (col.Width * 190) / 300;                // convert to point units
-                    table.AddColumn(half.ToString() + "pt");
+                    int points = (col.Width * 190) / 300;                // convert to point units
+                    table.AddColumn(points.ToString() + "pt");
                 }
             }
 
@@ -769,8 +769,8 @@ namespace StarterView
             commandTableToolStripMenuItem.Visible = b;
             commandTableToolStripMenuItem1.Visible = b;
             smiRecentCommandTables.Visible = b;
-            bool PSAv = (dgvParams.RowCount > 0);
-            saveToolStripMenuItem.Visible = (PSAv || b);
+            bool paramsLoaded = (dgvParams.RowCount > 0);
+            saveToolStripMenuItem.Visible = (paramsLoaded || b);
         }
 
         public void PutRegistry(string Name, object Value)

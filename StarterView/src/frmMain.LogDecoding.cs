@@ -260,7 +260,7 @@ namespace StarterView
         private void DecodeLog(bool firstChunk, bool lastChunk)
         {
             bool firstRow = true;
-            bool doAnotherAttempt = true;
+            bool headerDecoded = true;
             int i = 0;
 
             if (firstChunk)
@@ -310,18 +310,18 @@ namespace StarterView
                     return;
                 }
 
-                DialogResult Anattempt = MessageBox.Show(
+                DialogResult attempt = MessageBox.Show(
                     detail + "Would you like a load attempt?",
                     "Log File Decode Error",
                     MessageBoxButtons.YesNo,
                     MessageBoxIcon.Hand);
 
-                if (Anattempt == DialogResult.Yes)
+                if (attempt == DialogResult.Yes)
                 {
                     i = 2; // start from line[0], not line[1]
                     LogVersion = 0; // just for now - sometime less than '1'
 
-                    doAnotherAttempt = false;
+                    headerDecoded = false;
                 }
                 else
                     return;
@@ -329,7 +329,7 @@ namespace StarterView
 
             // All Synergy CSV headings are the same 
 
-            if (doAnotherAttempt)
+            if (headerDecoded)
                 header = rtbRaw.Lines[0].ToString().Substring(0, 3);
             else
             {
@@ -382,7 +382,7 @@ namespace StarterView
             // start ////
             ////////////////////////////////
 
-            foreach (string drit in rtbRaw.Lines)
+            foreach (string line in rtbRaw.Lines)
             {
                 if (pgbLogPDFCreate.Value < pgbLogPDFCreate.Maximum) pgbLogPDFCreate.Value++;
 
@@ -390,23 +390,23 @@ namespace StarterView
                 // Otherwise it chrashes on empty lines
                 //
 
-                if (drit == "")
+                if (line == "")
                     continue;
 
                 try
                 {
-                    le = new LogItem(drit, LogVersion, firstRow && firstChunk, agilityHeadings, sourceTable);
+                    le = new LogItem(line, LogVersion, firstRow && firstChunk, agilityHeadings, sourceTable);
                     if (le.Raw == "") return; // the chunk has changed
                 }
                 catch (Exception ex)
                 {
-                    if (!doAnotherAttempt) continue;
+                    if (!headerDecoded) continue;
 
                     // Store errored lines
                     // Don't show now because Application refuses to respond to button clicking
                     // Show them all at the end of the log decode (below)
 
-                    failureList.Add(new Tuple<string, string>(drit, ex.Message));
+                    failureList.Add(new Tuple<string, string>(line, ex.Message));
                     continue;
                 }
 
@@ -430,7 +430,7 @@ namespace StarterView
                         // Wrong number of elements, must be some corruption
                         if (dtStr == "- -")
                         {
-                            failureList.Add(new Tuple<string, string>(drit, "Wrong number of elements, must be some corruption"));
+                            failureList.Add(new Tuple<string, string>(line, "Wrong number of elements, must be some corruption"));
                             continue;
                         }
 
@@ -438,7 +438,7 @@ namespace StarterView
                     }
                     catch
                     {
-                        failureList.Add(new Tuple<string, string>(drit, "Can't convert [" + dtStr + "] To Date/Time"));
+                        failureList.Add(new Tuple<string, string>(line, "Can't convert [" + dtStr + "] To Date/Time"));
                         continue;
                     }
                 }
@@ -809,7 +809,7 @@ namespace StarterView
 
             if (LogDevice == DeviceType.DeviceAgility)
             {
-                DataTable zombieDataTable = new DataTable();
+                DataTable logRows = new DataTable();
 
                 // Fetch the bastard names as they may be different
                 Dictionary<string, Tuple<viewerGroup, int>> headings = GridLogItems[0].PropertyHeaders;
@@ -817,27 +817,27 @@ namespace StarterView
                 // Create the columns
                 foreach (KeyValuePair<string, Tuple<viewerGroup, int>> hd in headings)
                 {
-                    zombieDataTable.Columns.Add(hd.Key, typeof(string));
+                    logRows.Columns.Add(hd.Key, typeof(string));
                 }
 
                 foreach (LogItem item in GridLogItems)
                 {
-                    DataRow drow = zombieDataTable.NewRow();
+                    DataRow drow = logRows.NewRow();
                     int i = 0;
-                    foreach (string color in item.PropertyValues)
+                    foreach (string value in item.PropertyValues)
 
                     {
                         if (i >= headings.Count) // happens if source file contains more columns than defined structure.headings 
                             break;
-                        drow[i++] = color;
+                        drow[i++] = value;
 
                     }
 
-                    zombieDataTable.Rows.Add(drow);
+                    logRows.Rows.Add(drow);
                 }
 
                 dgvLog.AutoGenerateColumns = true;
-                dgvLog.DataSource = zombieDataTable;
+                dgvLog.DataSource = logRows;
 
                 // Align columns all right aligned
                 dgvLog.Columns["Date Stamp"].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
@@ -847,11 +847,11 @@ namespace StarterView
             else
             {
                 dgvLog.DataSource = null; //Reset name right column order (list order does not guarantee this) as per heading structure
-                List<LogItem> zombieDataTable = GridLogItems.ToList();
+                List<LogItem> logRows = GridLogItems.ToList();
 
                 dgvLog.AutoGenerateColumns = true;
 
-                dgvLog.DataSource = zombieDataTable;
+                dgvLog.DataSource = logRows;
 
                 // Align columns all right aligned
                 dgvLog.Columns["Date_Stamp"].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;

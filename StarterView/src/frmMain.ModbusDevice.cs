@@ -191,9 +191,7 @@ namespace StarterView
             int i = 0;
             while (i < SelectedRow.Cells.Count)
             {
-                if (ColToIgnore.Contains(i))
-                    i = i;  //do nothing
-                else
+                if (!ColToIgnore.Contains(i))
                 {
                     newRow.Cells[i].Value = SelectedRow.Cells[i].Value;
                     newRow.Cells[i].Tag = SelectedRow.Cells[i].Tag;

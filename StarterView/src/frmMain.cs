@@ -20,7 +20,6 @@ namespace StarterView
     using IPAddressControlLib;
 
     #endregion
-    #region enum
 
     public partial class frmMain : Form
     {
@@ -929,21 +928,20 @@ namespace StarterView
             }
             else
             {
-                List<string> __ports = mbclient.Ports();
+                List<string> ports = mbclient.Ports();
                 cmbComPorts.Items.Clear();
 
-                if (__ports.Count == 0)
+                if (ports.Count == 0)
                 {
                     return false;
                 }
                 else
                 {
                     tabModbus.Enabled = true;
-                    if (__ports.Count > 0)
+                    if (ports.Count > 0)
                     {
-                        cmbComPorts.Items.AddRange(__ports.ToArray<String>());
-                        Object test = GetRegistry(cmbComPorts.Name, cmbComPorts.Items[0]);
-                        cmbComPorts.Text = (String)test;
+                        cmbComPorts.Items.AddRange(ports.ToArray<String>());
+                        cmbComPorts.Text = (String)GetRegistry(cmbComPorts.Name, cmbComPorts.Items[0]);
                     }
 
                     SetUpOscilloscope();
@@ -1055,5 +1053,4 @@ namespace StarterView
         }
         #endregion
     }
-    #endregion
 }
