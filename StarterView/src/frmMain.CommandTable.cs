@@ -182,12 +182,12 @@ namespace StarterView
 
             foreach (DataGridViewRow dgvr in dgvMobusTalk.Rows)
             {
-                if (ColumnCellChecked(dgvr, 4))
+                if (ColumnCellChecked(dgvr, MODBUS_COL_READ_CHK))
                 {
                     btnModbusTriggerGets.Enabled = btnModbusTriggerAll.Enabled = true;
                 }
 
-                if (ColumnCellChecked(dgvr, 5))
+                if (ColumnCellChecked(dgvr, MODBUS_COL_WRITE_CHK))
                 {
                     btnModbusTriggerSets.Enabled = btnModbusTriggerAll.Enabled = true;
                 }
@@ -196,15 +196,15 @@ namespace StarterView
 
         private void SetCommandRowProperties(DataGridViewRow row)
         {
-            ShowCellEnabled(row, 4, false);
-            ShowCellEnabled(row, 5, false);
-            ShowCellEnabled(row, 8, false);
-            ShowCellEnabled(row, 0, false);
-            ShowCellEnabled(row, 6, false);
-            ShowCellEnabled(row, 2, false);
-            ShowCellEnabled(row, 10, false);
-            ShowCellEnabled(row, 11, false);
-            ShowCellEnabled(row, 12, false);
+            ShowCellEnabled(row, MODBUS_COL_READ_CHK, false);
+            ShowCellEnabled(row, MODBUS_COL_WRITE_CHK, false);
+            ShowCellEnabled(row, MODBUS_COL_GRAPH_CHK, false);
+            ShowCellEnabled(row, MODBUS_COL_PNU, false);
+            ShowCellEnabled(row, MODBUS_COL_ACTION_BTN, false);
+            ShowCellEnabled(row, MODBUS_COL_HEX_VALUE, false);
+            ShowCellEnabled(row, MODBUS_COL_MIN_VALUE, false);
+            ShowCellEnabled(row, MODBUS_COL_MAX_VALUE, false);
+            ShowCellEnabled(row, MODBUS_COL_RESULT_REPORT, false);
         }
         #endregion
 
@@ -228,7 +228,7 @@ namespace StarterView
 				for (int oi = 0; oi < dgvMobusTalk.Rows.Count; oi++)
 				{
 					mbus_selected_row = dgvMobusTalk.Rows[oi];
-					if (mbus_selected_row.Cells[1].Value.ToString().CompareTo(Name + duplicate) == 0)
+					if (mbus_selected_row.Cells[MODBUS_COL_NAME].Value.ToString().CompareTo(Name + duplicate) == 0)
 					{
 						match_found = true;
                         break;
@@ -285,12 +285,12 @@ namespace StarterView
 				strMin, strMax, "None", "0", "0 ms", "");
 			
 			mbus_selected_row = dgvMobusTalk.Rows[dgvMobusTalk.Rows.Count - 1];
-			mbus_selected_row.Cells[10].Tag = string.Format("0x{0:X}", intMin);
-			mbus_selected_row.Cells[11].Tag = string.Format("0x{0:X}", intMax);
+			mbus_selected_row.Cells[MODBUS_COL_MIN_VALUE].Tag = string.Format("0x{0:X}", intMin);
+			mbus_selected_row.Cells[MODBUS_COL_MAX_VALUE].Tag = string.Format("0x{0:X}", intMax);
 			
 			mbus_selected_row.Selected = true;
 
-			SetCheckColumnState(mbus_selected_row, 5, read_only);
+			SetCheckColumnState(mbus_selected_row, MODBUS_COL_WRITE_CHK, read_only);
 
 			prgRepeater.Value = 0;
 			prgRepeater.Maximum = dgvMobusTalk.Rows.Count;
@@ -398,7 +398,7 @@ namespace StarterView
 		{
             List<short> d = new List<short>();
 
-            string strValue = row.Cells[2].Value.ToString();
+            string strValue = row.Cells[MODBUS_COL_HEX_VALUE].Value.ToString();
 
             if (strValue.Contains('x'))
             {
@@ -412,11 +412,11 @@ namespace StarterView
 
                 try
                 {
-                    mbclient.SetHoldingRegistersArr16(int.Parse(row.Cells[0].Value.ToString()), d);
+                    mbclient.SetHoldingRegistersArr16(int.Parse(row.Cells[MODBUS_COL_PNU].Value.ToString()), d);
                 }
                 catch (Exception e)
                 {
-                    MessageBox.Show(e.Message + "\nPNU(" + row.Cells[0].Value.ToString() + "," + row.Cells[1].Value.ToString() + ")" + "\nThe PNU maybe readonly or comms settings are wrong", "Modbus Write Transaction", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                    MessageBox.Show(e.Message + "\nPNU(" + row.Cells[MODBUS_COL_PNU].Value.ToString() + "," + row.Cells[MODBUS_COL_NAME].Value.ToString() + ")" + "\nThe PNU maybe readonly or comms settings are wrong", "Modbus Write Transaction", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 }
 
                 ModbusRowFlash(row, false, Color.Empty);
@@ -441,25 +441,25 @@ namespace StarterView
             if (!chkTestMode.Checked) return true;
 
             state_colour = Color.Bisque;
-            DataGridViewCell testAccumulator = row.Cells[12];
+            DataGridViewCell testAccumulator = row.Cells[MODBUS_COL_RESULT_REPORT];
 
             try
             {
-                Int64 value = Convert.ToInt64(row.Cells[2].Value.ToString().Split('x')[1], 16);
-                string checkStr = row.Cells[10].Tag.ToString();
+                Int64 value = Convert.ToInt64(row.Cells[MODBUS_COL_HEX_VALUE].Value.ToString().Split('x')[1], 16);
+                string checkStr = row.Cells[MODBUS_COL_MIN_VALUE].Tag.ToString();
 
                 Int64 minima = 0;
                 Int64 maxima = Int64.MaxValue;
 
-                if (row.Cells[10].Tag.ToString().Contains("0x"))
-                    minima = Convert.ToInt64(row.Cells[10].Tag.ToString(), 16);
+                if (row.Cells[MODBUS_COL_MIN_VALUE].Tag.ToString().Contains("0x"))
+                    minima = Convert.ToInt64(row.Cells[MODBUS_COL_MIN_VALUE].Tag.ToString(), 16);
                 else
-                    minima = Convert.ToInt64(row.Cells[10].Tag.ToString());
+                    minima = Convert.ToInt64(row.Cells[MODBUS_COL_MIN_VALUE].Tag.ToString());
 
-                if (row.Cells[11].Tag.ToString().Contains("0x"))
-                    maxima = Convert.ToInt64(row.Cells[11].Tag.ToString(), 16);
+                if (row.Cells[MODBUS_COL_MAX_VALUE].Tag.ToString().Contains("0x"))
+                    maxima = Convert.ToInt64(row.Cells[MODBUS_COL_MAX_VALUE].Tag.ToString(), 16);
                 else
-                    maxima = Convert.ToInt64(row.Cells[11].Tag.ToString());
+                    maxima = Convert.ToInt64(row.Cells[MODBUS_COL_MAX_VALUE].Tag.ToString());
 
                 if (value <= maxima && value >= minima)
                 {
@@ -503,7 +503,7 @@ namespace StarterView
             ModbusRowFlash(row, true, Color.Bisque);
             try
             {
-                pnu = int.Parse(row.Cells[0].Value.ToString());
+                pnu = int.Parse(row.Cells[MODBUS_COL_PNU].Value.ToString());
                 switch (connectedParamsDevice)
                 {
                     case DeviceType.DeviceAgility:
@@ -539,20 +539,20 @@ namespace StarterView
                 int cnt = 0;
                 do
                 {
-                    d = mbclient.GetHoldingRegisterByteList(int.Parse(row.Cells[0].Value.ToString()), pd.ByteCount);
+                    d = mbclient.GetHoldingRegisterByteList(int.Parse(row.Cells[MODBUS_COL_PNU].Value.ToString()), pd.ByteCount);
                     strValue = "0x";
                     foreach (byte b in d)
                         strValue += String.Format("{0:x02}", b);
 
-                    row.Cells[2].Value = strValue;
+                    row.Cells[MODBUS_COL_HEX_VALUE].Value = strValue;
 
                     // Convert to something readable
                     ParameterItem pItem = new ParameterItem(pnu, "", connectedParamsDevice, pd.DataType, strValue, strValue, "", ref pinfo, "", "");
 
-                    row.Cells[3].Value = pItem.Value;
+                    row.Cells[MODBUS_COL_DECODE_VALUE].Value = pItem.Value;
 
                     cnt++;
-                    if (chkTestMode.Checked && ColumnCellChecked(row, 9))
+                    if (chkTestMode.Checked && ColumnCellChecked(row, MODBUS_COL_TEST_CHK))
                     {
                         if (timeToCheckEnabled)
                         {
@@ -572,7 +572,7 @@ namespace StarterView
             }
             catch
             {
-                row.Cells[2].Value = "error";
+                row.Cells[MODBUS_COL_HEX_VALUE].Value = "error";
                 ModbusRowFlash(row, false, state_colour);
                 return;
             }
@@ -624,25 +624,25 @@ namespace StarterView
                 return;
             DataGridViewRow row = dgvTable.Rows[e.RowIndex];
 
-            if (row.Cells[0].Value.ToString() == "CMD" && e.ColumnIndex != 3)
+            if (row.Cells[MODBUS_COL_PNU].Value.ToString() == "CMD" && e.ColumnIndex != MODBUS_COL_DECODE_VALUE)
                 return;
             switch (e.ColumnIndex)
             {
-                case 10:
-                case 11:
-                    if (ColumnCellChecked(row, 4))
+                case MODBUS_COL_MIN_VALUE:
+                case MODBUS_COL_MAX_VALUE:
+                    if (ColumnCellChecked(row, MODBUS_COL_READ_CHK))
                         EditCell(row, e.ColumnIndex);
                     break;
 
                 // Double click on the value - edit it.
-                case 3:
-                    if (ColumnCellChecked(row, 5) || row.Cells[0].Value.ToString() == "CMD")
+                case MODBUS_COL_DECODE_VALUE:
+                    if (ColumnCellChecked(row, MODBUS_COL_WRITE_CHK) || row.Cells[MODBUS_COL_PNU].Value.ToString() == "CMD")
                         EditCell(row, e.ColumnIndex);
                     break;
 
                 // Toggle read only for this parameter following a password.
-                case 5:
-                    DataGridViewCheckBoxCell writer = row.Cells[5] as DataGridViewCheckBoxCell;
+                case MODBUS_COL_WRITE_CHK:
+                    DataGridViewCheckBoxCell writer = row.Cells[MODBUS_COL_WRITE_CHK] as DataGridViewCheckBoxCell;
                     if (writer.ReadOnly)
                     {
                         if (Convert.ToInt16(writer.Value) == Convert.ToInt16(writer.FalseValue))
@@ -686,10 +686,10 @@ namespace StarterView
         /// <param name="row">The row.</param>
         private void ToggleReadWrite(DataGridViewRow row)
         {
-            DataGridViewCheckBoxCell readCell = row.Cells[4] as DataGridViewCheckBoxCell;
-            DataGridViewButtonCell buttonCell = row.Cells[6] as DataGridViewButtonCell;
-            bool is_checked = ColumnCellChecked(row, 4);
-            DataGridViewCheckBoxCell writeCell = row.Cells[5] as DataGridViewCheckBoxCell;
+            DataGridViewCheckBoxCell readCell = row.Cells[MODBUS_COL_READ_CHK] as DataGridViewCheckBoxCell;
+            DataGridViewButtonCell buttonCell = row.Cells[MODBUS_COL_ACTION_BTN] as DataGridViewButtonCell;
+            bool is_checked = ColumnCellChecked(row, MODBUS_COL_READ_CHK);
+            DataGridViewCheckBoxCell writeCell = row.Cells[MODBUS_COL_WRITE_CHK] as DataGridViewCheckBoxCell;
 
             // Read numbers are changed in accordance with the state of things.
             if (is_checked)
@@ -698,7 +698,7 @@ namespace StarterView
                 writeCell.Value = writeCell.TrueValue;
                 buttonCell.Value = "Set";
 
-                ShowCellEnabled(row, 9, false);
+                ShowCellEnabled(row, MODBUS_COL_TEST_CHK, false);
             }
             else
             {
@@ -706,7 +706,7 @@ namespace StarterView
                 writeCell.Value = writeCell.FalseValue;
                 buttonCell.Value = "Get";
 
-                ShowCellEnabled(row, 9, true);
+                ShowCellEnabled(row, MODBUS_COL_TEST_CHK, true);
             }
 
             ColorTestCells(row);
@@ -727,17 +727,17 @@ namespace StarterView
 
             DataGridViewRow row = dgvTable.Rows[e.RowIndex];
 
-            if (row.Cells[0].Value.ToString() == "CMD")
+            if (row.Cells[MODBUS_COL_PNU].Value.ToString() == "CMD")
                 return;
 
             switch (e.ColumnIndex)
             {
-                case 6:
+                case MODBUS_COL_ACTION_BTN:
                     try
                     {
                         if (CommandInstruction(row) == false)
                         {
-                            if (ColumnCellChecked(row, 5))
+                            if (ColumnCellChecked(row, MODBUS_COL_WRITE_CHK))
                                 PostModbusRow(row);
                             else
                                 RefreshModbusRow(row);
@@ -749,10 +749,10 @@ namespace StarterView
                     }
                     break;
 
-                case 7:
+                case MODBUS_COL_ACTIVE_CHK:
 
                     DataGridViewCheckBoxCell chkCell =
-                        row.Cells[7] as DataGridViewCheckBoxCell;
+                        row.Cells[MODBUS_COL_ACTIVE_CHK] as DataGridViewCheckBoxCell;
 
                     if (chkCell.Value == chkCell.TrueValue)
                         chkCell.Value = chkCell.FalseValue;
@@ -761,10 +761,10 @@ namespace StarterView
                     break;
 
                 // Checks on the read or write cell toggle the whole thing read <=> write.
-                case 4:
-                case 5:
+                case MODBUS_COL_READ_CHK:
+                case MODBUS_COL_WRITE_CHK:
                     DataGridViewCheckBoxCell chkCell1 =
-                        row.Cells[5] as DataGridViewCheckBoxCell;
+                        row.Cells[MODBUS_COL_WRITE_CHK] as DataGridViewCheckBoxCell;
 
                     if (!chkCell1.ReadOnly)
                     {
@@ -775,18 +775,18 @@ namespace StarterView
 
                     break;
 
-                case 8:
+                case MODBUS_COL_GRAPH_CHK:
                     if (GraphXData == null)
                         GraphXData = new Dictionary<string, DataGridViewCell>();
 
-                    if (ColumnCellChecked(row, 8))
-                        GraphXData.Remove(row.Cells[1].Value.ToString());
+                    if (ColumnCellChecked(row, MODBUS_COL_GRAPH_CHK))
+                        GraphXData.Remove(row.Cells[MODBUS_COL_NAME].Value.ToString());
                     else
-                        GraphXData.Add(row.Cells[1].Value.ToString(), row.Cells[3]);
+                        GraphXData.Add(row.Cells[MODBUS_COL_NAME].Value.ToString(), row.Cells[MODBUS_COL_DECODE_VALUE]);
                     break;
 
                 // Play with the colours in the test row for easier viewing. The user view part
-                case 9:
+                case MODBUS_COL_TEST_CHK:
                     ColorTestCells(row);
                     break;
             }
@@ -815,11 +815,11 @@ namespace StarterView
         /// <param name="row">The row.</param>
         private void ColorTestCells(DataGridViewRow row)
         {
-            bool view = ColumnCellChecked(row, 9);
+            bool view = ColumnCellChecked(row, MODBUS_COL_TEST_CHK);
 
-            ShowCellEnabled(row, 10, !view);
-            ShowCellEnabled(row, 11, !view);
-            ShowCellEnabled(row, 12, !view);
+            ShowCellEnabled(row, MODBUS_COL_MIN_VALUE, !view);
+            ShowCellEnabled(row, MODBUS_COL_MAX_VALUE, !view);
+            ShowCellEnabled(row, MODBUS_COL_RESULT_REPORT, !view);
 
             ShowCellEnabled(row, MODBUS_COL_TIME_TO_CHK, !view);
             ShowCellEnabled(row, MODBUS_COL_TIME_TO_TIME_OUT, !view);
@@ -884,8 +884,8 @@ namespace StarterView
                 if (ParamDetails == null) 
                     ParamDetails = new Dictionary<string, ParamDetailRow>();
 
-                ParamDetails.Add(COL_MODBUS, new ParamDetailRow(COL_MODBUS, mbus_selected_row.Cells[0].Value.ToString()));
-                ParamDetails.Add(COL_NAME, new ParamDetailRow(COL_NAME, mbus_selected_row.Cells[1].Value.ToString()));            
+                ParamDetails.Add(COL_MODBUS, new ParamDetailRow(COL_MODBUS, mbus_selected_row.Cells[MODBUS_COL_PNU].Value.ToString()));
+                ParamDetails.Add(COL_NAME, new ParamDetailRow(COL_NAME, mbus_selected_row.Cells[MODBUS_COL_NAME].Value.ToString()));            
             }
 
             return ParamDetails;
@@ -900,7 +900,7 @@ namespace StarterView
         {
             Dictionary<string, ParamDetailRow> ParamDetails = null;
             uint pnu;
-            if (uint.TryParse(row.Cells[0].Value.ToString(), out pnu))
+            if (uint.TryParse(row.Cells[MODBUS_COL_PNU].Value.ToString(), out pnu))
             {
                 ParamDetails = GetSkinnyParameterList(pnu);
             }
@@ -945,8 +945,8 @@ namespace StarterView
                 // Set the tag value to the raw entry
                 string encodedValue = "0x" + Helper.ValueEncode(pd.DataType, row.Cells[cellIdx].Value.ToString(), pItem).Replace(" ", string.Empty);
 
-                if (cellIdx == 3)
-                    row.Cells[2].Value = encodedValue;
+                if (cellIdx == MODBUS_COL_DECODE_VALUE)
+                    row.Cells[MODBUS_COL_HEX_VALUE].Value = encodedValue;
                 else
                     row.Cells[cellIdx].Tag = encodedValue;
             }
@@ -957,13 +957,13 @@ namespace StarterView
             Dictionary<string, ParamDetailRow> ParamDetails = null;
             
             uint pnu;
-            if (uint.TryParse(row.Cells[0].Value.ToString(), out pnu))
+            if (uint.TryParse(row.Cells[MODBUS_COL_PNU].Value.ToString(), out pnu))
             {
                 ParamDetails = GetSkinnyParameterList(pnu);
             }
 
             string s = row.Cells[cellIdx].Value.ToString();
-            string name = row.Cells[1].Value.ToString();
+            string name = row.Cells[MODBUS_COL_NAME].Value.ToString();
             bool freeText = (name.Contains(cnstUserPrompt));
 
             frmEditParamValue fep = new frmEditParamValue(name, s, ParamDetails, true, freeText);

@@ -43,19 +43,19 @@ namespace StarterView
                 dgvMobusTalk.Rows.Clear();
                 foreach (DataRow r in dt.Rows)
                 {
-                    string pnu = r.ItemArray[0].ToString();
-                    string name = r.ItemArray[1].ToString();
-                    string hexValue = r.ItemArray[2].ToString();
-                    string decoded = r.ItemArray[3].ToString();
-                    string read = r.ItemArray[4].ToString();
-                    string write = r.ItemArray[5].ToString();
-                    string action = r.ItemArray[6].ToString();
-                    string repeat = r.ItemArray[7].ToString();
-                    string graph = r.ItemArray[8].ToString();
-                    string test = r.ItemArray[9].ToString();
-                    string minimum = r.ItemArray[10].ToString();
-                    string maximum = r.ItemArray[11].ToString();
-                    string result = r.ItemArray[12].ToString();
+                    string pnu = r.ItemArray[MODBUS_COL_PNU].ToString();
+                    string name = r.ItemArray[MODBUS_COL_NAME].ToString();
+                    string hexValue = r.ItemArray[MODBUS_COL_HEX_VALUE].ToString();
+                    string decoded = r.ItemArray[MODBUS_COL_DECODE_VALUE].ToString();
+                    string read = r.ItemArray[MODBUS_COL_READ_CHK].ToString();
+                    string write = r.ItemArray[MODBUS_COL_WRITE_CHK].ToString();
+                    string action = r.ItemArray[MODBUS_COL_ACTION_BTN].ToString();
+                    string repeat = r.ItemArray[MODBUS_COL_ACTIVE_CHK].ToString();
+                    string graph = r.ItemArray[MODBUS_COL_GRAPH_CHK].ToString();
+                    string test = r.ItemArray[MODBUS_COL_TEST_CHK].ToString();
+                    string minimum = r.ItemArray[MODBUS_COL_MIN_VALUE].ToString();
+                    string maximum = r.ItemArray[MODBUS_COL_MAX_VALUE].ToString();
+                    string result = r.ItemArray[MODBUS_COL_RESULT_REPORT].ToString();
                     string timeTo = r.ItemArray[MODBUS_COL_TIME_TO_CHK].ToString();
                     string timeOut = r.ItemArray[MODBUS_COL_TIME_TO_TIME_OUT].ToString();
                     string timeTaken = r.ItemArray[MODBUS_COL_TIME_TO_TIME_TAKEN].ToString();
@@ -80,36 +80,36 @@ namespace StarterView
 
                 foreach (DataGridViewRow r in dgvMobusTalk.Rows)
                 {
-                    if (r.Cells[0].Value.ToString() == "CMD")
+                    if (r.Cells[MODBUS_COL_PNU].Value.ToString() == "CMD")
                     {
                         SetCommandRowProperties(r);
                     }
                     else
                     {
-                        DataGridViewButtonCell cell = r.Cells[6] as DataGridViewButtonCell;
-                        cell.Value = ColumnCellChecked(r, 4) ? "Get" : "Set";
+                        DataGridViewButtonCell cell = r.Cells[MODBUS_COL_ACTION_BTN] as DataGridViewButtonCell;
+                        cell.Value = ColumnCellChecked(r, MODBUS_COL_READ_CHK) ? "Get" : "Set";
 
                         //Set ReadOnly / Write Enable
-                        bool ReadOnly=IsPNUReadOnly(uint.Parse(r.Cells[0].Value.ToString()));
-                        SetCheckColumnState(r, 5, ReadOnly);
+                        bool ReadOnly=IsPNUReadOnly(uint.Parse(r.Cells[MODBUS_COL_PNU].Value.ToString()));
+                        SetCheckColumnState(r, MODBUS_COL_WRITE_CHK, ReadOnly);
 
-                        if (r.Cells[10].Value.ToString().Contains("McmrM"))
+                        if (r.Cells[MODBUS_COL_MIN_VALUE].Value.ToString().Contains("McmrM"))
                         {
-                            r.Cells[10].Tag = r.Cells[10].Value.ToString().Split(new string[] { "McmrM" }, StringSplitOptions.None)[1];
-                            r.Cells[10].Value = r.Cells[10].Value.ToString().Split(new string[] { "McmrM" }, StringSplitOptions.None)[0];
+                            r.Cells[MODBUS_COL_MIN_VALUE].Tag = r.Cells[MODBUS_COL_MIN_VALUE].Value.ToString().Split(new string[] { "McmrM" }, StringSplitOptions.None)[1];
+                            r.Cells[MODBUS_COL_MIN_VALUE].Value = r.Cells[MODBUS_COL_MIN_VALUE].Value.ToString().Split(new string[] { "McmrM" }, StringSplitOptions.None)[0];
                         }
 
-                        if (r.Cells[11].Value.ToString().Contains("McmrM"))
+                        if (r.Cells[MODBUS_COL_MAX_VALUE].Value.ToString().Contains("McmrM"))
                         {
-                            r.Cells[11].Tag = r.Cells[11].Value.ToString().Split(new string[] { "McmrM" }, StringSplitOptions.None)[1];
-                            r.Cells[11].Value = r.Cells[11].Value.ToString().Split(new string[] { "McmrM" }, StringSplitOptions.None)[0];
+                            r.Cells[MODBUS_COL_MAX_VALUE].Tag = r.Cells[MODBUS_COL_MAX_VALUE].Value.ToString().Split(new string[] { "McmrM" }, StringSplitOptions.None)[1];
+                            r.Cells[MODBUS_COL_MAX_VALUE].Value = r.Cells[MODBUS_COL_MAX_VALUE].Value.ToString().Split(new string[] { "McmrM" }, StringSplitOptions.None)[0];
                         }
 
-                        CorrectLegacyTag(r, 11);
-                        CorrectLegacyTag(r, 10);
+                        CorrectLegacyTag(r, MODBUS_COL_MAX_VALUE);
+                        CorrectLegacyTag(r, MODBUS_COL_MIN_VALUE);
 
-                        if (ColumnCellChecked(r, 8))
-                            GraphXData.Add(r.Cells[1].Value.ToString(), r.Cells[3]);
+                        if (ColumnCellChecked(r, MODBUS_COL_GRAPH_CHK))
+                            GraphXData.Add(r.Cells[MODBUS_COL_NAME].Value.ToString(), r.Cells[MODBUS_COL_DECODE_VALUE]);
                     }
                 }
                 prgRepeater.Value = 0;
@@ -157,7 +157,7 @@ namespace StarterView
             for (int i = 0; i < dgvMobusTalk.Rows.Count; i++)
             {
                 DataGridViewRow r = dgvMobusTalk.Rows[i];
-                logLine += ("," + r.Cells[1].Value.ToString());
+                logLine += ("," + r.Cells[MODBUS_COL_NAME].Value.ToString());
             }
             txtModbusLog1.Text = logLine;
             txtModbusLog1.Refresh();
@@ -518,12 +518,12 @@ namespace StarterView
             if (on)
             {
                 if (col == Color.Empty)
-                    row.Cells[3].Value = "   " + row.Cells[3].Value;
+                    row.Cells[MODBUS_COL_DECODE_VALUE].Value = "   " + row.Cells[MODBUS_COL_DECODE_VALUE].Value;
             }
             else
             {
                 if (col == Color.Empty)
-                    row.Cells[3].Value = row.Cells[3].Value.ToString().TrimStart();
+                    row.Cells[MODBUS_COL_DECODE_VALUE].Value = row.Cells[MODBUS_COL_DECODE_VALUE].Value.ToString().TrimStart();
             }
             if (col != Color.Empty && row.DefaultCellStyle.BackColor != col)
                 row.DefaultCellStyle.BackColor = col;
@@ -548,7 +548,7 @@ namespace StarterView
 
         private bool CommandInstruction(DataGridViewRow row)
         {
-            if (row.Cells[0].Value.ToString() == "CMD")
+            if (row.Cells[MODBUS_COL_PNU].Value.ToString() == "CMD")
             {
                 ModbusRowFlash(row, true, Color.Bisque);
                 System.Windows.Forms.Application.DoEvents();//So FLASH row is seen
@@ -556,18 +556,18 @@ namespace StarterView
                 int delay = 1000;
                 Stopwatch st = new Stopwatch();
                 st.Start();
-                string CMD = row.Cells[1].Value.ToString().Split('.')[0];
+                string CMD = row.Cells[MODBUS_COL_NAME].Value.ToString().Split('.')[0];
                 switch (CMD)
                 {
                     case cnstDelayms:
                     case cnstWaitOn:
                     case cnstWaitOff:
-                        delay = int.Parse(row.Cells[3].Value.ToString());
+                        delay = int.Parse(row.Cells[MODBUS_COL_DECODE_VALUE].Value.ToString());
                         bool to = false;
                         while (st.ElapsedMilliseconds < delay && !AbortRun)
                         {
                             System.Windows.Forms.Application.DoEvents();
-                            row.Cells[3].Value = (delay - st.ElapsedMilliseconds);
+                            row.Cells[MODBUS_COL_DECODE_VALUE].Value = (delay - st.ElapsedMilliseconds);
                             switch (CMD)
                             {
                                 case cnstWaitOff:
@@ -579,10 +579,10 @@ namespace StarterView
                             }
                             if (to) break;
                         }
-                        row.Cells[3].Value = delay;
+                        row.Cells[MODBUS_COL_DECODE_VALUE].Value = delay;
                         break;
                     case cnstUserPrompt:
-                        MessageBox.Show(row.Cells[3].Value.ToString(), row.Cells[1].Value.ToString());
+                        MessageBox.Show(row.Cells[MODBUS_COL_DECODE_VALUE].Value.ToString(), row.Cells[MODBUS_COL_NAME].Value.ToString());
                         break;
                 }
                 ModbusRowFlash(row, false, Color.White);
@@ -617,16 +617,16 @@ namespace StarterView
                     //DEAL WITH "CMD" and continue with next row
                     if (CommandInstruction(r)) continue;
 
-                    DataGridViewCheckBoxCell cell_set = r.Cells[5] as DataGridViewCheckBoxCell;
-                    DataGridViewCheckBoxCell cell_get = r.Cells[9] as DataGridViewCheckBoxCell;
-                    if (((button.Tag.ToString() == "Get") || (button.Tag.ToString() == "Do")) && ColumnCellChecked(r, 4))
+                    DataGridViewCheckBoxCell cell_set = r.Cells[MODBUS_COL_WRITE_CHK] as DataGridViewCheckBoxCell;
+                    DataGridViewCheckBoxCell cell_get = r.Cells[MODBUS_COL_TEST_CHK] as DataGridViewCheckBoxCell;
+                    if (((button.Tag.ToString() == "Get") || (button.Tag.ToString() == "Do")) && ColumnCellChecked(r, MODBUS_COL_READ_CHK))
                     {
                         RefreshModbusRow(r);
-                        DataGridViewCheckBoxCell cell_graph = r.Cells[8] as DataGridViewCheckBoxCell;
+                        DataGridViewCheckBoxCell cell_graph = r.Cells[MODBUS_COL_GRAPH_CHK] as DataGridViewCheckBoxCell;
                         GetCount++;
                     }
 
-                    if (((button.Tag.ToString() == "Set") || button.Tag.ToString() == "Do") && ColumnCellChecked(r, 5))
+                    if (((button.Tag.ToString() == "Set") || button.Tag.ToString() == "Do") && ColumnCellChecked(r, MODBUS_COL_WRITE_CHK))
                     {
                         r.ReadOnly = true;
                         PostModbusRow(r);
@@ -681,28 +681,28 @@ namespace StarterView
                 //DEAL WITH "CMD" rows without logging them
                 if (!CommandInstruction(r))
                 {
-                    if (ColumnCellChecked(r, 7))
+                    if (ColumnCellChecked(r, MODBUS_COL_ACTIVE_CHK))
                     {
                         //not for CMD Rows so set row back
                         prgRepeater.Value = real_progress;
 
-                        if (ColumnCellChecked(r, 5))//Set
+                        if (ColumnCellChecked(r, MODBUS_COL_WRITE_CHK))//Set
                             PostModbusRow(r);
                         else
                         {
                             RefreshModbusRow(r);
 
                             //Poke Graph
-                            if (ColumnCellChecked(r, 8))
+                            if (ColumnCellChecked(r, MODBUS_COL_GRAPH_CHK))
                             {
-                                RefreshGraph(r.Cells[1].Value.ToString(), Convert.ToDouble(ticker.ElapsedMilliseconds) / 1000);
+                                RefreshGraph(r.Cells[MODBUS_COL_NAME].Value.ToString(), Convert.ToDouble(ticker.ElapsedMilliseconds) / 1000);
                             }
                         }
 
-                        if (r.Cells[3].Value.ToString().Contains(" :"))//assuming enum Alarms generations for logging by "alarm_type : alarm_data"
-                            logLine += ("," + r.Cells[3].Value.ToString().Split(' ')[0]);
+                        if (r.Cells[MODBUS_COL_DECODE_VALUE].Value.ToString().Contains(" :"))//assuming enum Alarms generations for logging by "alarm_type : alarm_data"
+                            logLine += ("," + r.Cells[MODBUS_COL_DECODE_VALUE].Value.ToString().Split(' ')[0]);
                         else
-                            logLine += ("," + r.Cells[3].Value.ToString().Trim());
+                            logLine += ("," + r.Cells[MODBUS_COL_DECODE_VALUE].Value.ToString().Trim());
                         if (row_item < dgvMobusTalk.Rows.Count)
                             break;
                     }
@@ -743,7 +743,7 @@ namespace StarterView
             bool any_selected = false;
             foreach(DataGridViewRow r in dgvMobusTalk.Rows)
             {
-                if (ColumnCellChecked(r, 7))
+                if (ColumnCellChecked(r, MODBUS_COL_ACTIVE_CHK))
                 {
                     any_selected = true;
                     break;

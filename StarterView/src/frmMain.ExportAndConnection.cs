@@ -702,7 +702,7 @@ namespace StarterView
                         {
                             // from here assume its and agility and read the 8 registers at 12
                             ModbusConnectDevice = DeviceType.DeviceAgility;
-                            tbl = mbclient.GetHoldingRegisterByteList(12, 4);
+                            tbl = mbclient.GetHoldingRegisterByteList(AGY_PNU_HEADING, 4);
                             firmware = ascii.GetString(tbl.ToArray());
                             if (firmware.Contains("AGY"))
                             {
@@ -726,7 +726,7 @@ namespace StarterView
                     {
                         case DeviceType.DeviceAgility:
                             // grab the serial number and show it. Agility has a different location for it
-                            tbl = mbclient.GetHoldingRegisterByteList(7, 8);
+                            tbl = mbclient.GetHoldingRegisterByteList(AGY_PNU_SERIAL, 8);
                             connected_serial = ascii.GetString(tbl.ToArray());
                             // Now rtemove the first character as its not serial number as well
                             connected_serial = connected_serial.Substring(1);

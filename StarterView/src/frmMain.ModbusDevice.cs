@@ -43,19 +43,19 @@ namespace StarterView
                 List<Int16> HoldReg;
                 mbclient.TimeOutms = 5000;
 
-                mbclient.SetHoldingRegisterS16(157, 1);
-                mbclient.SetHoldingRegisterS16(158, 1);
-                HoldReg = mbclient.GetHoldingRegisterWordList(176, 10);
-                ulong TotalLogs = ((ulong)HoldReg[5] << 16) + (ulong)HoldReg[6];
+                mbclient.SetHoldingRegisterS16(AGY_PNU_WINDOW_VIEW, AGY_WINDOW_VIEW_LOG);
+                mbclient.SetHoldingRegisterS16(AGY_PNU_WINDOW_CODE, AGY_WINDOW_CODE_REPORT);
+                HoldReg = mbclient.GetHoldingRegisterWordList(AGY_PNU_WINDOW_DATA, AGY_PNU_WINDOW_SIZE_REPORT);
+                ulong TotalLogs = ((ulong)HoldReg[AGY_REPORT_ITEM_LAST_RECORD_IDEX_HI] << 16) + (ulong)HoldReg[AGY_REPORT_ITEM_LAST_RECORD_IDEX_LO];
 
-                mbclient.SetHoldingRegisterS16(158, 2);
-                mbclient.SetHoldingRegisterS16(158, 16);
+                mbclient.SetHoldingRegisterS16(AGY_PNU_WINDOW_CODE, AGY_WINDOW_CODE_REWIND);
+                mbclient.SetHoldingRegisterS16(AGY_PNU_WINDOW_CODE, AGY_WINDOW_CODE_AUTO_INC);
                 ulong Count = TotalLogs;
 
                 btnUploadLog.Text = "Abort"; 
                 while (Count-- >= 0)
                 {
-                    HoldReg = mbclient.GetHoldingRegisterWordList(176, 24);
+                    HoldReg = mbclient.GetHoldingRegisterWordList(AGY_PNU_WINDOW_DATA, AGY_PNU_WINDOW_SIZE_ALL);
                     if (HoldReg[2] == 0)
                         break;
 
@@ -65,9 +65,9 @@ namespace StarterView
 
                     string strVersion = "001";
 
-                    for (int i = 5; i < 22; i++)
+                    for (int i = AGY_REPORT_ITEM_LOG_1; i < AGY_REPORT_ITEMS; i++)
                     {
-                        if (i == 5 && HoldReg[5] == 1)
+                        if (i == AGY_REPORT_ITEM_LOG_EVENT_TYPE && HoldReg[AGY_REPORT_ITEM_LOG_EVENT_TYPE] == 1)
                         {
                             strVersion = (HoldReg[7] >> 9).ToString("000");
                             if(strVersion == "000")
@@ -182,7 +182,7 @@ namespace StarterView
 
         private void btnDuplicateRow_Click(object sender, EventArgs e)
         {
-            List<int> ColToIgnore = new List<int>() { 2, 3, 12, MODBUS_COL_TIME_TO_TIME_TAKEN };
+            List<int> ColToIgnore = new List<int>() { MODBUS_COL_HEX_VALUE, MODBUS_COL_DECODE_VALUE, MODBUS_COL_RESULT_REPORT, MODBUS_COL_TIME_TO_TIME_TAKEN };
             DataGridView dgView = dgvMobusTalk;
             int rowindex = dgView.SelectedCells[0].OwningRow.Index;
             DataGridViewRow SelectedRow = dgView.Rows[rowindex];
@@ -199,13 +199,13 @@ namespace StarterView
                 i++;
             }
 
-            if (ColumnCellChecked(SelectedRow, 5) || SelectedRow.Cells[0].Value.ToString() == "CMD")
+            if (ColumnCellChecked(SelectedRow, MODBUS_COL_WRITE_CHK) || SelectedRow.Cells[MODBUS_COL_PNU].Value.ToString() == "CMD")
             {
-                newRow.Cells[2].Value = SelectedRow.Cells[2].Value;
-                newRow.Cells[2].Tag = SelectedRow.Cells[2].Tag;
+                newRow.Cells[MODBUS_COL_HEX_VALUE].Value = SelectedRow.Cells[MODBUS_COL_HEX_VALUE].Value;
+                newRow.Cells[MODBUS_COL_HEX_VALUE].Tag = SelectedRow.Cells[MODBUS_COL_HEX_VALUE].Tag;
 
-                newRow.Cells[3].Value = SelectedRow.Cells[3].Value;
-                newRow.Cells[3].Tag = SelectedRow.Cells[3].Tag;
+                newRow.Cells[MODBUS_COL_DECODE_VALUE].Value = SelectedRow.Cells[MODBUS_COL_DECODE_VALUE].Value;
+                newRow.Cells[MODBUS_COL_DECODE_VALUE].Tag = SelectedRow.Cells[MODBUS_COL_DECODE_VALUE].Tag;
             }
 
             dgView.Rows.Insert(rowindex + 1, newRow);
@@ -226,10 +226,10 @@ namespace StarterView
 
         private void chkTestMode_CheckedChanged(object sender, EventArgs e)
         {
-            dgvMobusTalk.Columns[9].Visible = chkTestMode.Checked;
-            dgvMobusTalk.Columns[10].Visible = chkTestMode.Checked;
-            dgvMobusTalk.Columns[11].Visible = chkTestMode.Checked;
-            dgvMobusTalk.Columns[12].Visible = chkTestMode.Checked;
+            dgvMobusTalk.Columns[MODBUS_COL_TEST_CHK].Visible = chkTestMode.Checked;
+            dgvMobusTalk.Columns[MODBUS_COL_MIN_VALUE].Visible = chkTestMode.Checked;
+            dgvMobusTalk.Columns[MODBUS_COL_MAX_VALUE].Visible = chkTestMode.Checked;
+            dgvMobusTalk.Columns[MODBUS_COL_RESULT_REPORT].Visible = chkTestMode.Checked;
             dgvMobusTalk.Columns[MODBUS_COL_TIME_TO_CHK].Visible = chkTestMode.Checked;
             dgvMobusTalk.Columns[MODBUS_COL_TIME_TO_TIME_OUT].Visible = chkTestMode.Checked;
             dgvMobusTalk.Columns[MODBUS_COL_TIME_TO_TIME_TAKEN].Visible = chkTestMode.Checked;
@@ -354,7 +354,7 @@ namespace StarterView
 
                 timer.Start();
                 ReportDebug("SetHoldingRegistersArr16");
-                mbclient.SetHoldingRegistersArr16((int)0x5c80, list);
+                mbclient.SetHoldingRegistersArr16((int)FatPNU.COMMAND, list);
                 ReportDebug("poll status");
                 System.Threading.Thread.Sleep(10);
                 timer.Stop();
@@ -394,7 +394,7 @@ namespace StarterView
         private FATState GetFatStatus()
         {
 
-            List<byte> list = mbclient.GetHoldingRegisterByteList((int)0x5cc0, 6);
+            List<byte> list = mbclient.GetHoldingRegisterByteList((int)FatPNU.STATUS, 6);
 
             FATState ret = new FATState();
 
@@ -422,7 +422,7 @@ namespace StarterView
         {
 
 
-            ByteBuffer = mbclient.GetHoldingRegisterByteList((int)0x5d00, bytes);
+            ByteBuffer = mbclient.GetHoldingRegisterByteList((int)FatPNU.DATA_FRAME, bytes);
             FATState ret = GetFatStatus();
             short i = ret.val;
 
@@ -601,7 +601,7 @@ namespace StarterView
                 switch ((sender as Button).Text)
                 {
                     case "Read":
-                        fd = FatOpen(strPathToLocal, 1);
+                        fd = FatOpen(strPathToLocal, (short)FatFSOpenFlags.FA_READ);
                         opened = true;
                         rtbFileContense.AppendText("\nOpen " + strPathToLocal + " ID= " + fd.ToString());
                         FileSize = FatSize(fd);

@@ -602,7 +602,7 @@ namespace StarterView
             if (width > tbcParams.TabPages[0].Size.Width)
             {
                 width = tbcParams.TabPages[0].Size.Width;
-                height += MODBUS_COL_TIME_TO_TIME_TAKEN;
+                height += 15; // room for the horizontal scroll bar
                 dgvParamDetail.ScrollBars |= ScrollBars.Horizontal;
             }
 
