@@ -474,7 +474,7 @@ namespace StarterView
 
                 if (le.child != null)
                 {
-                    if ((string)le.Event_Type == "Trip") TripCount++;
+                    if (le.Event_Type == "Trip") TripCount++;
 
                     PreFilteredLogItems.Add(le.child);
 

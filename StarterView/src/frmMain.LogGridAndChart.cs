@@ -200,8 +200,7 @@ namespace StarterView
             if (e.RowIndex < 0)
                 return;
 
-            int rowIdx = e.RowIndex;
-            HighLightLogRow(rowIdx);
+            HighLightLogRow(e.RowIndex);
         }
 
         #endregion

@@ -1020,8 +1020,7 @@ namespace StarterView
 
         private void myOwnRecentCommandFileGotClicked_handler(object obj, EventArgs evt)
         {
-            string[] filename = new string[] { (obj as ToolStripItem).Text };
-            LoadCommandTableFile(filename[0]);
+            LoadCommandTableFile((obj as ToolStripItem).Text);
         }
 
         private void myOwnRecentFileGotClicked_handler(object obj, EventArgs evt)
