@@ -134,7 +134,7 @@ namespace VelvaVia
          this.rdbDownload.Text = "Download Folder";
          this.toolTip1.SetToolTip(this.rdbDownload, "This is the Windows download folder for the current user.");
          this.rdbDownload.UseVisualStyleBackColor = true;
-         this.rdbDownload.CheckedChanged += new System.EventHandler(this.rdbHome_CheckedChanged);
+         this.rdbDownload.CheckedChanged += new System.EventHandler(this.rdbSource_CheckedChanged);
          // 
          // rdbUserFolder
          // 
@@ -146,7 +146,7 @@ namespace VelvaVia
          this.rdbUserFolder.Text = "User Selected Folder";
          this.toolTip1.SetToolTip(this.rdbUserFolder, "Allows selection of any folder where there maybe install zips");
          this.rdbUserFolder.UseVisualStyleBackColor = true;
-         this.rdbUserFolder.CheckedChanged += new System.EventHandler(this.rdbHome_CheckedChanged);
+         this.rdbUserFolder.CheckedChanged += new System.EventHandler(this.rdbSource_CheckedChanged);
          // 
          // grpDirectorySource
          // 

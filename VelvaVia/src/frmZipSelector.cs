@@ -147,7 +147,7 @@ namespace VelvaVia
          }
       }
 
-      private void rdbHome_CheckedChanged(object sender, EventArgs e)
+      private void rdbSource_CheckedChanged(object sender, EventArgs e)
       {
          GetSourcePath();
          if (((RadioButton)sender).Checked)
