@@ -92,14 +92,16 @@ namespace StarterView
 
         void LoadAllLookups()
         {
+            string docs = Application.StartupPath + "\\docs\\";
+
             //load Agility Lookups & Reference             
-            AGYTranslater = new Languages(Application.StartupPath + "\\docs\\agy\\agylanguage.txt", regKey, DeviceType.DeviceAgility);
-            AGYInfoCentre = new ParameterInformation(Application.StartupPath + "\\docs\\agy\\agyparameterdata.txt", "", Application.StartupPath + "\\docs\\agy\\agyTripsManual.txt", AGYTranslater, DeviceType.DeviceAgility);
+            AGYTranslater = new Languages(docs + "agy\\agylanguage.txt", regKey, DeviceType.DeviceAgility);
+            AGYInfoCentre = new ParameterInformation(docs + "agy\\agyparameterdata.txt", "", docs + "agy\\agyTripsManual.txt", AGYTranslater, DeviceType.DeviceAgility);
             AGYTranslater.ParametersInfo = AGYInfoCentre;
 
             //load Synergy Lookups & Reference             
-            SGYTranslater = new Languages(Application.StartupPath + "\\docs\\sgy\\sgystellanguage.txt", regKey, DeviceType.DeviceSynergy);
-            SGYInfoCentre = new ParameterInformation(Application.StartupPath + "\\docs\\sgy\\sgyparameterdata.txt", Application.StartupPath + "\\docs\\sgy\\sgyapplications.txt", "", SGYTranslater, DeviceType.DeviceSynergy);
+            SGYTranslater = new Languages(docs + "sgy\\sgystellanguage.txt", regKey, DeviceType.DeviceSynergy);
+            SGYInfoCentre = new ParameterInformation(docs + "sgy\\sgyparameterdata.txt", docs + "sgy\\sgyapplications.txt", "", SGYTranslater, DeviceType.DeviceSynergy);
             SGYTranslater.ParametersInfo = SGYInfoCentre;
         }
 
