@@ -229,6 +229,15 @@ namespace Tests
                 Assert.Empty(choices.CheckedItems);
                 Ui.Get<Button>(editor, "btnSave").PerformClick();
                 Assert.Equal("Direct", grid.Rows[2].Cells["Value"].Value.ToString().Trim());
+                // a mouse click picks a choice and unticks the other, and Commit writes it
+                foreach (string pick in new[] { "Direct", "Soft" })
+                {
+                    System.Drawing.Rectangle item = choices.GetItemRectangle(choices.Items.IndexOf(pick));
+                    Ui.Press(choices, new System.Drawing.Point(item.X + item.Width / 2, item.Y + item.Height / 2));
+                    Assert.Equal(new object[] { pick }, choices.CheckedItems.Cast<object>());
+                }
+                Ui.Get<Button>(editor, "btnSave").PerformClick();
+                Assert.Equal("Soft", grid.Rows[2].Cells["Value"].Value.ToString().Trim());
 
                 // save to the opened file: the first one, not the compared one; the window takes a second save
                 foreach (int save in new[] { 1, 2 })
@@ -245,11 +254,13 @@ namespace Tests
                 Assert.Equal(File.ReadAllText(Main.Example("SR35/AGILITY.csv")), File.ReadAllText(other));
                 Assert.Contains("Rated Amps,102,6,1,1,0,00 14", File.ReadAllText(file));
                 Assert.Contains("Trip Class,108,6,1,1,0,00 0c", File.ReadAllText(file));
+                Assert.Contains("Start Mode,104,6,1,1,0,00 00", File.ReadAllText(file));
 
                 frmMain g = Main.Start();
                 Main.Drop(g, null, file);
                 Assert.Equal("20 A", Main.Column(Main.Grid(g, "dgvParams"), "Value")[1]);
                 Assert.Equal(Main.Column(Main.Grid(g, "dgvParams"), "Default")[1], Main.Column(Main.Grid(g, "dgvParams"), "Value")[1]);
+                Assert.Equal("Soft", Main.Column(Main.Grid(g, "dgvParams"), "Value")[2].Trim());
             });
         }
 

@@ -98,6 +98,16 @@ namespace Tests
             return o.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).Invoke(o, args);
         }
 
+        /// <summary>Presses and releases the left button at a point of the control through its own message handling,
+        /// as a mouse click reaches it under Mono; the pointer is moved there first, for handlers that read it.</summary>
+        public static void Press(Control c, System.Drawing.Point at)
+        {
+            Cursor.Position = c.PointToScreen(at);
+            foreach (int msg in new[] { 0x201, 0x202 }) // WM_LBUTTONDOWN, WM_LBUTTONUP
+                Call(c, "WndProc", System.Windows.Forms.Message.Create(c.Handle, msg, (IntPtr)(msg == 0x201 ? 1 : 0), (IntPtr)((at.Y << 16) | at.X)));
+            Pump(100);
+        }
+
         public static string TempDir()
         {
             string dir = Path.Combine(Path.GetTempPath(), "sv-tests-" + Guid.NewGuid().ToString("N"));

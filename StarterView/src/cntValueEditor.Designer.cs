@@ -73,7 +73,6 @@ namespace StarterView
             // 
             // clstSelector
             // 
-            this.clstSelector.CheckOnClick = true;
             this.clstSelector.FormattingEnabled = true;
             this.clstSelector.Location = new System.Drawing.Point(13, 19);
             this.clstSelector.Name = "clstSelector";
