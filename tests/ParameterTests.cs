@@ -223,17 +223,14 @@ namespace Tests
                 ParameterItem mode = (ParameterItem)grid.Rows[2].DataBoundItem;
                 editor.Prime(mode.Value.Trim(), mode.ParamDetails);
                 CheckedListBox choices = Ui.Get<CheckedListBox>(editor, "clstSelector");
-                System.Drawing.Rectangle chosen = choices.GetItemRectangle(choices.CheckedIndices[0]);
-                Cursor.Position = choices.PointToScreen(new System.Drawing.Point(chosen.X + chosen.Width / 2, chosen.Y + chosen.Height / 2));
-                Ui.Call(editor, "clstSelector_Click", choices, System.EventArgs.Empty);
+                Ui.Press(choices, choices.GetItemRectangle(choices.CheckedIndices[0]));
                 Assert.Empty(choices.CheckedItems);
                 Ui.Get<Button>(editor, "btnSave").PerformClick();
                 Assert.Equal("Direct", grid.Rows[2].Cells["Value"].Value.ToString().Trim());
                 // a mouse click picks a choice and unticks the other, and Commit writes it
-                foreach (string pick in new[] { "Direct", "Soft" })
+                foreach (string pick in new[] { "Soft", "Direct", "Soft" })
                 {
-                    System.Drawing.Rectangle item = choices.GetItemRectangle(choices.Items.IndexOf(pick));
-                    Ui.Press(choices, new System.Drawing.Point(item.X + item.Width / 2, item.Y + item.Height / 2));
+                    Ui.Press(choices, choices.GetItemRectangle(choices.Items.IndexOf(pick)));
                     Assert.Equal(new object[] { pick }, choices.CheckedItems.Cast<object>());
                 }
                 Ui.Get<Button>(editor, "btnSave").PerformClick();

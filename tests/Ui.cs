@@ -98,10 +98,11 @@ namespace Tests
             return o.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).Invoke(o, args);
         }
 
-        /// <summary>Presses and releases the left button at a point of the control through its own message handling,
-        /// as a mouse click reaches it under Mono; the pointer is moved there first, for handlers that read it.</summary>
-        public static void Press(Control c, System.Drawing.Point at)
+        /// <summary>Presses and releases the left button in the middle of an area of the control through its own message
+        /// handling, as a mouse click reaches it under Mono; the pointer is moved there first, for handlers that read it.</summary>
+        public static void Press(Control c, System.Drawing.Rectangle area)
         {
+            System.Drawing.Point at = new System.Drawing.Point(area.X + area.Width / 2, area.Y + area.Height / 2);
             Cursor.Position = c.PointToScreen(at);
             foreach (int msg in new[] { 0x201, 0x202 }) // WM_LBUTTONDOWN, WM_LBUTTONUP
                 Call(c, "WndProc", System.Windows.Forms.Message.Create(c.Handle, msg, (IntPtr)(msg == 0x201 ? 1 : 0), (IntPtr)((at.Y << 16) | at.X)));
