@@ -258,6 +258,23 @@ namespace Tests
                 Assert.Equal("20 A", Main.Column(Main.Grid(g, "dgvParams"), "Value")[1]);
                 Assert.Equal(Main.Column(Main.Grid(g, "dgvParams"), "Default")[1], Main.Column(Main.Grid(g, "dgvParams"), "Value")[1]);
                 Assert.Equal("Soft", Main.Column(Main.Grid(g, "dgvParams"), "Value")[2].Trim());
+
+                // after another file is opened, a row shown before is primed from the new file, and a choice where the
+                // list was clicked last is picked (Mono flips such a click by itself)
+                DataGridView rows = Main.Grid(g, "dgvParams");
+                cntValueEditor shown = Ui.Get<cntValueEditor>(g, "ValueEditor");
+                CheckedListBox list = Ui.Get<CheckedListBox>(shown, "clstSelector");
+                rows.CurrentCell = rows.Rows[2].Cells["Value"];
+                Ui.Press(list, list.GetItemRectangle(list.Items.IndexOf("Soft")));
+                rows.CurrentCell = rows.Rows[1].Cells["Value"];
+                Assert.Equal("20", Ui.Get<TextBox>(shown, "txtEditBox").Text);
+                Main.Drop(g, box => Ui.Click(box, "Replace"), other);
+                rows.CurrentCell = rows.Rows[1].Cells["Value"];
+                Assert.Equal("25", Ui.Get<TextBox>(shown, "txtEditBox").Text);
+                rows.CurrentCell = rows.Rows[2].Cells["Value"];
+                Assert.Equal(new object[] { "Direct" }, list.CheckedItems.Cast<object>());
+                Ui.Press(list, list.GetItemRectangle(list.Items.IndexOf("Soft")));
+                Assert.Equal(new object[] { "Soft" }, list.CheckedItems.Cast<object>());
             });
         }
 

@@ -536,14 +536,17 @@ namespace StarterView
             {
                 if (clstSelector.GetItemRectangle(i).Contains(clstSelector.PointToClient(Cursor.Position)))
                 {
+                    // The new state is set once the list has finished with the click: Mono flips an
+                    // item clicked where the list was last clicked by itself, after this handler.
+                    int clicked = i;
                     switch (clstSelector.GetItemCheckState(i))
                     {
                         case CheckState.Checked:
-                            clstSelector.SetItemCheckState(i, CheckState.Unchecked);
+                            BeginInvoke((Action)(() => clstSelector.SetItemCheckState(clicked, CheckState.Unchecked)));
                             break;
                         case CheckState.Unchecked:
                         case CheckState.Indeterminate:
-                            clstSelector.SetItemCheckState(i, CheckState.Checked);
+                            BeginInvoke((Action)(() => clstSelector.SetItemCheckState(clicked, CheckState.Checked)));
                             break;
                     }
                     btnSave.Enabled = true;

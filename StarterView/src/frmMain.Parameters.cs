@@ -180,6 +180,7 @@ namespace StarterView
 
             dgvParams.DataSource = null;
             blockCellEnter = true;
+            lastDetailedRow = -1;
             dgvParams.DataSource = ParameterItems.ToList();
             DoFilters();
             dgvParams.Visible = true;
