@@ -359,7 +359,7 @@ namespace StarterView
             // only Agility supported at the moment
             string agilityHeadings = "";
             if (LogDevice == DeviceType.DeviceAgility)
-                agilityHeadings = Application.StartupPath + "\\docs\\agy\\agyLogFileManual.txt";
+                agilityHeadings = docsFolder + "agy\\agyLogFileManual.txt";
 
             tabControl1.TabPages[1].Text = "Log (Version " + LogVersion + ")";
 

@@ -92,16 +92,14 @@ namespace StarterView
 
         void LoadAllLookups()
         {
-            string docs = Application.StartupPath + "\\docs\\";
-
             //load Agility Lookups & Reference             
-            AGYTranslater = new Languages(docs + "agy\\agylanguage.txt", regKey, DeviceType.DeviceAgility);
-            AGYInfoCentre = new ParameterInformation(docs + "agy\\agyparameterdata.txt", "", docs + "agy\\agyTripsManual.txt", AGYTranslater, DeviceType.DeviceAgility);
+            AGYTranslater = new Languages(docsFolder + "agy\\agylanguage.txt", regKey, DeviceType.DeviceAgility);
+            AGYInfoCentre = new ParameterInformation(docsFolder + "agy\\agyparameterdata.txt", "", docsFolder + "agy\\agyTripsManual.txt", AGYTranslater, DeviceType.DeviceAgility);
             AGYTranslater.ParametersInfo = AGYInfoCentre;
 
             //load Synergy Lookups & Reference             
-            SGYTranslater = new Languages(docs + "sgy\\sgystellanguage.txt", regKey, DeviceType.DeviceSynergy);
-            SGYInfoCentre = new ParameterInformation(docs + "sgy\\sgyparameterdata.txt", docs + "sgy\\sgyapplications.txt", "", SGYTranslater, DeviceType.DeviceSynergy);
+            SGYTranslater = new Languages(docsFolder + "sgy\\sgystellanguage.txt", regKey, DeviceType.DeviceSynergy);
+            SGYInfoCentre = new ParameterInformation(docsFolder + "sgy\\sgyparameterdata.txt", docsFolder + "sgy\\sgyapplications.txt", "", SGYTranslater, DeviceType.DeviceSynergy);
             SGYTranslater.ParametersInfo = SGYInfoCentre;
         }
 

@@ -177,6 +177,8 @@ namespace StarterView
 
         private bool blockFileDrop = false;
 
+        private readonly string docsFolder = Application.StartupPath + "\\docs\\";
+
         private int lastDetailedRow = -1;
 
         private int lastDetailedWidth = -1;
