@@ -220,8 +220,6 @@ namespace Tests
 
                 // a choice clicked off leaves nothing to commit, and the value stays
                 grid.CurrentCell = grid.Rows[2].Cells["Value"];
-                ParameterItem mode = (ParameterItem)grid.Rows[2].DataBoundItem;
-                editor.Prime(mode.Value.Trim(), mode.ParamDetails);
                 CheckedListBox choices = Ui.Get<CheckedListBox>(editor, "clstSelector");
                 Ui.Press(choices, choices.GetItemRectangle(choices.CheckedIndices[0]));
                 Assert.Empty(choices.CheckedItems);
@@ -255,13 +253,13 @@ namespace Tests
 
                 frmMain g = Main.Start();
                 Main.Drop(g, null, file);
-                Assert.Equal("20 A", Main.Column(Main.Grid(g, "dgvParams"), "Value")[1]);
-                Assert.Equal(Main.Column(Main.Grid(g, "dgvParams"), "Default")[1], Main.Column(Main.Grid(g, "dgvParams"), "Value")[1]);
-                Assert.Equal("Soft", Main.Column(Main.Grid(g, "dgvParams"), "Value")[2].Trim());
+                DataGridView rows = Main.Grid(g, "dgvParams");
+                Assert.Equal("20 A", Main.Column(rows, "Value")[1]);
+                Assert.Equal(Main.Column(rows, "Default")[1], Main.Column(rows, "Value")[1]);
+                Assert.Equal("Soft", Main.Column(rows, "Value")[2].Trim());
 
                 // after another file is opened, a row shown before is primed from the new file, and a choice where the
                 // list was clicked last is picked (Mono flips such a click by itself)
-                DataGridView rows = Main.Grid(g, "dgvParams");
                 cntValueEditor shown = Ui.Get<cntValueEditor>(g, "ValueEditor");
                 CheckedListBox list = Ui.Get<CheckedListBox>(shown, "clstSelector");
                 rows.CurrentCell = rows.Rows[2].Cells["Value"];
